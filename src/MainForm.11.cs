@@ -10,13 +10,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data.Linq.Mapping;
 using System.Data.Linq;
-using CenterCS;
 using HtmlAgilityPack;
 using System.Diagnostics;
 using System.Configuration.Assemblies;
-using System.Windows.Input;
-using System.Windows.Interop;
-using System.Windows.Automation;
 using System.Windows.Threading;
 using System.Media;
 using System.Diagnostics.Eventing.Reader;
@@ -25,11 +21,8 @@ using System.Reflection.Emit;
 using System.Net.Cache;
 using Ionic.Zip;
 using System.Data.SqlClient;
-using ScintillaNET;
 using System.Security.Permissions;
 using System.Web;
-using LogicNetLibrary;
-using FindAndReplace;
 using System.Net.NetworkInformation;
 using System.Web.Script.Serialization;
 
@@ -457,7 +450,7 @@ namespace PrivoRio
     MessageBox.Show(ee.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Hand); } 
         }
 
-        public void readPlanFact(OleDbTransaction transaction)
+        public void readPlanFact(OleDbTransaction transaction = null)
         {
             try
             {

@@ -723,7 +723,7 @@ namespace PrivoRio
                 }
                 if (stopThisOperation == 0)
                 {
-                    List<int> selectedRowFiles = GetSelectedRowsIds();
+                    List<object> selectedRowFiles = GetSelectedRowsIds();
                     List<Object> outNeedObjectsTypes = GetSelectedObjectTypes();
                     List<Object> outNeedOperationsTypes = GetSelectedOperationTypes();
                     

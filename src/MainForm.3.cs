@@ -259,7 +259,7 @@ namespace PrivoRio
             {
 
                 regimView2();
-                string defaultTo = getFromBase.getListString(connection, "Parameter", " WHERE NameParameter LIKE \"DefaultPast\"", "ValueParameter");
+                string defaultTo = getFromBase.getString(connection, "Parameter", " WHERE NameParameter LIKE \"DefaultPast\"", "ValueParameter");
                 int defaultNumericTo = getFromBase.getInt(connection, "Parameter", " WHERE NameParameter LIKE \"DefaultNumericPast\"", "ValueParameter");
                 string defaultFrom = getFromBase.getString(connection, "Parameter", " WHERE NameParameter LIKE \"DefaultFuture\"", "ValueParameter");
                 int defaultNumericFrom = getFromBase.getInt(connection, "Parameter", " WHERE NameParameter LIKE \"DefaultNumericFuture\"", "ValueParameter");

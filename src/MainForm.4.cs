@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using ForecastSys;
 
 
 namespace PrivoRio

@@ -5,8 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Linq;
 using System.Collections.Generic;
-using Varibles;
-using MyLibruaryOOP;
 
 namespace PrivoRio
 {

@@ -1086,5 +1086,73 @@ namespace PrivoRio
             if (startWidht && !startAfterOperation) { reWriteSelectedRowsObject(); }
         }
 
+        // Commands of the Operations menu, the grids' context menu and the icons' context menu.
+        // The flags tell the buttons panel that a command is running.
+        public void AddFunction()
+        {
+            CreateObjectsFunction = true;
+            CreateObjects();
+            CreateObjectsFunction = false;
+        }
+        public void JointFunction()
+        {
+            JoinObjectsFunction = true;
+            JointObjects();
+            JoinObjectsFunction = false;
+        }
+        public void ChangeFunction()
+        {
+            if (MainFormtabControl.SelectedTab == tabOperation)
+            {
+                ChangeOperationsFunction = true;
+                ChangeOperations();
+                ChangeOperationsFunction = false;
+            }
+            else
+            {
+                ChangeObjectsFunction = true;
+                ChangeObjects();
+                ChangeObjectsFunction = false;
+            }
+        }
+        public void DeliverFunction()
+        {
+            DeliveryObjectsFunction = true;
+            DeliveryObjects();
+            DeliveryObjectsFunction = false;
+        }
+        public void CutFunction()
+        {
+            CutObjectsFunction = true;
+            CutObjects();
+            CutObjectsFunction = false;
+        }
+        public void DeleteFunction()
+        {
+            if (MainFormtabControl.SelectedTab == tabOperation)
+            {
+                DeleteOperationsFunction = true;
+                DeleteOperations();
+                DeleteOperationsFunction = false;
+            }
+            else
+            {
+                DeleteObjectsFunction = true;
+                DeleteObjects();
+                DeleteObjectsFunction = false;
+            }
+        }
+        private void AddToolStripMenuItem_Click(object sender, EventArgs e) { AddFunction(); }
+        private void JointToolStripMenuItem_Click(object sender, EventArgs e) { JointFunction(); }
+        private void ChangeToolStripMenuItem_Click(object sender, EventArgs e) { ChangeFunction(); }
+        private void DeliverToolStripMenuItem_Click(object sender, EventArgs e) { DeliverFunction(); }
+        private void CutToolStripMenuItem_Click(object sender, EventArgs e) { CutFunction(); }
+        private void DeleteToolStripMenuItem_Click(object sender, EventArgs e) { DeleteFunction(); }
+        private void createMouseToolStripMenuItem_Click(object sender, EventArgs e) { AddFunction(); }
+        private void jointMouseToolStripMenuItem_Click(object sender, EventArgs e) { JointFunction(); }
+        private void EditMouseToolStripMenuItem_Click(object sender, EventArgs e) { ChangeFunction(); }
+        private void deliveryMouseToolStripMenuItem_Click(object sender, EventArgs e) { DeliverFunction(); }
+        private void cutMouseToolStripMenuItem_Click(object sender, EventArgs e) { CutFunction(); }
+        private void deleteMouseToolStripMenuItem_Click(object sender, EventArgs e) { DeleteFunction(); }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
 using System.Windows.Forms;
@@ -301,6 +302,78 @@ namespace PrivoRio {
 
     // ---------------------------------------------------- Единый контейнер -------------------	
 
+    public Culture getCulture = new Culture();
+    public Reports getReport = new Reports();
+    public Buttons switchButtons = new Buttons();
+    public SelectFromBase getFromBase = new SelectFromBase();
+    public FilesWin getFiles = new FilesWin();
+    public InverseRows writeIntoTemp = new InverseRows();
+    public Composition getComposition = new Composition();
+    public AutoJoin joinElements = new AutoJoin();
+    public AutoAction makeAuto = new AutoAction();
+    public PhraseClass startCommand = new PhraseClass();
+    public ConvertDateToString convertDate = new ConvertDateToString();
+
+    private OleDbConnection connectionParole = new OleDbConnection();
+
+    public string accurate = "0";
+    public string userMeasuring = "";
+    public int FileIconWin;
+    private string BaseString;
+    private string TableBase;
+    private string DateBase;
+    private string RateBase;
+    private DateTime TimeExecutionCause;
+    private DateTime TimeExecutionEffect;
+
+    public List<string> usersWWW = new List<string>();
+    public List<string> currentRowList = new List<string>();
+    public List<string> currentRowList2 = new List<string>();
+    public List<string> headerTotalList = new List<string>();
+    public List<string> headerTotalList2 = new List<string>();
+    public List<string> nameFile = new List<string>();
+    public List<string> nameFile2 = new List<string>();
+    public List<string> nameItems = new List<string>();
+    public List<string> nameItems2 = new List<string>();
+    public List<string> nameItems3 = new List<string>();
+    public ImageList imageListUser = new ImageList();
+    public ImageList imageListUser2 = new ImageList();
+    public ImageList imageListUser3 = new ImageList();
+    public ImageList imageListUserFiles = new ImageList();
+    public List<string> nameColumnFilter = new List<string>();
+    public List<string> valueColumnFilter = new List<string>();
+    public List<string> nameLinkFields = new List<string>();
+    public List<string> identicRootList = new List<string>();
+    public List<int> selectedRowsAccumulate = new List<int>();
+    public List<int> selectedIdsAccumulate = new List<int>();
+
+    public string nameObjectFilter;
+    public string nameObjectFilter2;
+    public string newCurrentRow;
+    public string newCurrentRow2;
+    public string stringFilterPlus;
+    public string stringFilterPlus2;
+    public string newFile;
+    public string newFileObject;
+    private string oldUserName;
+    public int outNumberEmptyRow;
+
+    public bool crossTab2;
+    public bool crossTab3;
+    public bool dataTreeChanged;
+    public bool dataTree2Changed;
+    public bool dataObjectChanged;
+    public bool firstStart;
+    public bool writeWidthColumns;
+    public bool readFilesBool = true;
+    public bool reWriteRows = true;
+    public bool reWriteIcons3;
+    public bool newStartForIcons;
+    public bool startPlanFact;
+    public bool startWidht;
+    public bool stopSort;
+    public bool focusNone;
+
     public int levelTree;     
     public int levelTree2;
 
@@ -551,6 +624,166 @@ namespace PrivoRio {
     public bool iconsCheckOn;
     public bool fileEnOn;
     public bool excelOn;
+
+    /// <summary>
+    /// typeCall codes with which OperationForm is opened for these commands.
+    /// </summary>
+    public enum EnumRegimTable
+    {
+      Cut = 4,
+      Delete = 5,
+      ChangeOperation = 6,
+      DeleteOperation = 7
+    }
+
+    public MainForm()
+    {
+      InitializeComponent();
+
+      // без верного пароля программа не запускается
+      readUserParole();
+      if (!entrance)
+      {
+        Environment.Exit(0);
+      }
+
+      getUsersList();
+      OpenLoginForm(true);
+
+      OleDbConnection connectionDialog = new OleDbConnection();
+      connectionDialog.ConnectionString = string.Format("Provider=Microsoft.ACE.OLEDB.12.0;Data Source=|DataDirectory|\\DataBase\\DialogBase.accdb;Persist Security Info=True;Jet OLEDB:Database Password=YOUR_DATABASE_PASSWORD");
+      connectionDialog.Open();
+      addWordsInComboMe(connectionDialog);
+      connectionDialog.Close();
+
+      setPanelDialogWidth();
+      timerCommandWWW();
+      startWidht = true;
+    }
+
+    /// <summary>
+    /// Opens the login form. At the start the chosen base is built into the main window; later the
+    /// window switches to the chosen login as the users box does.
+    /// </summary>
+    public void OpenLoginForm(bool outArchive)
+    {
+      try
+      {
+        UserGo userGo = new UserGo(userName, this, outArchive);
+        userGo.ShowDialog();
+        if (userGo.connection == null) return;
+
+        if (connection != null)
+        {
+          userGo.connection.Close();
+          usersInCombobox();
+          comboBoxUsers.SelectedItem = userGo.userName;
+          transitToUser();
+          return;
+        }
+
+        connection = userGo.connection;
+        userName = userGo.userName;
+        connectionPreviousOrNextObject = connection;
+        userNameForPreviousOrNextObject = userName;
+
+        firstStart = true;
+        joinElements.testingAutoJoint(connection, this);
+        joinElements.autoAddRow(connection, this, 0);
+        joinElements.autoAddRow(connection, this, 1);
+        setCultureInMainForm();
+        FilledMainForm();
+        readFileAndReport();
+        filterReadData = true;
+        readFilesBool = false;
+        startData();
+        readFilesBool = true;
+        dateTimePicker.Value = DateTime.Now;
+        testQuarantine();
+        usersInCombobox();
+        clearSelection();
+        remadeTableIcons();
+        getClickStyle();
+        startPlanFact = true;
+        writeWidthColumns = true;
+        switchButtons.panelButtons(connection, this);
+      }
+      catch (Exception ex)
+      {
+        this.Cursor = Cursors.Default;
+        MessageBox.Show(ex.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
+      }
+    }
+
+    private void MenuUser(object sender, EventArgs e)
+    {
+      toolStripButtonUser_Click(sender, e);
+    }
+
+    private void CloseProgramme_Click(object sender, EventArgs e)
+    {
+      Close();
+    }
+
+    /// <summary>
+    /// Clears what the main window shows of the login that is left.
+    /// </summary>
+    void EmptyMainForm()
+    {
+      try
+      {
+        ObjectdataGridView.DataSource = null;
+        OperationdataGridView.DataSource = null;
+        listViewIcons.Items.Clear();
+        listViewIcons2.Items.Clear();
+        listViewFiles.Items.Clear();
+        toolStripStatusLabelTotal.Text = "";
+      }
+      catch (Exception ex)
+      {
+        this.Cursor = Cursors.Default;
+        MessageBox.Show(ex.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
+      }
+    }
+
+    /// <summary>
+    /// Drops the pictures of the login that is left, so that the next login's are read anew.
+    /// </summary>
+    void EmptyMainFormAfter()
+    {
+      try
+      {
+        nameItems.Clear();
+        nameItems2.Clear();
+        nameItems3.Clear();
+        imageListUser.Images.Clear();
+        imageListUser2.Images.Clear();
+        imageListUser3.Images.Clear();
+        imageListUserFiles.Images.Clear();
+      }
+      catch (Exception ex)
+      {
+        this.Cursor = Cursors.Default;
+        MessageBox.Show(ex.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
+      }
+    }
+
+    /// <summary>
+    /// Resets the navigation stacks and selections that belong to one login.
+    /// </summary>
+    void nullLoginForm()
+    {
+      selectedRowsAccumulate.Clear();
+      selectedIdsAccumulate.Clear();
+      nameFile.Clear();
+      nameFile2.Clear();
+      nameColumnFilter.Clear();
+      valueColumnFilter.Clear();
+      nameObjectFilter = null;
+      nameObjectFilter2 = null;
+      newCurrentRow = null;
+      newCurrentRow2 = null;
+    }
 
     /// <summary>
     /// Standard dispose pattern for the form. Dispose() arrives here with disposing true. A

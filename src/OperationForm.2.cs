@@ -1,4 +1,3 @@
-using AccountBase;
 using HtmlAgilityPack;
 using Ionic.Zip;
 using System;

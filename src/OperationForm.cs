@@ -102,7 +102,6 @@ namespace PrivoRio
         public int outCount;
         public bool goOnOk;
 
-        private System.ComponentModel.IContainer components;
         private Button Ok;
         private Button Cancel;
         private Label probabilityLabel;

@@ -41,7 +41,7 @@ namespace PrivoRio
         /// <param name="connection">соединение</param>
         /// <param name="myTransaction">транзакция</param>
         /// <returns></returns>
-        public int outputRowsCount(OleDbConnection connection, OleDbTransaction myTransaction)
+        public int outputRowsCount(OleDbConnection connection, OleDbTransaction myTransaction = null)
         {
             int countRows = 0;
             try

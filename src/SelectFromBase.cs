@@ -5,7 +5,7 @@ namespace PrivoRio
 {
     public class SelectFromBase
     {
-        public List<string> getListString(System.Data.OleDb.OleDbConnection myConnection, string table, string filter, string field, System.Data.OleDb.OleDbTransaction myTransaction)
+        public List<string> getListString(System.Data.OleDb.OleDbConnection myConnection, string table, string filter, string field, System.Data.OleDb.OleDbTransaction myTransaction = null)
         {
             List<string> records = new List<string>();
             try
@@ -28,7 +28,7 @@ namespace PrivoRio
             return records;
         }
 
-        public List<int> getListInt(System.Data.OleDb.OleDbConnection myConnection, string table, string filter, string field, System.Data.OleDb.OleDbTransaction myTransaction)
+        public List<int> getListInt(System.Data.OleDb.OleDbConnection myConnection, string table, string filter, string field, System.Data.OleDb.OleDbTransaction myTransaction = null)
         {
             List<int> records = new List<int>();
             try
@@ -51,7 +51,7 @@ namespace PrivoRio
             return records;
         }
 
-        public List<double> getListDouble(System.Data.OleDb.OleDbConnection myConnection, string table, string filter, string field, System.Data.OleDb.OleDbTransaction myTransaction)
+        public List<double> getListDouble(System.Data.OleDb.OleDbConnection myConnection, string table, string filter, string field, System.Data.OleDb.OleDbTransaction myTransaction = null)
         {
             List<double> records = new List<double>();
             try
@@ -74,7 +74,7 @@ namespace PrivoRio
             return records;
         }
 
-        public string getString(System.Data.OleDb.OleDbConnection myConnection, string table, string filter, string field, System.Data.OleDb.OleDbTransaction myTransaction)
+        public string getString(System.Data.OleDb.OleDbConnection myConnection, string table, string filter, string field, System.Data.OleDb.OleDbTransaction myTransaction = null)
         {
             string record = "";
             try
@@ -97,7 +97,7 @@ namespace PrivoRio
             return record;
         }
 
-        public int getInt(System.Data.OleDb.OleDbConnection myConnection, string table, string filter, string field, System.Data.OleDb.OleDbTransaction myTransaction)
+        public int getInt(System.Data.OleDb.OleDbConnection myConnection, string table, string filter, string field, System.Data.OleDb.OleDbTransaction myTransaction = null)
         {
             int record = 0;
             try
@@ -120,7 +120,7 @@ namespace PrivoRio
             return record;
         }
 
-        public double getDouble(System.Data.OleDb.OleDbConnection myConnection, string table, string filter, string field, System.Data.OleDb.OleDbTransaction myTransaction)
+        public double getDouble(System.Data.OleDb.OleDbConnection myConnection, string table, string filter, string field, System.Data.OleDb.OleDbTransaction myTransaction = null)
         {
             double record = 0;
             try
@@ -143,7 +143,7 @@ namespace PrivoRio
             return record;
         }
 
-        public DateTime getDateTime(System.Data.OleDb.OleDbConnection myConnection, string table, string filter, string field, System.Data.OleDb.OleDbTransaction myTransaction)
+        public DateTime getDateTime(System.Data.OleDb.OleDbConnection myConnection, string table, string filter, string field, System.Data.OleDb.OleDbTransaction myTransaction = null)
         {
             DateTime record = new DateTime();
             try
@@ -166,7 +166,7 @@ namespace PrivoRio
             return record;
         }
 
-        public int getCountRows(System.Data.OleDb.OleDbConnection myConnection, string table, string filter, System.Data.OleDb.OleDbTransaction myTransaction)
+        public int getCountRows(System.Data.OleDb.OleDbConnection myConnection, string table, string filter, System.Data.OleDb.OleDbTransaction myTransaction = null)
         {
             int records = 0;
             try

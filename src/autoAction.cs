@@ -40,7 +40,7 @@ namespace PrivoRio
                 MessageBox.Show(ee.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
-        public string readMoment(OleDbConnection connection, OleDbTransaction transactionAutoAction)
+        public string readMoment(OleDbConnection connection, OleDbTransaction transactionAutoAction = null)
         {
             string lastTimeString = "";
             try
