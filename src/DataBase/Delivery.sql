@@ -1,0 +1,21 @@
+-- Delivery: local and web exchange of things between logins
+CREATE TABLE DeliveryTable (ID INTEGER PRIMARY KEY AUTOINCREMENT, Sender TEXT COLLATE NOCASE, Receiver TEXT COLLATE NOCASE, OperationSender INT, OperationReceiver INT);
+CREATE TABLE SendWWW (ID INTEGER PRIMARY KEY AUTOINCREMENT, mySubLogin TEXT COLLATE NOCASE, alienLogin TEXT COLLATE NOCASE, alienSubLogin TEXT COLLATE NOCASE, dateRegistration DATETIME, dateExecution DATETIME, PlanFact INT, Probability INT, CountThings INT, Status INT, IDServer INT, ID_Operation INT, Code INT, Comment TEXT COLLATE NOCASE, Server TEXT COLLATE NOCASE);
+CREATE TABLE SendWWWObjects (ID INTEGER PRIMARY KEY AUTOINCREMENT, IDSend INT, NumberObject INT, Field TEXT COLLATE NOCASE, ValueField TEXT COLLATE NOCASE, Format TEXT COLLATE NOCASE);
+CREATE TABLE GetWWW (ID INTEGER PRIMARY KEY AUTOINCREMENT, IDServer INT, FromLogin TEXT COLLATE NOCASE, FromSubLogin TEXT COLLATE NOCASE, mySubLogin TEXT COLLATE NOCASE, dateRegistration DATETIME, dateExecution DATETIME, PlanFact INT, Probability INT, CountThings INT, Status INT, ID_Operation INT, Comment TEXT COLLATE NOCASE, Server TEXT COLLATE NOCASE);
+CREATE TABLE GetWWWObjects (ID INTEGER PRIMARY KEY AUTOINCREMENT, IDGet INT, NumberObject INT, NameField TEXT COLLATE NOCASE, ValueField TEXT COLLATE NOCASE, Format TEXT COLLATE NOCASE, NameColumn TEXT COLLATE NOCASE, Server TEXT COLLATE NOCASE);
+CREATE TABLE LoginBanOrFriend (ID INTEGER PRIMARY KEY AUTOINCREMENT, Login TEXT COLLATE NOCASE, Status INT);
+CREATE TABLE ColumnsGetWWW (ID INTEGER PRIMARY KEY AUTOINCREMENT, NameColumn TEXT COLLATE NOCASE, WidthColumn INT);
+CREATE TABLE ColumnsSendWWW (ID INTEGER PRIMARY KEY AUTOINCREMENT, NameColumn TEXT COLLATE NOCASE, WidthColumn INT);
+CREATE TABLE tempOperation (ID INTEGER PRIMARY KEY AUTOINCREMENT, NameOperation TEXT COLLATE NOCASE, ValueOperation TEXT COLLATE NOCASE, NumberOperation INT, indexOperation INT, Format TEXT COLLATE NOCASE, IDOperation INT, TimeRegistration TEXT COLLATE NOCASE, TimeExecution TEXT COLLATE NOCASE, Probability INT, TrueName TEXT COLLATE NOCASE);
+INSERT INTO ColumnsGetWWW (NameColumn, WidthColumn) VALUES ('mySubLogin', 150);
+INSERT INTO ColumnsGetWWW (NameColumn, WidthColumn) VALUES ('FromLogin', 150);
+INSERT INTO ColumnsGetWWW (NameColumn, WidthColumn) VALUES ('FromSubLogin', 150);
+INSERT INTO ColumnsSendWWW (NameColumn, WidthColumn) VALUES ('mySubLogin', 120);
+INSERT INTO ColumnsSendWWW (NameColumn, WidthColumn) VALUES ('alienLogin', 120);
+INSERT INTO ColumnsSendWWW (NameColumn, WidthColumn) VALUES ('alienSubLogin', 120);
+INSERT INTO ColumnsSendWWW (NameColumn, WidthColumn) VALUES ('CountThings', 80);
+INSERT INTO ColumnsSendWWW (NameColumn, WidthColumn) VALUES ('Comment', 200);
+INSERT INTO ColumnsSendWWW (NameColumn, WidthColumn) VALUES ('dateRegistration', 130);
+INSERT INTO ColumnsSendWWW (NameColumn, WidthColumn) VALUES ('dateExecution', 130);
+INSERT INTO ColumnsSendWWW (NameColumn, WidthColumn) VALUES ('Code', 60);
