@@ -951,6 +951,75 @@ namespace PrivoRio
     }
         }
 
+        /// <summary>
+        /// Opens the settings (on the exchange tab when the dialogue asked for it) and applies what
+        /// the dialog changed.
+        /// </summary>
+        public void parametersFunction()
+        {
+            try
+            {
+                this.Cursor = Cursors.WaitCursor;
+                int tab = openWWWLabel ? 2 : 0;
+                openWWWLabel = false;
+                ParametersForm parametersForm = new ParametersForm(connection, dateTimePicker.Value, autoJoint1, autoJoint2, tab, this);
+                parametersForm.ShowDialog();
+                this.Cursor = Cursors.Default;
+                if (parametersForm.wasNotCancelled)
+                {
+                    joinElements.testingAutoJoint(connection, this);
+                    if (parametersForm.makeAutoJoin)
+                    {
+                        joinElements.autoAddRow(connection, this, 0);
+                        joinElements.autoAddRow(connection, this, 1);
+                    }
+                    if (parametersForm.makeAutoJoin || parametersForm.restartAlways
+                        || (parametersForm.restartIfNoneFoldersFact && StatusPlanOrFact == 0 && !regimViewFile)
+                        || (parametersForm.restartIfNoneFoldersPlan && StatusPlanOrFact == 1 && !regimViewFile))
+                    {
+                        afterProperty();
+                    }
+                    timerCommandWWW();
+                }
+            }
+            catch (Exception ee)
+            {
+                this.Cursor = Cursors.Default;
+                MessageBox.Show(ee.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+
+        /// <summary>
+        /// Opens the fields of things or actions (the current tab) and rebuilds the views after a change.
+        /// </summary>
+        public void propertyFunction()
+        {
+            try
+            {
+                PropertyForm propertyForm = new PropertyForm(MainFormtabControl.SelectedIndex, userName);
+                propertyForm.ShowDialog();
+                if (propertyForm.wasNotCancelled)
+                {
+                    afterProperty();
+                }
+            }
+            catch (Exception ee)
+            {
+                this.Cursor = Cursors.Default;
+                MessageBox.Show(ee.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+
+        private void ParametresObjectsAndOperationsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            propertyFunction();
+        }
+
+        void activateFileButton()
+        {
+            switchButtons.buttonsFile(this);
+        }
+
         private void linkBaseToolStripMenuItem_Click(object sender, EventArgs e)
         {
             setLinkBase();

@@ -21,9 +21,5 @@ namespace PrivoRio
     public partial class MainForm
     {
         void exportExcell() { throw new System.NotImplementedException("issue 8"); }
-        void parametersFunction() { throw new System.NotImplementedException("issue 8"); }
-        void propertyFunction() { throw new System.NotImplementedException("issue 8"); }
-        void activateFileButton() { throw new System.NotImplementedException("issue 8"); }
-        private void ParametresObjectsAndOperationsToolStripMenuItem_Click(object sender, System.EventArgs e) { propertyFunction(); }
     }
 }
