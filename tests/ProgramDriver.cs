@@ -1,0 +1,145 @@
+extern alias app;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using app::PrivoRio;
+using OleDbConnection = app::System.Data.OleDb.OleDbConnection;
+using OleDbCommand = app::System.Data.OleDb.OleDbCommand;
+
+namespace PrivoRio.Tests
+{
+    /// <summary>
+    /// Runs the program's own windows in a test: one UI thread, logins made as the login form makes them,
+    /// and a timer that answers the modal windows (login form, message boxes) as a user would.
+    /// </summary>
+    public static class ProgramDriver
+    {
+        /// <summary>The texts of the message boxes that the driver closed.</summary>
+        public static readonly List<string> Messages = new List<string>();
+
+        /// <summary>Runs body on a single-threaded apartment thread, as the program's Main does, within a time limit.</summary>
+        public static void OnUiThread(Action body, int seconds = 120)
+        {
+            Exception failure = null;
+            Thread thread = new Thread(() =>
+            {
+                try { body(); }
+                catch (Exception ex) { failure = ex; }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            if (!thread.Join(seconds * 1000))
+            {
+                thread.Abort();
+                throw new TimeoutException("the program's windows did not finish within " + seconds + " s; messages: " + string.Join(" | ", Messages));
+            }
+            if (failure != null) throw new Exception(failure.Message, failure);
+        }
+
+        /// <summary>Makes a login as UserGo's AddChanges does: a copy of EmptyBase and a row in LoginBase.</summary>
+        public static string NewLogin(string prefix)
+        {
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+            string login = prefix + Guid.NewGuid().ToString("N").Substring(0, 6);
+            File.Copy("DataBase/EmptyBase.accdb", "DataBase/UserBase/" + login + ".accdb", false);
+            Execute("LoginBase", "INSERT INTO Login (Login) values(?)", login);
+            return login;
+        }
+
+        public static OleDbConnection Open(string dataBase)
+        {
+            OleDbConnection connection = new OleDbConnection("Provider=Microsoft.ACE.OLEDB.12.0;Data Source=|DataDirectory|\\DataBase\\" + dataBase + ".accdb");
+            connection.Open();
+            return connection;
+        }
+
+        public static void Execute(string dataBase, string sql, params object[] values)
+        {
+            using (OleDbConnection connection = Open(dataBase))
+            {
+                OleDbCommand command = new OleDbCommand(sql, connection);
+                foreach (object value in values) command.Parameters.AddWithValue("?", value);
+                command.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>Starts the main window as Program.Main does, choosing login in the login form. Call on the UI thread.</summary>
+        public static MainForm Start(string login)
+        {
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+            using (Answer(form =>
+            {
+                if (form.GetType().Name != "UserGo") return false;
+                DataGridView grid = Field<DataGridView>(form, "dataGridView");
+                foreach (DataGridViewRow row in grid.Rows)
+                {
+                    if (Equals(row.Cells[0].Value, login)) grid.CurrentCell = row.Cells[0];
+                }
+                Field<Button>(form, "GoInBase").PerformClick();
+                return true;
+            }))
+            {
+                MainForm mainForm = new MainForm();
+                mainForm.Show();
+                Application.DoEvents();
+                return mainForm;
+            }
+        }
+
+        /// <summary>
+        /// While the returned object lives, a timer hands every open window to answer (which returns true when
+        /// it dealt with it) and closes message boxes, noting their text in Messages.
+        /// </summary>
+        public static IDisposable Answer(Func<Form, bool> answer)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
+            HashSet<Form> answered = new HashSet<Form>();
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form form in new List<Form>(Application.OpenForms.Cast()))
+                {
+                    if (answered.Contains(form) || !form.Visible) continue;
+                    if (form.GetType().Name == "MessageBoxForm")
+                    {
+                        Messages.Add(TextOf(form));
+                        answered.Add(form);
+                        form.Close();
+                    }
+                    else if (answer(form))
+                    {
+                        answered.Add(form);
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        static IEnumerable<Form> Cast(this FormCollection forms)
+        {
+            foreach (Form form in forms) yield return form;
+        }
+
+        static string TextOf(Control control)
+        {
+            string text = control.Text;
+            foreach (Control child in control.Controls) text += " " + TextOf(child);
+            FieldInfo message = control.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (message != null) text += " " + message.GetValue(control);
+            return text.Trim();
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        }
+
+        public static object Call(object owner, string name, params object[] arguments)
+        {
+            return owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(owner, arguments);
+        }
+    }
+}
