@@ -33,6 +33,13 @@ namespace PrivoRio
 	/// 
 	public partial class MainForm : Form
 	{
+		// Base URL of the exchange server, ending in "/" (set by the user in WWWForm)
+		private string myServer
+		{
+			get { return Settings.Default.Server; }
+		}
+		// The "id" field sent with every call to the exchange server
+		private const string codeServer = "PrivoRio";
 		#region Method
 /// <summary>
 /// Each SendWWW row with Status 0 is uploaded with its object fields. On success, within one

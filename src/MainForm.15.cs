@@ -249,7 +249,7 @@ namespace PrivoRio {
         private void writeOneImage(string nameFile, string road, string shortName) {
             try {
                 using (WebClient Client = new WebClient())
-                    Client.DownloadFile("http://images.example/uploads/" + nameFile, road + shortName);
+                    Client.DownloadFile(myServer + "uploads/" + nameFile, road + shortName);
             } catch (Exception) {
                 Cursor = Cursors.Default;
             }
