@@ -404,7 +404,7 @@ namespace PrivoRio
 
                 // The round trip through a dd-MM-yyyy string drops the time of day, so adding
                 // countDays lands on a midnight bound.
-                DateTime date1 = DateTime.Parse(dateTimePicker.Value.ToString("dd-MM-yyyy"));
+                DateTime date1 = dateTimePicker.Value.Date;
                 DateTime d1 = date1.AddDays(countDays);
                 string s3 = d1.ToString("MM-dd-yyyy");
 
@@ -457,7 +457,7 @@ namespace PrivoRio
 
                 string s4 = dateTimePicker.Value.ToString("MM-dd-yyyy");
 
-                DateTime date1 = DateTime.Parse(dateTimePicker.Value.ToString("dd-MM-yyyy"));
+                DateTime date1 = dateTimePicker.Value.Date;
                 DateTime d1 = date1.AddDays(countDays);
                 string s3 = d1.ToString("MM-dd-yyyy");
 

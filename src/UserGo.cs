@@ -1021,7 +1021,7 @@ namespace PrivoRio
                 string name = "";
                 if (dataGridView.CurrentRow != null)
                 {
-                    name = dataGridView.CurrentRow.Cells[0].Value.ToString().Trim();
+                    name = Convert.ToString(dataGridView.CurrentRow.Cells[0].Value).Trim();
                 }
                 else
                 {

@@ -9,6 +9,9 @@ using app::PrivoRio;
 using OleDbConnection = app::System.Data.OleDb.OleDbConnection;
 using OleDbCommand = app::System.Data.OleDb.OleDbCommand;
 
+// The tests share the program's folder, databases and settings, as the program does: one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace PrivoRio.Tests
 {
     /// <summary>
@@ -24,10 +27,14 @@ namespace PrivoRio.Tests
         public static void OnUiThread(Action body, int seconds = 120)
         {
             Exception failure = null;
+            Messages.Clear();
+            Answerers.Clear();
             Thread thread = new Thread(() =>
             {
+                System.Windows.Forms.Timer timer = AnswerWindows();
                 try { body(); }
                 catch (Exception ex) { failure = ex; }
+                timer.Dispose();
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
@@ -66,11 +73,11 @@ namespace PrivoRio.Tests
             }
         }
 
-        /// <summary>Starts the main window as Program.Main does, choosing login in the login form. Call on the UI thread.</summary>
+        /// <summary>Starts the main window as Program.Main does, choosing login in the login form. Call in OnUiThread.</summary>
         public static MainForm Start(string login)
         {
             Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
-            using (Answer(form =>
+            Answerers.Add(form =>
             {
                 if (form.GetType().Name != "UserGo") return false;
                 DataGridView grid = Field<DataGridView>(form, "dataGridView");
@@ -80,20 +87,33 @@ namespace PrivoRio.Tests
                 }
                 Field<Button>(form, "GoInBase").PerformClick();
                 return true;
-            }))
-            {
-                MainForm mainForm = new MainForm();
-                mainForm.Show();
-                Application.DoEvents();
-                return mainForm;
-            }
+            });
+            MainForm mainForm = new MainForm();
+            mainForm.Show();
+            Application.DoEvents();
+            return mainForm;
         }
 
         /// <summary>
-        /// While the returned object lives, a timer hands every open window to answer (which returns true when
-        /// it dealt with it) and closes message boxes, noting their text in Messages.
+        /// Each answerer is handed every window that opens while OnUiThread runs, and returns true when it
+        /// dealt with it; message boxes are closed, their text noted in Messages.
         /// </summary>
+        public static readonly List<Func<Form, bool>> Answerers = new List<Func<Form, bool>>();
+
+        /// <summary>Adds answer to the answerers until the returned object is disposed.</summary>
         public static IDisposable Answer(Func<Form, bool> answer)
+        {
+            Answerers.Add(answer);
+            return new Removal { Undo = () => Answerers.Remove(answer) };
+        }
+
+        class Removal : IDisposable
+        {
+            public Action Undo;
+            public void Dispose() { Undo(); }
+        }
+
+        static System.Windows.Forms.Timer AnswerWindows()
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
             HashSet<Form> answered = new HashSet<Form>();
@@ -108,7 +128,7 @@ namespace PrivoRio.Tests
                         answered.Add(form);
                         form.Close();
                     }
-                    else if (answer(form))
+                    else if (Answerers.Exists(answer => answer(form)))
                     {
                         answered.Add(form);
                     }
