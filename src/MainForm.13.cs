@@ -923,6 +923,7 @@ namespace PrivoRio
                 }
               
                 List<string> listWord = getFromBase.getListString(connectionDialog, "2Words", " WHERE Lang = " + lang, "Word", null);
+                identicRootList = getFromBase.getListString(connectionDialog, "2Words", " WHERE Root NOT LIKE ''", "Root", null);
               
                 
                 AutoCompleteStringCollection data = new AutoCompleteStringCollection();
