@@ -356,7 +356,7 @@ namespace PrivoRio {
     public string newFile;
     public string newFileObject;
     private string oldUserName;
-    public int outNumberEmptyRow;
+    public int outNumberEmptyRow = 1;
 
     public bool crossTab2;
     public bool crossTab3;

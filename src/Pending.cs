@@ -11,10 +11,6 @@ namespace PrivoRio
     public class flyingMenuForm : Form { public flyingMenuForm(MainForm mainForm) { throw new NotImplementedException("issue 8"); } }
     public class AboutProgramForm : Form { public AboutProgramForm() { throw new NotImplementedException("issue 8"); } }
     public class SizeableGridView : DataGridView { }
-    public class WriteAction
-    {
-        public void startOk(OleDbConnection connection, OperationForm operationForm, OleDbConnection connectionContragent, MainForm mainForm) { throw new NotImplementedException("issue 7"); }
-    }
 }
 namespace PrivoRio
 {
