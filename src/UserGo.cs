@@ -1144,8 +1144,8 @@ namespace PrivoRio
             try
             {
                 //Удаляем файлы из папок
-                DirectoryInfo di = new DirectoryInfo("DataBase_Temp\\UserBase\\");
-                DirectoryInfo di2 = new DirectoryInfo("DataBase_Temp\\");
+                DirectoryInfo di = new DirectoryInfo("DataBase_Temp/UserBase/");
+                DirectoryInfo di2 = new DirectoryInfo("DataBase_Temp/");
 
                 // Emptied first so profiles removed since the last snapshot do not carry over.
                 foreach (FileInfo file in di.GetFiles())
@@ -1158,17 +1158,17 @@ namespace PrivoRio
                 }            
 
                 //Копируем в папку архива файлы
-                DirectoryInfo DirSource2 = new DirectoryInfo("DataBase\\UserBase\\");
-                DirectoryInfo DirGet2 = new DirectoryInfo("DataBase_Temp\\UserBase\\");
+                DirectoryInfo DirSource2 = new DirectoryInfo("DataBase/UserBase/");
+                DirectoryInfo DirGet2 = new DirectoryInfo("DataBase_Temp/UserBase/");
                 foreach (FileInfo fileNext in DirSource2.GetFiles())
                 {
                     // DirectoryInfo.ToString returns the path as given, including the trailing
-                    // backslash. So "DataBase_Temp\UserBase\" + "Ann.accdb" forms the target path.
+                    // slash. So "DataBase_Temp/UserBase/" + "Ann.accdb" forms the target path.
                     fileNext.CopyTo(DirGet2 + fileNext.Name, true);
                 }
 
-                DirectoryInfo DirSource3 = new DirectoryInfo("DataBase\\");
-                DirectoryInfo DirGet3 = new DirectoryInfo("DataBase_Temp\\");
+                DirectoryInfo DirSource3 = new DirectoryInfo("DataBase/");
+                DirectoryInfo DirGet3 = new DirectoryInfo("DataBase_Temp/");
                 foreach (FileInfo fileNext in DirSource3.GetFiles())
                 {
                     fileNext.CopyTo(DirGet3 + fileNext.Name, true);
@@ -1235,7 +1235,7 @@ namespace PrivoRio
                         // AddDirectory puts the folder's contents at the archive root: the
                         // DataBase files plus a UserBase folder. placeOutArchive extracts this
                         // layout back into DataBase.
-                        zip1.AddDirectory("DataBase_Temp\\");
+                        zip1.AddDirectory("DataBase_Temp/");
                         zip1.Save(s);
                     }
                     GoInBase.Enabled = true;
@@ -1334,21 +1334,21 @@ namespace PrivoRio
                                 connectionDelivery.Close();
                                 connectionParole2.Close();
 
-                                DirectoryInfo di = new DirectoryInfo("DataBase\\UserBase\\");
-                                DirectoryInfo di2 = new DirectoryInfo("DataBase\\");
+                                DirectoryInfo di = new DirectoryInfo("DataBase/UserBase/");
+                                DirectoryInfo di2 = new DirectoryInfo("DataBase/");
                                 foreach (FileInfo file in di.GetFiles())
                                 {
                                     // Only files named tempComment.accdb or tempComment.laccdb are
                                     // spared. Profile databases missing from the archive are gone
                                     // after the restore.
-                                    if (file.ToString() != "tempComment.accdb" && file.ToString() != "tempComment.laccdb")
+                                    if (file.Name != "tempComment.accdb" && file.Name != "tempComment.laccdb")
                                     {
                                         file.Delete();
                                     }
                                 }
                                 foreach (FileInfo file in di2.GetFiles())
                                 {
-                                    if (file.ToString() != "tempComment.accdb" && file.ToString() != "tempComment.laccdb")
+                                    if (file.Name != "tempComment.accdb" && file.Name != "tempComment.laccdb")
                                     {
                                         file.Delete();
                                     }
@@ -1356,7 +1356,7 @@ namespace PrivoRio
 
                                 //Разархивируем
                                 string fileDB = s;
-                                string str2 = "DataBase\\";
+                                string str2 = "DataBase/";
 
                                 using (ZipFile zip = ZipFile.Read(fileDB))
                                 {

@@ -1,0 +1,135 @@
+extern alias app;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+using app::PrivoRio;
+using OleDbConnection = app::System.Data.OleDb.OleDbConnection;
+using OleDbCommand = app::System.Data.OleDb.OleDbCommand;
+
+namespace PrivoRio.Tests
+{
+    /// <summary>
+    /// Restoring replaces every file under DataBase, so no other test may run meanwhile.
+    /// </summary>
+    [CollectionDefinition("Archive", DisableParallelization = true)]
+    public class ArchiveCollection
+    {
+    }
+
+    /// <summary>
+    /// The login form's "To archive" and "Restore" (UserGo.placeInArchive, placeOutArchive): all of DataBase is
+    /// zipped through DataBase_Temp, and the zip restored over DataBase brings back the archived things while
+    /// the current tempComment.accdb stays.
+    /// </summary>
+    [Collection("Archive")]
+    public class ArchiveTests
+    {
+        [Fact]
+        public void RestoreBringsBackTheArchivedThingsAndKeepsTempComment()
+        {
+            string login = ProgramDriver.NewLogin("Archive");
+            string userBase = "UserBase\\" + login;
+            string zip = Path.Combine(Path.GetTempPath(), login + ".zip");
+            ProgramDriver.Execute(userBase, "INSERT INTO Objects (TypeObject, Plus, FactPlan, NameObject) values(0, 0, 0, ?)", "Chair");
+            List<string> messages = new List<string>();
+            long archived = 0;
+            try
+            {
+                ProgramDriver.OnUiThread(() =>
+                {
+                    EventHandler answer = Answer(zip, messages);
+                    Application.Idle += answer;
+                    using (UserGo form = new UserGo(login, null, true))
+                    using (Timer press = new Timer { Interval = 500 })
+                    {
+                        // The buttons' methods run while the login form is open, one press at a time, as a user
+                        // presses them.
+                        int step = 0;
+                        press.Tick += (sender, e) =>
+                        {
+                            press.Stop();
+                            if (step++ == 0)
+                            {
+                                ProgramDriver.Call(form, "placeInArchive");
+                                archived = new FileInfo(zip).Length;
+                                ProgramDriver.Execute(userBase, "UPDATE Objects SET NameObject = ? WHERE NameObject = ?", "Table", "Chair");
+                                press.Start();
+                                return;
+                            }
+                            ProgramDriver.Call(form, "placeOutArchive");
+                            // Closing the login form ends the program unless exit is cleared.
+                            form.exit = false;
+                            form.Close();
+                        };
+                        press.Start();
+                        form.ShowDialog();
+                    }
+                    Application.Idle -= answer;
+                }, 60);
+
+                Assert.True(archived > 0, string.Join(" | ", messages));
+                Assert.True(File.Exists("DataBase/tempComment.accdb"), string.Join(" | ", messages));
+                Assert.Equal(1, Count(userBase, "Chair"));
+                Assert.Equal(0, Count(userBase, "Table"));
+            }
+            finally
+            {
+                File.Delete(zip);
+            }
+        }
+
+        private static int Count(string dataBase, string name)
+        {
+            using (OleDbConnection connection = ProgramDriver.Open(dataBase))
+            {
+                OleDbCommand command = new OleDbCommand("SELECT COUNT(*) FROM Objects WHERE NameObject = ?", connection);
+                command.Parameters.AddWithValue("?", name);
+                return Convert.ToInt32(command.ExecuteScalar());
+            }
+        }
+
+        // Each time the UI thread is idle, visible message boxes are answered Yes (their texts noted) and the file
+        // dialogs given zip. Idle, not a timer: answered from a timer's ticks, Mono's message boxes now and then
+        // returned Cancel at once, unseen.
+        private static EventHandler Answer(string zip, List<string> messages)
+        {
+            return (sender, e) =>
+            {
+                foreach (Form form in new List<Form>(Forms()))
+                {
+                    if (!form.Visible || form.DialogResult != DialogResult.None) continue;
+                    if (form.GetType().Name == "MessageBoxForm")
+                    {
+                        messages.Add(form.Text + ": " + ProgramDriver.Field<string>(form, "msgbox_text"));
+                        form.DialogResult = DialogResult.Yes;
+                    }
+                    else if (form.GetType().Name == "DialogForm")
+                    {
+                        // The file name box is the dialog's only editable plain ComboBox.
+                        foreach (Control control in Descendants(form))
+                        {
+                            if (control.GetType() == typeof(ComboBox) && ((ComboBox)control).DropDownStyle == ComboBoxStyle.DropDown) control.Text = zip;
+                        }
+                        ((Button)form.AcceptButton).PerformClick();
+                    }
+                }
+            };
+        }
+
+        private static IEnumerable<Form> Forms()
+        {
+            foreach (Form form in Application.OpenForms) yield return form;
+        }
+
+        private static IEnumerable<Control> Descendants(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control control in Descendants(child)) yield return control;
+            }
+        }
+    }
+}
