@@ -39,8 +39,64 @@ namespace PrivoRio
             multiEditFunction();
         }
 
+        /// <summary>
+        /// Opens the link visualizer for the current thing. The thing chosen there is then shown
+        /// here, in the base of the login that owns it, and when the user asked for its action of
+        /// receipt or of disposal, that action is shown as the Plus and Minus jumps show it.
+        /// </summary>
         private void visualLinkToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            try
+            {
+                DataGridViewRow row = ObjectdataGridView.CurrentRow;
+                if (row == null)
+                {
+                    return;
+                }
+                // An empty Minus (the thing is still here) or OldID (not taken from another base)
+                // is passed as -1, as the form itself keeps them.
+                int minus = row.Cells["Minus"].Value.ToString() == "" ? -1 : Convert.ToInt32(row.Cells["Minus"].Value);
+                int oldID = row.Cells["OldID"].Value.ToString() == "" ? -1 : Convert.ToInt32(row.Cells["OldID"].Value);
+                VisualLinkForm visualLinkForm = new VisualLinkForm(Convert.ToInt32(row.Cells["ID"].Value), Convert.ToInt32(row.Cells["TypeObject"].Value),
+                    Convert.ToInt32(row.Cells["Plus"].Value), minus, row.Cells["NameObject"].Value.ToString(), this, connection, userName, oldID, connectionTempTable);
+                visualLinkForm.ShowDialog();
+                if (visualLinkForm.typeCrossing == -1)
+                {
+                    return;
+                }
+
+                if (visualLinkForm._userName != userName)
+                {
+                    goToAlienBase(" WHERE Objects.ID = " + visualLinkForm._currentIDObject, visualLinkForm._userName, true, StatusPlanOrFact);
+                }
+                else
+                {
+                    MainFormtabControl.SelectedTab = tabObject;
+                    string tableName = "(Objects LEFT JOIN Operations AS o1 ON Objects.Plus = o1.Id) LEFT JOIN Operations AS o2 ON Objects.Minus = o2.Id";
+                    OleDbCommand tableCmd = new OleDbCommand(getLinkFilter1(0, 1, 3, "", tableName, "SELECT Objects.* ", false) + " WHERE Objects.ID = ?", connection);
+                    tableCmd.Parameters.AddWithValue("?", visualLinkForm._currentIDObject);
+                    DataTable tb = new DataTable("Objects");
+                    new OleDbDataAdapter(tableCmd).Fill(tb);
+                    ObjectdataGridView.DataSource = tb;
+                    this.Text = getCulture.getMessage(7) + userName + getCulture.getMessage(63);
+                    headerObject = this.Text;
+                }
+
+                // The jumps read the current row, which is now the chosen thing.
+                if (visualLinkForm.typeCrossing == 1)
+                {
+                    goOperationPlus();
+                }
+                else if (visualLinkForm.typeCrossing == 2)
+                {
+                    goOperationMinus();
+                }
+            }
+            catch (Exception exc)
+            {
+                this.Cursor = Cursors.Default;
+                MessageBox.Show(exc.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         /// <summary>

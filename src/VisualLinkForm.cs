@@ -395,7 +395,6 @@ namespace PrivoRio
         {
             try { 
 
-                pictureBoxFill.Refresh();
                 Graphics g = e.Graphics;
                 g.Clear(Color.White);
                 Pen pen;

@@ -1,0 +1,185 @@
+extern alias app;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+using app::PrivoRio;
+using static PrivoRio.Tests.ProgramDriver;
+
+namespace PrivoRio.Tests
+{
+    /// <summary>
+    /// The About box, the flying menu, the link visualizer and its sizeable grids, and the export to
+    /// Excel, each opened from the running main window as the user opens it.
+    /// </summary>
+    public class FormsTests
+    {
+        // A login whose base holds one action of receipt (returned) with two things on it.
+        private static int Receipt(out string login)
+        {
+            login = NewLogin("Forms");
+            Execute("UserBase\\" + login, "INSERT INTO Operations (TypeOperation, TimeRegistration, TimeExecution, Probability, FactPlan, Comment) values(1, ?, ?, 100, 0, 'receipt')", DateTime.Now.AddDays(-1), DateTime.Now.AddDays(-1));
+            using (var connection = Open("UserBase\\" + login))
+            {
+                int op = Convert.ToInt32(new app::System.Data.OleDb.OleDbCommand("SELECT MAX(ID) FROM Operations", connection).ExecuteScalar());
+                Execute("UserBase\\" + login, "INSERT INTO Objects (TypeObject, Plus, FactPlan, NameObject, Weight) values(0, ?, 0, 'Chair', 2.5)", op);
+                Execute("UserBase\\" + login, "INSERT INTO Objects (TypeObject, Plus, FactPlan, NameObject, Weight) values(0, ?, 0, 'Table', 10)", op);
+                return op;
+            }
+        }
+
+        [Fact]
+        public void AboutBoxOpensFromTheHelpMenu()
+        {
+            Receipt(out string login);
+            string shown = null;
+            OnUiThread(() =>
+            {
+                MainForm form = Start(login);
+                using (Answer(f =>
+                {
+                    if (!(f is AboutProgramForm)) return false;
+                    shown = Field<Label>(f, "labelName").Text + " " + Field<Label>(f, "labelVersion").Text;
+                    f.Close();
+                    return true;
+                }))
+                {
+                    form.AboutProgrammeToolStripMenuItem.PerformClick();
+                }
+                form.Dispose();
+            });
+            Assert.Matches(@"^PrivoRio \S+ \d+\.\d+", shown);
+        }
+
+        [Fact]
+        public void FlyingMenuSwitchesTheMainWindowsViewAndFolders()
+        {
+            Receipt(out string login);
+            OnUiThread(() =>
+            {
+                MainForm form = Start(login);
+                Field<ToolStripButton>(form, "toolStripButtonStartFlyingMenu").PerformClick();
+                Form menu = Field<Form>(form, "flyingMenu");
+                Assert.True(menu.Visible);
+                ToolStripButton icons = Field<ToolStripButton>(menu, "toolStripButtonIcons");
+                ToolStripButton file = Field<ToolStripButton>(menu, "toolStripButtonFile");
+                Assert.False(icons.Checked);
+
+                icons.PerformClick();
+                Assert.False(form.tableViewToolStripMenuItem.Checked);
+                Assert.True(icons.Checked);
+                Field<ToolStripButton>(menu, "toolStripButtonTable").PerformClick();
+                Assert.True(form.tableViewToolStripMenuItem.Checked);
+
+                bool folders = form.folderToolStripMenuItem.Checked;
+                Assert.Equal(folders, file.Checked);
+                file.PerformClick();
+                Assert.NotEqual(folders, form.folderToolStripMenuItem.Checked);
+                Assert.Equal(!folders, file.Checked);
+
+                Field<ToolStripButton>(form, "toolStripButtonStartFlyingMenu").PerformClick();
+                Assert.False(menu.Visible);
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void VisualizerTakesTheMainWindowToTheThingsActionOfReceipt()
+        {
+            int op = Receipt(out string login);
+            OnUiThread(() =>
+            {
+                MainForm form = Start(login);
+                form.MainFormtabControl.SelectedTab = form.tabObject;
+                Assert.Equal(2, form.ObjectdataGridView.Rows.Count);
+                using (Answer(f =>
+                {
+                    if (!(f is VisualLinkForm)) return false;
+                    Field<ToolStripButton>(f, "toolStripButtonToOperPlus").PerformClick();
+                    return true;
+                }))
+                {
+                    form.visualLinkToolStripMenuItem.PerformClick();
+                }
+                Assert.Same(form.tabOperation, form.MainFormtabControl.SelectedTab);
+                Assert.Equal(1, form.OperationdataGridView.Rows.Count);
+                Assert.Equal(op, Convert.ToInt32(form.OperationdataGridView.Rows[0].Cells["ID"].Value));
+                form.Dispose();
+            });
+        }
+
+        private class Grid : SizeableGridView
+        {
+            public void Drag(int x, int y, int toX, int toY)
+            {
+                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+                OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, toX, toY, 0));
+                OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, toX, toY, 0));
+            }
+        }
+
+        [Fact]
+        public void SizeableGridIsResizedByItsCornerAndEdgesOnly()
+        {
+            Grid grid = new Grid { Size = new System.Drawing.Size(200, 100) };
+            grid.Drag(198, 98, 258, 138);
+            Assert.Equal(new System.Drawing.Size(260, 140), grid.Size);
+            grid.Drag(100, 138, 100, 78);
+            Assert.Equal(new System.Drawing.Size(260, 80), grid.Size);
+            grid.Drag(100, 40, 150, 60);
+            Assert.Equal(new System.Drawing.Size(260, 80), grid.Size);
+        }
+
+        [Fact]
+        public void ExportedTableReadsBackWithTheSameRows()
+        {
+            Receipt(out string login);
+            string file = Path.Combine(Path.GetTempPath(), login + ".xls");
+            OnUiThread(() =>
+            {
+                MainForm form = Start(login);
+                form.MainFormtabControl.SelectedTab = form.tabOperation;
+                DataGridView grid = form.OperationdataGridView;
+                // The save dialog offers the tab's name; the user types the file's instead and saves.
+                using (Answer(f =>
+                {
+                    ComboBox name = All(f).OfType<ComboBox>().FirstOrDefault(c => c.Text == form.tabOperation.Text);
+                    if (name == null) return false;
+                    name.Text = file;
+                    ((Button)f.AcceptButton).PerformClick();
+                    return true;
+                }))
+                {
+                    form.exportToolStripMenuItem.PerformClick();
+                }
+
+                // Read back as Base > Import reads a workbook.
+                ImportForm.ExcelFileToDataTable(out DataTable table, file, "SELECT * FROM [$SHEETS$]");
+                Assert.Equal(1, table.Rows.Count);
+                int column = 0;
+                foreach (DataGridViewColumn shown in grid.Columns)
+                {
+                    if (!shown.Visible) continue;
+                    Assert.Equal(shown.HeaderText, table.Columns[column].ColumnName);
+                    Assert.Equal(Convert.ToString(grid.Rows[0].Cells[shown.Index].Value), Convert.ToString(table.Rows[0][column]));
+                    column++;
+                }
+                Assert.Equal(table.Columns.Count, column);
+                form.Dispose();
+            });
+            File.Delete(file);
+        }
+
+        private static IEnumerable<Control> All(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in All(child)) yield return grandChild;
+            }
+        }
+    }
+}
