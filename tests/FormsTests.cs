@@ -32,6 +32,29 @@ namespace PrivoRio.Tests
         }
 
         [Fact]
+        public void SettingsAreSavedFromTheViewMenu()
+        {
+            string login = NewLogin("Settings");
+            OnUiThread(() =>
+            {
+                MainForm form = Start(login);
+                using (Answer(f =>
+                {
+                    if (!(f is ParametersForm)) return false;
+                    Field<TextBox>(f, "textBoxCarantine").Text = "11";
+                    Field<Button>(f, "Ok").PerformClick();
+                    return true;
+                }))
+                {
+                    form.ParametresSystemToolStripMenuItem.PerformClick();
+                }
+                form.Dispose();
+            });
+            Assert.Empty(Messages);
+            Assert.Equal("11", new SelectFromBase().getString(Open("UserBase\\" + login), "Parameter", " WHERE NameParameter LIKE 'Carantin'", "ValueParameter"));
+        }
+
+        [Fact]
         public void AboutBoxOpensFromTheHelpMenu()
         {
             Receipt(out string login);
