@@ -53,6 +53,8 @@ namespace PrivoRio
                 comboBoxContragent.Enabled = false;
                 numericOperation.Enabled = false;
                 editTabControl.SelectedTab = tabPageOperation;
+                // Mono rebuilds a bound grid's columns when its handle is created, so the handle comes first
+                IntPtr handle = dataGridViewWWW.Handle;
                 setTable();
                 if (dataGridViewWWW.Rows.Count == 0)
                 {

@@ -22,6 +22,8 @@ namespace PrivoRio {
             try {
                 startWin = true;
                 InitializeComponent();
+                // Mono rebuilds a bound grid's columns when its handle is created, so the handle comes first
+                IntPtr handle = dataGridViewWWW.Handle;
                 // Must run first: it opens the connection and creates the columns that the later
                 // steps read.
                 setTable();

@@ -89,6 +89,8 @@ namespace PrivoRio
             Height = propertyHeight;
 
             _connection = connection;
+            // Mono rebuilds a bound grid's columns when its handle is created, so the handles come first
+            IntPtr handle = dataGridViewObject.Handle, handle2 = dataGridViewOperation.Handle;
             ConnectData();
             ConnectData2();
             // Needs the bound grid and the format labels that ConnectData sets up, so it must

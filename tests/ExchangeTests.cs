@@ -3,10 +3,12 @@ using System;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.Serialization;
+using System.Windows.Forms;
 using Xunit;
 using app::PrivoRio;
 using OleDbConnection = app::System.Data.OleDb.OleDbConnection;
@@ -133,6 +135,25 @@ namespace PrivoRio.Tests
             Sync(a, "A" + s);
             Assert.Equal(1, Int("Delivery", "SELECT COUNT(*) FROM SendWWW WHERE ID_Operation = ? AND mySubLogin = ? AND Status = 3 AND Code = 3", op, alice));
             Assert.Equal(1, Int("UserBase\\" + alice, "SELECT COUNT(*) FROM Objects WHERE Minus IS NULL AND NameObject = ?", "Cup" + s));
+        }
+
+        [Fact]
+        public void ReceiveThingsListsTheSendBySenderWithTheInternalColumnsHidden()
+        {
+            Send("B" + s, bob, "Vase" + s);
+            Sync(a, "A" + s);
+            Sync(b, "B" + s);
+            // Mono builds a bound grid's columns anew when its handle is created (the window is shown)
+            ProgramDriver.OnUiThread(() =>
+            {
+                FormGetWWW form = new FormGetWWW(b.connection, b);
+                form.Show();
+                Application.DoEvents();
+                DataGridView list = ProgramDriver.Field<DataGridView>(form, "dataGridViewWWW");
+                Assert.Contains(list.Rows.Cast<DataGridViewRow>(), row => Equals(row.Cells["FromLogin"].Value, "A" + s));
+                Assert.False(list.Columns["Status"].Visible);
+                form.Close();
+            });
         }
 
         // A main form logged in to subLogin, as on the timer's thread (anotherThread: no UI). It is not built (MainForm

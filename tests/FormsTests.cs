@@ -32,7 +32,7 @@ namespace PrivoRio.Tests
         }
 
         [Fact]
-        public void SettingsAreSavedFromTheViewMenu()
+        public void SettingsAreSavedAndTheFieldsDialogAddsAFieldThatTheThingsShow()
         {
             string login = NewLogin("Settings");
             OnUiThread(() =>
@@ -48,6 +48,23 @@ namespace PrivoRio.Tests
                 {
                     form.ParametresSystemToolStripMenuItem.PerformClick();
                 }
+                using (Answer(f =>
+                {
+                    if (!(f is PropertyForm)) return false;
+                    DataTable fields = Field<DataTable>(f, "_objectsTable");
+                    DataRow row = fields.NewRow();
+                    row["ObjectOrOperation"] = 0;
+                    row["NameColumn"] = "Colour";
+                    row["Format"] = Field<string>(f, "text");
+                    row["NumberColumnTree"] = fields.Rows.Count + 1;
+                    fields.Rows.Add(row);
+                    Call(f, "Ok_Click", null, EventArgs.Empty);
+                    return true;
+                }))
+                {
+                    form.ParametresObjectsAndOperationsToolStripMenuItem.PerformClick();
+                }
+                Assert.True(form.ObjectdataGridView.Columns.Contains("Colour"), string.Join(" | ", Messages));
                 form.Dispose();
             });
             Assert.Empty(Messages);
