@@ -315,8 +315,12 @@ namespace PrivoRio
                             }
                             //************** Эт от глюка от таблицы вывода, когда там не выделялась текущая ячейка
                             outputMyDataGridView.Select();
-                            outputMyDataGridView.Rows[idRow].Selected = true;
-                            outputMyDataGridView.CurrentCell = outputMyDataGridView.Rows[idRow].Cells["ValueObjectOut"];
+                            // Mono raises SelectionChanged again for the cell that is already current, so it is set only when it moves.
+                            if (outputMyDataGridView.CurrentCell != outputMyDataGridView.Rows[idRow].Cells["ValueObjectOut"])
+                            {
+                                outputMyDataGridView.Rows[idRow].Selected = true;
+                                outputMyDataGridView.CurrentCell = outputMyDataGridView.Rows[idRow].Cells["ValueObjectOut"];
+                            }
                         }
                     }
                 }

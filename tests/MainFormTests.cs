@@ -1,4 +1,5 @@
 extern alias app;
+using System;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Windows.Forms;
@@ -30,6 +31,32 @@ namespace PrivoRio.Tests
 
                 form.CloseProgramme.PerformClick();
                 Assert.True(form.IsDisposed || !form.Visible);
+            });
+            Assert.Empty(ProgramDriver.Messages);
+        }
+
+        [Fact]
+        public void AddFromTheOperationsMenuShowsTheNewThing()
+        {
+            string login = ProgramDriver.NewLogin("Menu");
+            ProgramDriver.OnUiThread(() =>
+            {
+                MainForm form = ProgramDriver.Start(login);
+                using (ProgramDriver.Answer(f =>
+                {
+                    if (!(f is OperationForm)) return false;
+                    // the name typed into the dialog's output grid, as its CellEndEdit saves it
+                    app::System.Data.OleDb.OleDbCommand typed = new app::System.Data.OleDb.OleDbCommand("UPDATE tempOutObject SET ValueObjectOut = 'Chair' WHERE NumberObjectOut = 1 AND TrueName = 'NameObject'",
+                        ProgramDriver.Field<app::System.Data.OleDb.OleDbConnection>(f, "_connection"));
+                    Assert.Equal(1, typed.ExecuteNonQuery());
+                    ProgramDriver.Call(f, "Ok_Click", null, EventArgs.Empty);
+                    return true;
+                }))
+                {
+                    form.AddToolStripMenuItem.PerformClick();
+                }
+                Assert.Contains("Chair", form.ObjectdataGridView.Rows.Cast<DataGridViewRow>().Select(row => Convert.ToString(row.Cells["NameObject"].Value)));
+                form.Dispose();
             });
             Assert.Empty(ProgramDriver.Messages);
         }
