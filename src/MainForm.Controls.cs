@@ -668,7 +668,12 @@ namespace PrivoRio
         #region реализация работы контролов, связанных с визуализацией: обработка действий пользователя со вкладками---
         private void OperationdataGridView_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
         {
-
+            // Mono makes the generated columns anew at each binding, so the columns that parametersData
+            // hides are hidden again here.
+            foreach (string name in new[] { "ID", "TypeOperation", "Probability", "FactPlan" })
+            {
+                if (OperationdataGridView.Columns[name] != null) OperationdataGridView.Columns[name].Visible = false;
+            }
         }
 
         private void ObjectdataGridView_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
@@ -678,6 +683,12 @@ namespace PrivoRio
                 // Marks that the item grid has been rebound, so other code can react to fresh
                 // data.
                 dataObjectChanged = true;
+                // Mono makes the generated columns anew at each binding, so the columns that
+                // parametersData hides are hidden again here.
+                foreach (string name in new[] { "ID", "TypeObject", "Plus", "Minus", "OldID", "FactPlan" })
+                {
+                    if (ObjectdataGridView.Columns[name] != null) ObjectdataGridView.Columns[name].Visible = false;
+                }
             }
             catch (Exception ex)
             {

@@ -639,6 +639,8 @@ namespace PrivoRio {
     public MainForm()
     {
       InitializeComponent();
+      // Mono rebuilds a bound grid's columns when its handle is created, so the handles come first
+      IntPtr handle = ObjectdataGridView.Handle, handle2 = OperationdataGridView.Handle;
 
       // без верного пароля программа не запускается
       readUserParole();

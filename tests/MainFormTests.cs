@@ -22,6 +22,7 @@ namespace PrivoRio.Tests
                 Assert.Contains(first, form.Text);
                 Assert.True(form.ObjectdataGridView.Columns.Contains("NameObject"));
                 Assert.Equal(0, form.ObjectdataGridView.Rows.Count);
+                Assert.False(form.ObjectdataGridView.Columns["ID"].Visible);
                 Assert.Contains(second, form.comboBoxUsers.Items.Cast<string>());
 
                 form.comboBoxUsers.SelectedItem = second;
@@ -55,6 +56,7 @@ namespace PrivoRio.Tests
                 {
                     form.AddToolStripMenuItem.PerformClick();
                 }
+                Assert.False(form.ObjectdataGridView.Columns["Plus"].Visible);
                 Assert.Contains("Chair", form.ObjectdataGridView.Rows.Cast<DataGridViewRow>().Select(row => Convert.ToString(row.Cells["NameObject"].Value)));
                 form.Dispose();
             });
