@@ -108,6 +108,7 @@ namespace PrivoRio
         {
             try
             {
+                getCulture.getMessageText();
                 #region Russian
                 if (Thread.CurrentThread.CurrentUICulture.ToString() == "ru-RU")
                 {

@@ -228,7 +228,8 @@ namespace PrivoRio
 
         private void comboBoxContragent_SelectedIndexChanged(object sender, EventArgs e)
         {
-            
+            // Mono raises no TextChanged when a drop-down list's choice changes
+            changeComboBoxContragent();
         }
 
         /// <summary>
@@ -775,7 +776,8 @@ namespace PrivoRio
                 if (radioButtonM.Checked && _typeCall == 4 && avtoFillYes && Convert.ToInt32(inputMyDataGridView.Rows[0].Cells["TypeObject"].Value) != (int)typeObject.tPlan)
                 {
                     editNumber();
-                    buildOutObject();
+                    // Rebound after this binding has completed: a grid being bound (on Mono) ignores a new DataSource.
+                    BeginInvoke(new MethodInvoker(buildOutObject));
                 }
                 avtoFillYes = false;
             }
