@@ -23,6 +23,7 @@ namespace PrivoRio.Tests
                 Assert.True(form.ObjectdataGridView.Columns.Contains("NameObject"));
                 Assert.Equal(0, form.ObjectdataGridView.Rows.Count);
                 Assert.False(form.ObjectdataGridView.Columns["ID"].Visible);
+                Assert.Equal("Name", form.ObjectdataGridView.Columns["NameObject"].HeaderText);
                 Assert.Contains(second, form.comboBoxUsers.Items.Cast<string>());
 
                 form.comboBoxUsers.SelectedItem = second;
@@ -57,6 +58,7 @@ namespace PrivoRio.Tests
                     form.AddToolStripMenuItem.PerformClick();
                 }
                 Assert.False(form.ObjectdataGridView.Columns["Plus"].Visible);
+                Assert.Equal("Name", form.ObjectdataGridView.Columns["NameObject"].HeaderText);
                 Assert.Contains("Chair", form.ObjectdataGridView.Rows.Cast<DataGridViewRow>().Select(row => Convert.ToString(row.Cells["NameObject"].Value)));
                 form.Dispose();
             });
