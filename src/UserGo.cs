@@ -421,6 +421,16 @@ namespace PrivoRio
         private void dataGridView_UserAddedRow(object sender, DataGridViewRowEventArgs e)
         {
             NewRow = true;
+            // Mono adds a bound grid's new row twice on one click: the first is committed empty
+            // and the typed name goes into the second. Hiding empty rows, once the click is
+            // handled, leaves one new row. Windows keeps its new row uncommitted, so none is empty.
+            BeginInvoke(new Action(() =>
+            {
+                if (tbLogin.Select("Login IS NULL").Length > 0)
+                {
+                    tbLogin.DefaultView.RowFilter = "Login IS NOT NULL";
+                }
+            }));
         }
 
         private void dataGridView_UserDeletedRow(object sender, DataGridViewRowEventArgs e)
