@@ -222,7 +222,6 @@ namespace PrivoRio.Tests
             string login = ProgramDriver.NewLogin(prefix);
             ProgramDriver.OnUiThread(() =>
             {
-                using (ProgramDriver.Answer(form => false))
                 using (OleDbConnection connection = ProgramDriver.Open("UserBase\\" + login))
                 {
                     MainForm main = (MainForm)FormatterServices.GetUninitializedObject(typeof(MainForm));
