@@ -66,6 +66,17 @@ namespace PrivoRio
 
                 dataGridView.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
 
+                // Mono's grid doubles or drops the new row of a bound table, and deletes rows
+                // without UserDeletingRow and UserDeletedRow. There each table the grid is given
+                // ends in an empty row of its own, which stands for the new row, and the Delete
+                // key is handled in PreviewKeyDown.
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    dataGridView.AllowUserToAddRows = false;
+                    dataGridView.AllowUserToDeleteRows = false;
+                    dataGridView.DataSourceChanged += (sender, e) => tbLogin.Rows.Add(null, "");
+                }
+
                 // setLogin must come first: getAndControlUserFiles reads tbLogin and inserts
                 // through connectionLogin.
                 setLogin();
@@ -421,16 +432,6 @@ namespace PrivoRio
         private void dataGridView_UserAddedRow(object sender, DataGridViewRowEventArgs e)
         {
             NewRow = true;
-            // Mono adds a bound grid's new row twice on one click: the first is committed empty
-            // and the typed name goes into the second. Hiding empty rows, once the click is
-            // handled, leaves one new row. Windows keeps its new row uncommitted, so none is empty.
-            BeginInvoke(new Action(() =>
-            {
-                if (tbLogin.Select("Login IS NULL").Length > 0)
-                {
-                    tbLogin.DefaultView.RowFilter = "Login IS NOT NULL";
-                }
-            }));
         }
 
         private void dataGridView_UserDeletedRow(object sender, DataGridViewRowEventArgs e)
@@ -548,6 +549,14 @@ namespace PrivoRio
                 // spaces.
                 dataGridView.CurrentRow.Cells[0].Value = dataGridView.CurrentRow.Cells[0].Value.ToString().Trim();
                 
+                // A name typed into Mono's empty last row makes it a new login, followed by a new
+                // empty row, as the grid's new row does.
+                if (!dataGridView.AllowUserToAddRows && e.RowIndex == dataGridView.Rows.Count - 1 &&
+                    dataGridView.CurrentRow.Cells[0].Value.ToString() != "")
+                {
+                    tbLogin.Rows.Add(null, "");
+                    NewRow = true;
+                }
                 if (start == false)
                 {
                     startTesting();
@@ -886,12 +895,13 @@ namespace PrivoRio
         private void create3ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // SendKeys goes to whichever control has focus, so this relies on the grid keeping
-            // focus once the menu closes. Ctrl+End moves to the last cell, which is the
-            // placeholder row, and F2 starts editing it so a new name can be typed.
+            // focus once the menu closes. The last row is the placeholder row (Mono's SendKeys
+            // gives no Ctrl to "^{END}", so it is made current here), and F2 starts editing it
+            // so a new name can be typed.
             try
             {
                 //последняя строка
-                SendKeys.Send("^{END}");
+                dataGridView.CurrentCell = dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[0];
                 // режим редактирования
                 SendKeys.Send("{F2}");
             }
@@ -926,6 +936,14 @@ namespace PrivoRio
         {
             try
             {
+                // Mono's grid begins an edit on the right click that opened the menu, and the key
+                // sent then does not reach the grid; there the key is handed on directly.
+                if (!dataGridView.AllowUserToDeleteRows)
+                {
+                    dataGridView.CancelEdit();
+                    dataGridView_PreviewKeyDown(dataGridView, new PreviewKeyDownEventArgs(Keys.Delete));
+                    return;
+                }
                 // Удалить
                 SendKeys.Send("{Delete}");
             }
@@ -964,6 +982,18 @@ namespace PrivoRio
         {
             try
             {
+                if (e.KeyCode == Keys.Delete && !dataGridView.AllowUserToDeleteRows &&
+                    dataGridView.CurrentRow.Index != dataGridView.Rows.Count - 1)
+                {
+                    DataGridViewRow row = dataGridView.CurrentRow;
+                    DataGridViewRowCancelEventArgs deleting = new DataGridViewRowCancelEventArgs(row);
+                    dataGridView1_UserDeletingRow(dataGridView, deleting);
+                    if (!deleting.Cancel)
+                    {
+                        tbLogin.DefaultView.Delete(row.Index);
+                        dataGridView_UserDeletedRow(dataGridView, new DataGridViewRowEventArgs(row));
+                    }
+                }
                 if (e.KeyCode == Keys.Enter && dataGridView.CurrentRow.Index != dataGridView.Rows.Count - 1)
                 {
                     GoInBase.PerformClick();

@@ -1,5 +1,6 @@
 extern alias app;
 using System;
+using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Windows.Forms;
@@ -35,6 +36,36 @@ namespace PrivoRio.Tests
                 Assert.True(form.IsDisposed || !form.Visible);
             });
             Assert.Empty(ProgramDriver.Messages);
+        }
+
+        [Fact]
+        public void NameTypedIntoTheLoginListBecomesALoginAndTheDeleteKeyRemovesIt()
+        {
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+            string login = "Typed" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Func<int> registered = () => new SelectFromBase().getCountRows(ProgramDriver.Open("LoginBase"), "Login", " WHERE Login = '" + login + "'");
+            ProgramDriver.OnUiThread(() =>
+            {
+                UserGo form = new UserGo(null, null, false);
+                form.Show();
+                DataGridView grid = ProgramDriver.Field<DataGridView>(form, "dataGridView");
+                grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells[0];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = login;
+                grid.EndEdit();
+                Assert.Equal(1, registered());
+                Assert.True(File.Exists("DataBase/UserBase/" + login + ".accdb"));
+                Assert.Equal(login, grid.Rows[grid.Rows.Count - 2].Cells[0].Value);
+                Assert.Equal("", grid.Rows[grid.Rows.Count - 1].Cells[0].Value);
+
+                // the Delete key, answered "yes" by the driver
+                ProgramDriver.Call(form, "dataGridView_PreviewKeyDown", grid, new PreviewKeyDownEventArgs(Keys.Delete));
+                Assert.Equal(0, registered());
+                Assert.False(File.Exists("DataBase/UserBase/" + login + ".accdb"));
+                Assert.DoesNotContain(grid.Rows.Cast<DataGridViewRow>(), row => Equals(row.Cells[0].Value, login));
+                form.exit = false;
+                form.Close();
+            });
         }
 
         [Fact]
