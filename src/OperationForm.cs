@@ -177,7 +177,7 @@ namespace PrivoRio
             {
                 InitializeComponent();                                                                                                              //Компоненты формы
                 // Mono rebuilds a bound grid's columns when its handle is created, so the handles come first
-                IntPtr handle = inputMyDataGridView.Handle, handle3 = operationMyDataGridView.Handle;
+                IntPtr handle = inputMyDataGridView.Handle, handle2 = outputMyDataGridView.Handle, handle3 = operationMyDataGridView.Handle;
 
                 _typeCall = typeCall;                                                                                                               //0 - скзать операции создания объекта, 1 - Слияние объектов, 2 - деление объектов, 3 - собственный продукт, 4 - output объекты, 5 - собщественный продукт факт на вывод, 6 - Задача, 7 - Ресурс
                 _connectionTempTable2 = connectionTempTable;                                                                                        //Связь с БД для временной таблицы

@@ -72,12 +72,15 @@ namespace PrivoRio.Tests
         public void AddFromTheOperationsMenuShowsTheNewThing()
         {
             string login = ProgramDriver.NewLogin("Menu");
+            int shownColumns = 0;
             ProgramDriver.OnUiThread(() =>
             {
                 MainForm form = ProgramDriver.Start(login);
                 using (ProgramDriver.Answer(f =>
                 {
                     if (!(f is OperationForm)) return false;
+                    // the dialog shows each property's name and value only
+                    shownColumns = ProgramDriver.Field<DataGridView>(f, "outputMyDataGridView").Columns.Cast<DataGridViewColumn>().Count(column => column.Visible);
                     // the name typed into the dialog's output grid, as its CellEndEdit saves it
                     app::System.Data.OleDb.OleDbCommand typed = new app::System.Data.OleDb.OleDbCommand("UPDATE tempOutObject SET ValueObjectOut = 'Chair' WHERE NumberObjectOut = 1 AND TrueName = 'NameObject'",
                         ProgramDriver.Field<app::System.Data.OleDb.OleDbConnection>(f, "_connection"));
@@ -93,6 +96,7 @@ namespace PrivoRio.Tests
                 Assert.Contains("Chair", form.ObjectdataGridView.Rows.Cast<DataGridViewRow>().Select(row => Convert.ToString(row.Cells["NameObject"].Value)));
                 form.Dispose();
             });
+            Assert.Equal(2, shownColumns);
             Assert.Empty(ProgramDriver.Messages);
         }
 
