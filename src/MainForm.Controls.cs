@@ -668,12 +668,7 @@ namespace PrivoRio
         #region реализация работы контролов, связанных с визуализацией: обработка действий пользователя со вкладками---
         private void OperationdataGridView_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
         {
-            // Mono makes the generated columns anew at each binding, so the columns that parametersData
-            // hides are hidden again here.
-            foreach (string name in new[] { "ID", "TypeOperation", "Probability", "FactPlan" })
-            {
-                if (OperationdataGridView.Columns[name] != null) OperationdataGridView.Columns[name].Visible = false;
-            }
+
         }
 
         private void ObjectdataGridView_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
@@ -683,18 +678,40 @@ namespace PrivoRio
                 // Marks that the item grid has been rebound, so other code can react to fresh
                 // data.
                 dataObjectChanged = true;
-                // Mono makes the generated columns anew at each binding, so the columns that
-                // parametersData hides are hidden again here.
-                foreach (string name in new[] { "ID", "TypeObject", "Plus", "Minus", "OldID", "FactPlan" })
-                {
-                    if (ObjectdataGridView.Columns[name] != null) ObjectdataGridView.Columns[name].Visible = false;
-                }
             }
             catch (Exception ex)
             {
                 this.Cursor = Cursors.Default;
                 MessageBox.Show(ex.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+        }
+
+        /// <summary>
+        /// Mono makes a bound grid's generated columns anew at each binding, where Windows keeps
+        /// them with their settings: each new column takes the settings of the one it replaces.
+        /// </summary>
+        void keepColumnSettings(DataGridView grid)
+        {
+            Dictionary<string, DataGridViewColumn> dropped = new Dictionary<string, DataGridViewColumn>();
+            grid.ColumnRemoved += (sender, e) => dropped[e.Column.DataPropertyName] = e.Column;
+            grid.DataBindingComplete += (sender, e) =>
+            {
+                DataGridViewColumn old;
+                foreach (DataGridViewColumn column in grid.Columns)
+                {
+                    if (dropped.TryGetValue(column.DataPropertyName, out old))
+                    {
+                        column.HeaderText = old.HeaderText;
+                        column.Visible = old.Visible;
+                        column.AutoSizeMode = old.AutoSizeMode;
+                        column.Width = old.Width;
+                        column.DefaultCellStyle = old.DefaultCellStyle;
+                        column.HeaderCell.Style = old.HeaderCell.Style;
+                        column.SortMode = old.SortMode;
+                    }
+                }
+                dropped.Clear();
+            };
         }
 
         /// <summary> настройка отображения при переходе с вкладки на вкладку </summary>

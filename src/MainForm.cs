@@ -641,6 +641,8 @@ namespace PrivoRio {
       InitializeComponent();
       // Mono rebuilds a bound grid's columns when its handle is created, so the handles come first
       IntPtr handle = ObjectdataGridView.Handle, handle2 = OperationdataGridView.Handle;
+      keepColumnSettings(ObjectdataGridView);
+      keepColumnSettings(OperationdataGridView);
 
       // без верного пароля программа не запускается
       readUserParole();

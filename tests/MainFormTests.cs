@@ -25,6 +25,9 @@ namespace PrivoRio.Tests
                 Assert.Equal(0, form.ObjectdataGridView.Rows.Count);
                 Assert.False(form.ObjectdataGridView.Columns["ID"].Visible);
                 Assert.Equal("Name", form.ObjectdataGridView.Columns["NameObject"].HeaderText);
+                form.MainFormtabControl.SelectedIndex = 1;
+                Assert.Equal("Registration", form.OperationdataGridView.Columns["TimeRegistration"].HeaderText);
+                Assert.False(form.OperationdataGridView.Columns["TypeOperation"].Visible);
                 Assert.Contains(second, form.comboBoxUsers.Items.Cast<string>());
 
                 form.comboBoxUsers.SelectedItem = second;
