@@ -639,8 +639,6 @@ namespace PrivoRio {
     public MainForm()
     {
       InitializeComponent();
-      // Mono rebuilds a bound grid's columns when its handle is created, so the handles come first
-      IntPtr handle = ObjectdataGridView.Handle, handle2 = OperationdataGridView.Handle;
       keepColumnSettings(ObjectdataGridView);
       keepColumnSettings(OperationdataGridView);
 
