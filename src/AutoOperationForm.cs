@@ -370,14 +370,20 @@ namespace PrivoRio
                     {
                         // Cells follow the grid's column order: display name, base name, empty
                         // value, NumberColumn "1" and format. The operation grid adds Status "0".
-                        myDataGridView.Rows.Add(nameFieldUser[i], nameFieldTrue[i], "", "1", formatField[i]);
+                        // Each row takes its cells before it is added: Mono's Rows.Add(values) makes
+                        // the first row current, which switchButtonDictionary reads, before it sets them.
+                        DataGridViewRow row = new DataGridViewRow();
+                        row.CreateCells(myDataGridView, nameFieldUser[i], nameFieldTrue[i], "", "1", formatField[i]);
+                        myDataGridView.Rows.Add(row);
                     }
                 }
                 else
                 {
                     for (int i = 0; i < nameFieldUserOp.Count; i++)
                     {
-                        myDataGridView.Rows.Add(nameFieldUserOp[i], nameFieldTrueOp[i], "", "1", formatFieldOp[i], "0");
+                        DataGridViewRow row = new DataGridViewRow();
+                        row.CreateCells(myDataGridView, nameFieldUserOp[i], nameFieldTrueOp[i], "", "1", formatFieldOp[i], "0");
+                        myDataGridView.Rows.Add(row);
                     }
                 }
                 setValueColumns(tableTemp, myDataGridView);

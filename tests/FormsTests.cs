@@ -213,6 +213,27 @@ namespace PrivoRio.Tests
             File.Delete(file);
         }
 
+        [Fact]
+        public void AutoActionsConfigureOpensWithoutAnErrorBox()
+        {
+            Receipt(out string login);
+            OnUiThread(() =>
+            {
+                MainForm form = Start(login);
+                using (Answer(f =>
+                {
+                    if (!(f is AutoOperationForm)) return false;
+                    f.Close();
+                    return true;
+                }))
+                {
+                    form.autoOperationToolStripMenuItem.PerformClick();
+                }
+                form.Dispose();
+            });
+            Assert.Empty(Messages);
+        }
+
         private static IEnumerable<Control> All(Control control)
         {
             foreach (Control child in control.Controls)
