@@ -158,7 +158,10 @@ namespace PrivoRio {
                         commandDelete.ExecuteNonQuery();
 
 
-                        dataGridViewWWW.Rows.RemoveAt(i);
+                        // Mono's RemoveAt drops the grid row but leaves it in the bound table, so
+                        // the rows after it show the wrong sends; there the table row is deleted.
+                        if (Type.GetType("Mono.Runtime") != null) ((DataRowView)dataGridViewWWW.Rows[i].DataBoundItem).Delete();
+                        else dataGridViewWWW.Rows.RemoveAt(i);
                     }
                 }
                 switchDelete();

@@ -156,6 +156,35 @@ namespace PrivoRio.Tests
             });
         }
 
+        [Fact]
+        public void DeleteInRefusedLeavesTheOtherRefusedSendsListed()
+        {
+            foreach (string thing in new[] { "Pen", "Ink", "Nib" })
+            {
+                Send("B" + s, bob, thing + s);
+            }
+            ProgramDriver.Execute("Delivery", "UPDATE SendWWW SET Status = 3, Code = 1 WHERE mySubLogin = ?", alice);
+            ProgramDriver.OnUiThread(() =>
+            {
+                FormRefuseWWW form = new FormRefuseWWW();
+                form.Show();
+                Application.DoEvents();
+                DataGridView list = ProgramDriver.Field<DataGridView>(form, "dataGridViewWWW");
+                // The middle one of Alice's three refused sends
+                list.CurrentCell = list.Rows.Cast<DataGridViewRow>().Where(row => Equals(row.Cells["mySubLogin"].Value, alice)).ElementAt(1).Cells["Comment"];
+                ProgramDriver.Field<Button>(form, "buttonDelete").PerformClick();
+                using (OleDbConnection delivery = ProgramDriver.Open("Delivery"))
+                {
+                    var stored = new System.Collections.Generic.List<int>();
+                    var reader = new OleDbCommand("SELECT * FROM SendWWW WHERE Status = 3", delivery).ExecuteReader();
+                    while (reader.Read()) stored.Add(Convert.ToInt32(reader["ID"]));
+                    Assert.Equal(stored, list.Rows.Cast<DataGridViewRow>().Select(row => Convert.ToInt32(row.Cells["ID"].Value)));
+                    Assert.Equal(2, Int("Delivery", "SELECT COUNT(*) FROM SendWWW WHERE Status = 3 AND mySubLogin = ?", alice));
+                }
+                form.Close();
+            });
+        }
+
         // A main form logged in to subLogin, as on the timer's thread (anotherThread: no UI). It is not built (MainForm
         // shows the login form): the exchange methods need only the login's connection and these fields.
         private static MainForm Login(string subLogin)
