@@ -2557,8 +2557,9 @@ namespace PrivoRio
                 // They go to whichever control has focus when the queue is processed, and
                 // setActiveControl would already have set the focus by then. Every other number
                 // ends with focus on the visible grid, tree or icon list of the current tab, and
-                // that includes numbers that match no branch.
-                if (numberCommand != 112)
+                // that includes numbers that match no branch. Under Mono the main window that command
+                // 14 closed has lost its tab pages, so it is left alone there.
+                if (numberCommand != 112 && (Type.GetType("Mono.Runtime") == null || !mainForm.IsDisposed))
                 {
                     setActiveControl(mainForm);
                 }

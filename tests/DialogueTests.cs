@@ -92,6 +92,20 @@ namespace PrivoRio.Tests
             }
         }
 
+        [Fact]
+        public void ExitTypedInTheDialogueBoxEndsTheProgram()
+        {
+            string login = ProgramDriver.NewLogin("Exit");
+            ProgramDriver.OnUiThread(() =>
+            {
+                MainForm form = ProgramDriver.Start(login);
+                form.BeginInvoke((Action)(() => Ask(form, "en-US", "exit")));
+                // As in Program.Main: returns when the main window's loop ends.
+                Application.Run(form);
+            }, 30);
+            Assert.Empty(ProgramDriver.Messages);
+        }
+
         private static void Ask(MainForm form, string culture, string request)
         {
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(culture);
