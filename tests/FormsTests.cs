@@ -76,13 +76,17 @@ namespace PrivoRio.Tests
         {
             Receipt(out string login);
             string shown = null;
+            bool fits = false;
             OnUiThread(() =>
             {
                 MainForm form = Start(login);
                 using (Answer(f =>
                 {
                     if (!(f is AboutProgramForm)) return false;
-                    shown = Field<Label>(f, "labelName").Text + " " + Field<Label>(f, "labelVersion").Text;
+                    Label version = Field<Label>(f, "labelVersion");
+                    shown = Field<Label>(f, "labelName").Text + " " + version.Text;
+                    // The version is on the label's one line, not wrapped below it.
+                    fits = TextRenderer.MeasureText(version.Text, version.Font).Width <= version.Width;
                     f.Close();
                     return true;
                 }))
@@ -92,6 +96,7 @@ namespace PrivoRio.Tests
                 form.Dispose();
             });
             Assert.Matches(@"^PrivoRio \S+ \d+\.\d+", shown);
+            Assert.True(fits, shown);
         }
 
         [Fact]
