@@ -649,7 +649,6 @@ namespace PrivoRio {
         Environment.Exit(0);
       }
 
-      getUsersList();
       OpenLoginForm(true);
 
       OleDbConnection connectionDialog = new OleDbConnection();
@@ -673,6 +672,7 @@ namespace PrivoRio {
       {
         UserGo userGo = new UserGo(userName, this, outArchive);
         userGo.ShowDialog();
+        getUsersList();
         if (userGo.connection == null) return;
 
         if (connection != null)

@@ -156,6 +156,35 @@ namespace PrivoRio.Tests
             });
         }
 
+        [Fact]
+        public void SubLoginMadeInTheLoginFormReceivesInTheSameSession()
+        {
+            string carol = "Carol" + s;
+            ProgramDriver.OnUiThread(() =>
+            {
+                // the name typed into the login form's list before logging in to it
+                using (ProgramDriver.Answer(form =>
+                {
+                    if (!(form is UserGo)) return false;
+                    DataGridView grid = ProgramDriver.Field<DataGridView>(form, "dataGridView");
+                    grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells[0];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = carol;
+                    grid.EndEdit();
+                    return false;
+                }))
+                {
+                    MainForm main = ProgramDriver.Start(carol);
+                    Assert.Equal(carol, main.userName);
+                    Send("B" + s, carol, "Clock" + s);
+                    Sync(a, "A" + s);
+                    Sync(main, "B" + s);
+                    main.Dispose();
+                }
+            });
+            Assert.Equal(1, Int("Delivery", "SELECT COUNT(*) FROM GetWWW WHERE FromLogin = ? AND mySubLogin = ? AND [Status] = -1", "A" + s, carol));
+        }
+
         // A main form logged in to subLogin, as on the timer's thread (anotherThread: no UI). It is not built (MainForm
         // shows the login form): the exchange methods need only the login's connection and these fields.
         private static MainForm Login(string subLogin)
