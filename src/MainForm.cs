@@ -649,6 +649,7 @@ namespace PrivoRio {
         Environment.Exit(0);
       }
 
+      copyPicture();
       OpenLoginForm(true);
 
       OleDbConnection connectionDialog = new OleDbConnection();

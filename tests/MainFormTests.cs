@@ -128,5 +128,19 @@ namespace PrivoRio.Tests
                 ProgramDriver.Execute("tempComment", "UPDATE myParameters SET Parole = ?", "");
             }
         }
+
+        [Fact]
+        public void APictureReplacedAgainIsTheOneInUseFromTheNextStart()
+        {
+            string login = ProgramDriver.NewLogin("Picture");
+            string icon = "Thing" + login + "_0.png";
+            File.WriteAllBytes("TempIcon/" + icon, new byte[] { 1 });
+            // a second replacement leaves the new picture in UsersIcon, as the first one is in use
+            File.WriteAllBytes("UsersIcon/" + icon, new byte[] { 2 });
+            ProgramDriver.OnUiThread(() => ProgramDriver.Start(login).Dispose());
+            Assert.Equal(new byte[] { 2 }, File.ReadAllBytes("TempIcon/" + icon));
+            Assert.False(File.Exists("UsersIcon/" + icon));
+            File.Delete("TempIcon/" + icon);
+        }
     }
 }
