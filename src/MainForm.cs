@@ -674,6 +674,7 @@ namespace PrivoRio {
         UserGo userGo = new UserGo(userName, this, outArchive);
         userGo.ShowDialog();
         getUsersList();
+        toolStripLabelLogin.Text = userGo.labelLogin2.Text;
         if (userGo.connection == null) return;
 
         if (connection != null)

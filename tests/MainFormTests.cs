@@ -1,5 +1,6 @@
 extern alias app;
 using System;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
@@ -141,6 +142,31 @@ namespace PrivoRio.Tests
             Assert.Equal(new byte[] { 2 }, File.ReadAllBytes("TempIcon/" + icon));
             Assert.False(File.Exists("UsersIcon/" + icon));
             File.Delete("TempIcon/" + icon);
+        }
+
+        [Fact]
+        public void TheToolbarShowsTheRegisteredWebLogin()
+        {
+            string login = ProgramDriver.NewLogin("Toolbar");
+            ApplicationSettingsBase settings = (ApplicationSettingsBase)typeof(MainForm).Assembly
+                .GetType("PrivoRio.Properties.Settings").GetProperty("Default").GetValue(null);
+            object register = settings["Register"], web = settings["Login"];
+            settings["Register"] = true;
+            settings["Login"] = "Web" + login;
+            try
+            {
+                ProgramDriver.OnUiThread(() =>
+                {
+                    MainForm form = ProgramDriver.Start(login);
+                    Assert.Equal("Web" + login, ProgramDriver.Field<ToolStripLabel>(form, "toolStripLabelLogin").Text);
+                    form.Dispose();
+                });
+            }
+            finally
+            {
+                settings["Register"] = register;
+                settings["Login"] = web;
+            }
         }
     }
 }
