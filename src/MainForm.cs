@@ -649,7 +649,7 @@ namespace PrivoRio {
         Environment.Exit(0);
       }
 
-      getUsersList();
+      copyPicture();
       OpenLoginForm(true);
 
       OleDbConnection connectionDialog = new OleDbConnection();
@@ -673,6 +673,8 @@ namespace PrivoRio {
       {
         UserGo userGo = new UserGo(userName, this, outArchive);
         userGo.ShowDialog();
+        getUsersList();
+        toolStripLabelLogin.Text = userGo.labelLogin2.Text;
         if (userGo.connection == null) return;
 
         if (connection != null)

@@ -1,5 +1,6 @@
 extern alias app;
 using System;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
@@ -126,6 +127,45 @@ namespace PrivoRio.Tests
             finally
             {
                 ProgramDriver.Execute("tempComment", "UPDATE myParameters SET Parole = ?", "");
+            }
+        }
+
+        [Fact]
+        public void APictureReplacedAgainIsTheOneInUseFromTheNextStart()
+        {
+            string login = ProgramDriver.NewLogin("Picture");
+            string icon = "Thing" + login + "_0.png";
+            File.WriteAllBytes("TempIcon/" + icon, new byte[] { 1 });
+            // a second replacement leaves the new picture in UsersIcon, as the first one is in use
+            File.WriteAllBytes("UsersIcon/" + icon, new byte[] { 2 });
+            ProgramDriver.OnUiThread(() => ProgramDriver.Start(login).Dispose());
+            Assert.Equal(new byte[] { 2 }, File.ReadAllBytes("TempIcon/" + icon));
+            Assert.False(File.Exists("UsersIcon/" + icon));
+            File.Delete("TempIcon/" + icon);
+        }
+
+        [Fact]
+        public void TheToolbarShowsTheRegisteredWebLogin()
+        {
+            string login = ProgramDriver.NewLogin("Toolbar");
+            ApplicationSettingsBase settings = (ApplicationSettingsBase)typeof(MainForm).Assembly
+                .GetType("PrivoRio.Properties.Settings").GetProperty("Default").GetValue(null);
+            object register = settings["Register"], web = settings["Login"];
+            settings["Register"] = true;
+            settings["Login"] = "Web" + login;
+            try
+            {
+                ProgramDriver.OnUiThread(() =>
+                {
+                    MainForm form = ProgramDriver.Start(login);
+                    Assert.Equal("Web" + login, ProgramDriver.Field<ToolStripLabel>(form, "toolStripLabelLogin").Text);
+                    form.Dispose();
+                });
+            }
+            finally
+            {
+                settings["Register"] = register;
+                settings["Login"] = web;
             }
         }
     }
