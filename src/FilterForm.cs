@@ -58,6 +58,8 @@ namespace PrivoRio
             try
             {
                 InitializeComponent();
+                // Mono rebuilds a bound grid's columns when its handle is created, so the handle comes first
+                IntPtr handle = dataGridViewFilter.Handle;
 
                 _typeTab = typeTab;
                 _regimViewFile = regimViewFile;
@@ -78,6 +80,13 @@ namespace PrivoRio
                 Height = myFilterHeight;
 
                 makeFilter(connection, typeTab, nameLevelForFilter, regimViewFile, levelTree);
+                // Mono moves no other column when a DisplayIndex is set (the value column stays
+                // first) and sizes a Fill column at layout only, not when other columns are hidden
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    dataGridViewFilter.Columns["ColumnValue"].DisplayIndex = dataGridViewFilter.Columns.Count - 1;
+                    dataGridViewFilter.PerformLayout();
+                }
             }
             catch (Exception e1)
             {

@@ -846,6 +846,17 @@ namespace PrivoRio
 
                     for (int i = 0; i < nameColumnFilter.Count; i++)
                     {
+                        // Mono cannot hide the currency manager's row even without a current cell,
+                        // so the manager goes to the first row that stays visible.
+                        for (int j = 0; Type.GetType("Mono.Runtime") != null && j < mydataGridView.Rows.Count; j++)
+                        {
+                            if (mydataGridView.Rows[j].Cells[nameColumnFilter[i]].Value.ToString() == valueColumnFilter[i])
+                            {
+                                mydataGridView.BindingContext[mydataGridView.DataSource, mydataGridView.DataMember].Position = j;
+                                break;
+                            }
+                        }
+
                         for (int j = 0; j < mydataGridView.Rows.Count; j++)
                         {
 

@@ -128,5 +128,47 @@ namespace PrivoRio.Tests
                 ProgramDriver.Execute("tempComment", "UPDATE myParameters SET Parole = ?", "");
             }
         }
+
+        [Fact]
+        public void FilterOnAValueNotInTheFirstRowShowsOnlyTheMatchingThingsAndShowAllBringsAllBack()
+        {
+            string login = ProgramDriver.NewLogin("Filter");
+            ProgramDriver.Execute("UserBase\\" + login, "INSERT INTO Operations (TypeOperation, TimeRegistration, TimeExecution, Probability, FactPlan, Comment) values(1, ?, ?, 100, 0, 'receipt')", DateTime.Now.AddDays(-1), DateTime.Now.AddDays(-1));
+            foreach (string name in new[] { "Chair", "Lamp", "Table", "Lamp" })
+                ProgramDriver.Execute("UserBase\\" + login, "INSERT INTO Objects (TypeObject, Plus, FactPlan, NameObject) values(0, 1, 0, ?)", name);
+            string[] shownColumns = null;
+            int valueWidth = 0;
+            ProgramDriver.OnUiThread(() =>
+            {
+                MainForm form = ProgramDriver.Start(login);
+                DataGridView things = form.ObjectdataGridView;
+                Assert.Equal("Chair", things.Rows[0].Cells["NameObject"].Value);
+                using (ProgramDriver.Answer(f =>
+                {
+                    if (!(f is FilterForm)) return false;
+                    // the dialog shows each property's name and a value column to type into
+                    DataGridView criteria = ProgramDriver.Field<DataGridView>(f, "dataGridViewFilter");
+                    shownColumns = criteria.Columns.Cast<DataGridViewColumn>().Where(column => column.Visible).OrderBy(column => column.DisplayIndex).Select(column => column.HeaderText).ToArray();
+                    valueWidth = criteria.Columns["ColumnValue"].Width;
+                    // the criterion typed into the value cell of the Name row
+                    criteria.CurrentCell = criteria.Rows.Cast<DataGridViewRow>().First(row => Equals(row.Cells["NameColumnBase"].Value, "NameObject")).Cells["ColumnValue"];
+                    criteria.BeginEdit(true);
+                    criteria.EditingControl.Text = "Lamp";
+                    criteria.EndEdit();
+                    ProgramDriver.Field<Button>(f, "Ok").PerformClick();
+                    return true;
+                }))
+                {
+                    form.filterToolStripMenuItem.PerformClick();
+                }
+                Assert.Equal(new[] { "Lamp", "Lamp" }, things.Rows.Cast<DataGridViewRow>().Where(row => row.Visible).Select(row => row.Cells["NameObject"].Value));
+                form.cancelFilterToolStripMenuItem.PerformClick();
+                Assert.Equal(4, things.Rows.Cast<DataGridViewRow>().Count(row => row.Visible));
+                form.Dispose();
+            });
+            Assert.Equal(new[] { "Property", "Value" }, shownColumns);
+            Assert.True(valueWidth > 100, valueWidth + " px");
+            Assert.Empty(ProgramDriver.Messages);
+        }
     }
 }
