@@ -55,6 +55,9 @@ namespace PrivoRio
                 _connection = connection;
                 _connectionTempTable = connectionTempTable;
                 InitializeComponent();
+                // Mono rebuilds a bound grid's columns when its handle is created, so the handles come first
+                IntPtr handle = dataGridViewPresent.Handle, handle2 = dataGridViewPast1.Handle, handle3 = dataGridViewPast2.Handle,
+                    handle4 = dataGridViewPast3.Handle, handle5 = dataGridViewFuture1.Handle, handle6 = dataGridViewFuture2.Handle;
                 tabControlTotal.SelectedTab = tabPagePresent;
 
                 // The culture must match "en-US" exactly. Other English cultures, such as en-GB,

@@ -78,6 +78,8 @@ namespace PrivoRio
             try
             {
                 InitializeComponent();
+                // Mono rebuilds a bound grid's columns when its handle is created, so the handles come first
+                IntPtr handle = dataGridViewOnlyObjects.Handle, handle2 = dataGridViewFriend.Handle, handle3 = dataGridViewBan.Handle;
                 this._connection = connection;
                 this._dateTime = dateTime;
                 this._avtoJoint = avtoJoint;

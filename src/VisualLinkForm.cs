@@ -49,6 +49,8 @@ namespace PrivoRio
         {
             try { 
             InitializeComponent();
+            // Mono rebuilds a bound grid's columns when its handle is created, so the handles come first
+            IntPtr handle = sizeableGridView1.Handle, handle3 = sizeableGridView3.Handle;
 
             _connection = connection;
             // Both fields start as the same connection. Only _connection is later switched to

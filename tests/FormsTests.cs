@@ -35,12 +35,17 @@ namespace PrivoRio.Tests
         public void SettingsAreSavedAndTheFieldsDialogAddsAFieldThatTheThingsShow()
         {
             string login = NewLogin("Settings");
+            string[] lists = null;
             OnUiThread(() =>
             {
                 MainForm form = Start(login);
                 using (Answer(f =>
                 {
                     if (!(f is ParametersForm)) return false;
+                    // each list shows its names only: the things to join, the friends' and the banned logins
+                    Field<TabControl>(f, "tabControlParameter").SelectedTab = Field<TabPage>(f, "tabPageWWW");
+                    Application.DoEvents();
+                    lists = new[] { "dataGridViewOnlyObjects", "dataGridViewFriend", "dataGridViewBan" }.SelectMany(grid => Headers(Field<DataGridView>(f, grid))).ToArray();
                     Field<TextBox>(f, "textBoxCarantine").Text = "11";
                     Field<Button>(f, "Ok").PerformClick();
                     return true;
@@ -68,6 +73,7 @@ namespace PrivoRio.Tests
                 form.Dispose();
             });
             Assert.Empty(Messages);
+            Assert.Equal(new[] { "Name", "Login", "Login" }, lists);
             Assert.Equal("11", new SelectFromBase().getString(Open("UserBase\\" + login), "Parameter", " WHERE NameParameter LIKE 'Carantin'", "ValueParameter"));
         }
 
@@ -130,6 +136,7 @@ namespace PrivoRio.Tests
         public void VisualizerTakesTheMainWindowToTheThingsActionOfReceipt()
         {
             int op = Receipt(out string login);
+            string[] sides = null;
             OnUiThread(() =>
             {
                 MainForm form = Start(login);
@@ -138,6 +145,7 @@ namespace PrivoRio.Tests
                 using (Answer(f =>
                 {
                     if (!(f is VisualLinkForm)) return false;
+                    sides = Headers(Field<DataGridView>(f, "sizeableGridView1")).Concat(Headers(Field<DataGridView>(f, "sizeableGridView3"))).ToArray();
                     Field<ToolStripButton>(f, "toolStripButtonToOperPlus").PerformClick();
                     return true;
                 }))
@@ -149,6 +157,8 @@ namespace PrivoRio.Tests
                 Assert.Equal(op, Convert.ToInt32(form.OperationdataGridView.Rows[0].Cells["ID"].Value));
                 form.Dispose();
             });
+            // the previous and the next things, by name
+            Assert.Equal(new[] { "", "Previous things", "", "Next things" }, sides);
         }
 
         private class Grid : SizeableGridView
@@ -211,6 +221,37 @@ namespace PrivoRio.Tests
                 form.Dispose();
             });
             File.Delete(file);
+        }
+
+        [Fact]
+        public void CompositionShowsEachPropertyAndValueOfTheThingNowAndBefore()
+        {
+            Receipt(out string login);
+            string[] present = null, values = null, past = null;
+            OnUiThread(() =>
+            {
+                MainForm form = Start(login);
+                form.ObjectdataGridView.CurrentCell = form.ObjectdataGridView.Rows[0].Cells["NameObject"];
+                using (Answer(f =>
+                {
+                    if (!(f is CompositionForm)) return false;
+                    DataGridView now = Field<DataGridView>(f, "dataGridViewPresent");
+                    present = Headers(now);
+                    values = now.Rows.Cast<DataGridViewRow>().Select(row => Convert.ToString(row.Cells[2].Value)).ToArray();
+                    Field<TabControl>(f, "tabControlTotal").SelectedTab = Field<TabPage>(f, "tabPagePast");
+                    Application.DoEvents();
+                    past = Headers(Field<DataGridView>(f, "dataGridViewPast1"));
+                    f.Close();
+                    return true;
+                }))
+                {
+                    form.compositionToolStripMenuItem.PerformClick();
+                }
+                form.Dispose();
+            });
+            Assert.Equal(new[] { "Property", "Value" }, present);
+            Assert.Equal(present, past);
+            Assert.Contains("Chair", values);
         }
 
         private static IEnumerable<Control> All(Control control)

@@ -2,6 +2,7 @@ extern alias app;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -150,6 +151,12 @@ namespace PrivoRio.Tests
             FieldInfo message = control.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
             if (message != null) text += " " + message.GetValue(control);
             return text.Trim();
+        }
+
+        /// <summary>The headers of a grid's visible columns, left to right.</summary>
+        public static string[] Headers(DataGridView grid)
+        {
+            return grid.Columns.Cast<DataGridViewColumn>().Where(column => column.Visible).OrderBy(column => column.DisplayIndex).Select(column => column.HeaderText).ToArray();
         }
 
         public static T Field<T>(object owner, string name)
