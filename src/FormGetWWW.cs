@@ -54,7 +54,9 @@ namespace PrivoRio
                 numericOperation.Enabled = false;
                 editTabControl.SelectedTab = tabPageOperation;
                 // Mono rebuilds a bound grid's columns when its handle is created, so the handle comes first
-                IntPtr handle = dataGridViewWWW.Handle;
+                IntPtr handle = dataGridViewWWW.Handle, handle2 = operationMyDataGridView.Handle, handle3 = outputMyDataGridView.Handle;
+                // Mono fills the designer's property column while the form is initialised, where Windows keeps its width
+                if (Type.GetType("Mono.Runtime") != null) NameColumn.Width = 100;
                 setTable();
                 if (dataGridViewWWW.Rows.Count == 0)
                 {
@@ -74,6 +76,8 @@ namespace PrivoRio
                     textBoxEmpty.Visible = false;
                 }
                 writeOperationRowsWWW();
+                // With the handle first, Mono selects the first send while it is bound, before its action rows are written
+                if (Type.GetType("Mono.Runtime") != null) buildOperation();
                 StartPosition = FormStartPosition.CenterParent;
                 Ok.Enabled = false;
                 startWin = false;
@@ -790,6 +794,8 @@ namespace PrivoRio
                 outputMyDataGridView.Columns["NumberObject"].Visible = false;
                 outputMyDataGridView.Columns["NameField"].Visible = false;
                 outputMyDataGridView.Columns["Server"].Visible = false;
+                // Mono sizes the Fill columns at layout only, not when the others are hidden
+                if (Type.GetType("Mono.Runtime") != null) outputMyDataGridView.PerformLayout();
                 outputMyDataGridView.Columns["NameColumn"].DisplayIndex = 0;
                 outputMyDataGridView.Columns["ValueField"].DisplayIndex = 1;
                 outputMyDataGridView.Columns["ValueField"].HeaderText = "Значение";

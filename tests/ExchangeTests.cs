@@ -138,11 +138,16 @@ namespace PrivoRio.Tests
         }
 
         [Fact]
-        public void ReceiveThingsListsTheSendBySenderWithTheInternalColumnsHidden()
+        public void ReceiveThingsListsTheSendBySenderWithTheInternalColumnsHiddenItsCommentAndItsThings()
         {
             Send("B" + s, bob, "Vase" + s);
+            ProgramDriver.Execute("Delivery", "UPDATE SendWWW SET Comment = ? WHERE mySubLogin = ?", "Vase for Bob" + s, alice);
+            // this send is the first in B's list
+            ProgramDriver.Execute("Delivery", "DELETE FROM GetWWW WHERE [Status] = -1");
             Sync(a, "A" + s);
             Sync(b, "B" + s);
+            string[] action = null, named = null, comments = null, things = null;
+            int valueWidth = 0;
             // Mono builds a bound grid's columns anew when its handle is created (the window is shown)
             ProgramDriver.OnUiThread(() =>
             {
@@ -152,8 +157,22 @@ namespace PrivoRio.Tests
                 DataGridView list = ProgramDriver.Field<DataGridView>(form, "dataGridViewWWW");
                 Assert.Contains(list.Rows.Cast<DataGridViewRow>(), row => Equals(row.Cells["FromLogin"].Value, "A" + s));
                 Assert.False(list.Columns["Status"].Visible);
+                DataGridView operation = ProgramDriver.Field<DataGridView>(form, "operationMyDataGridView");
+                action = ProgramDriver.Headers(operation);
+                named = new[] { new Culture().getMessage(185), new Culture().getMessage(186) };
+                comments = operation.Rows.Cast<DataGridViewRow>().Select(row => Convert.ToString(row.Cells["ValueOperation"].Value)).ToArray();
+                ProgramDriver.Field<TabControl>(form, "editTabControl").SelectedTab = form.tabPageObjectOutput;
+                Application.DoEvents();
+                DataGridView output = ProgramDriver.Field<DataGridView>(form, "outputMyDataGridView");
+                things = output.Rows.Cast<DataGridViewRow>().Select(row => Convert.ToString(row.Cells["ValueField"].Value)).ToArray();
+                valueWidth = output.Columns["ValueField"].Width;
                 form.Close();
             });
+            // the action tab shows its property and value, the comment being the send's
+            Assert.Equal(named, action);
+            Assert.Contains("Vase for Bob" + s, comments);
+            Assert.Contains("Vase" + s, things);
+            Assert.True(valueWidth > 100, valueWidth + " px");
         }
 
         // A main form logged in to subLogin, as on the timer's thread (anotherThread: no UI). It is not built (MainForm
