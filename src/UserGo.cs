@@ -1339,7 +1339,7 @@ namespace PrivoRio
                         // rejected.
                         string typeFile = Path.GetExtension(openFileDialog1.FileName);
 
-                        bool test = true;
+                        bool test = false;
 
                         //Проверка архива на подлинность
                         using (ZipFile zip = new ZipFile(openFileDialog1.FileName))
@@ -1348,7 +1348,7 @@ namespace PrivoRio
 
                             foreach (ZipEntry file in fileSet)
                             {
-                                if (file.IsDirectory == true && file.FileName.Equals("UserBase"))
+                                if (file.IsDirectory == true && file.FileName.Equals("UserBase/"))
                                 {
                                     test = true;
                                     break;

@@ -80,6 +80,52 @@ namespace PrivoRio.Tests
             }
         }
 
+        [Fact]
+        public void RestoreRefusesAZipWithoutUserBaseAndDeletesNothing()
+        {
+            string login = ProgramDriver.NewLogin("Refuse");
+            string zip = Path.Combine(Path.GetTempPath(), login + ".zip");
+            using (Ionic.Zip.ZipFile notes = new Ionic.Zip.ZipFile())
+            {
+                notes.AddEntry("notes.txt", "notes");
+                notes.Save(zip);
+            }
+            List<string> messages = new List<string>();
+            string refusal = null;
+            try
+            {
+                ProgramDriver.OnUiThread(() =>
+                {
+                    EventHandler answer = Answer(zip, messages);
+                    Application.Idle += answer;
+                    using (UserGo form = new UserGo(login, null, true))
+                    using (Timer press = new Timer { Interval = 500 })
+                    {
+                        press.Tick += (sender, e) =>
+                        {
+                            press.Stop();
+                            ProgramDriver.Call(form, "placeOutArchive");
+                            form.exit = false;
+                            form.Close();
+                        };
+                        press.Start();
+                        form.ShowDialog();
+                        refusal = new Culture().getMessage(309);
+                    }
+                    Application.Idle -= answer;
+                }, 60);
+
+                Assert.Contains(messages, message => message.EndsWith(refusal));
+                Assert.True(File.Exists("DataBase/UserBase/" + login + ".accdb"), string.Join(" | ", messages));
+                Assert.True(File.Exists("DataBase/Delivery.accdb"), string.Join(" | ", messages));
+                Assert.False(File.Exists("DataBase/notes.txt"));
+            }
+            finally
+            {
+                File.Delete(zip);
+            }
+        }
+
         private static int Count(string dataBase, string name)
         {
             using (OleDbConnection connection = ProgramDriver.Open(dataBase))
