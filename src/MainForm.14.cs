@@ -58,7 +58,7 @@ public void makeWWWEntry(OleDbConnection connectionDelivery)
 			loginLoginExchanges.Add("LoginSender", Settings.Default.Login);
 			loginLoginExchanges.Add("DateRegistration", getSendWWW["dateRegistration"].ToString());
 			loginLoginExchanges.Add("DateExecution", getSendWWW["dateExecution"].ToString());
-			loginLoginExchanges.Add("SubLoginSender", userName);
+			loginLoginExchanges.Add("SubLoginSender", getSendWWW["mySubLogin"].ToString());
 			loginLoginExchanges.Add("LoginReceiver", getSendWWW["alienLogin"].ToString());
 			loginLoginExchanges.Add("SubLoginReceiver", getSendWWW["alienSubLogin"].ToString());
 			loginLoginExchanges.Add("PlanFact", getSendWWW["PlanFact"].ToString());

@@ -156,6 +156,15 @@ namespace PrivoRio.Tests
             });
         }
 
+        [Fact]
+        public void SendSyncedWhileAnotherSubLoginIsCurrentNamesItsOwnSender()
+        {
+            Send("B" + s, bob, "Clock" + s);
+            Sync(Login(ProgramDriver.NewLogin("Carol")), "A" + s);
+            Sync(b, "B" + s);
+            Assert.Equal(1, Int("Delivery", "SELECT COUNT(*) FROM GetWWW WHERE FromLogin = ? AND FromSubLogin = ?", "A" + s, alice));
+        }
+
         // A main form logged in to subLogin, as on the timer's thread (anotherThread: no UI). It is not built (MainForm
         // shows the login form): the exchange methods need only the login's connection and these fields.
         private static MainForm Login(string subLogin)
