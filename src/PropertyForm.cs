@@ -337,9 +337,10 @@ namespace PrivoRio
                             insertCommand.Parameters.AddWithValue("@NameColumnBase",
                                 dataGridViewObject.Rows[i].Cells["NameColumnBase"].Value.ToString());
                             // Cells[4] is read as Format. The combo column was inserted at the
-                            // bound column's index, which keeps this position.
+                            // bound column's index, which keeps this position. Its label is stored
+                            // as Текст or Число whatever the language.
                             insertCommand.Parameters.AddWithValue("@Format",
-                                dataGridViewObject.Rows[i].Cells[4].Value.ToString());
+                                dataGridViewObject.Rows[i].Cells[4].Value.ToString() == number ? "Число" : "Текст");
                             insertCommand.ExecuteNonQuery();
                         }
                         else
@@ -391,7 +392,7 @@ namespace PrivoRio
                             insertCommand.Parameters.AddWithValue("@NameColumnBase",
                                 dataGridViewOperation.Rows[i].Cells["NameColumnBase"].Value.ToString());
                             insertCommand.Parameters.AddWithValue("@Format",
-                                dataGridViewOperation.Rows[i].Cells[4].Value.ToString());
+                                dataGridViewOperation.Rows[i].Cells[4].Value.ToString() == text ? "Текст" : dataGridViewOperation.Rows[i].Cells[4].Value.ToString());
                             insertCommand.ExecuteNonQuery();
                         }
                         else
@@ -2145,9 +2146,9 @@ namespace PrivoRio
                     try
                     {
                         string format = "string";
-                        // The new column gets type double when the row's Format cell holds Число,
-                        // and string otherwise.
-                        if (dataGridViewObject.CurrentRow.Cells["Format"].Value.ToString() == "Число")
+                        // The new column gets type double when the row's Format cell holds the
+                        // number label, and string otherwise.
+                        if (dataGridViewObject.CurrentRow.Cells["Format"].Value.ToString() == number)
                             format = "double";
                         // The rename is done as add, copy, drop. The new column must exist before
                         // the copy, and the old one may be dropped only after its data has been

@@ -213,6 +213,37 @@ namespace PrivoRio.Tests
             File.Delete(file);
         }
 
+        [Fact]
+        public void NumberFieldAddedInEnglishIsStoredAsNumberAndShownAsOne()
+        {
+            string login = NewLogin("Number");
+            OnUiThread(() =>
+            {
+                MainForm form = Start(login);
+                using (Answer(f =>
+                {
+                    if (!(f is PropertyForm)) return false;
+                    DataTable fields = Field<DataTable>(f, "_objectsTable");
+                    DataRow row = fields.NewRow();
+                    row["ObjectOrOperation"] = 0;
+                    row["ID"] = fields.AsEnumerable().Max(r => Convert.ToInt32(r["ID"])) + 1;
+                    row["NameColumn"] = "Height";
+                    row["Format"] = Field<string>(f, "number");
+                    row["NumberColumnTree"] = fields.Rows.Count + 1;
+                    fields.Rows.Add(row);
+                    Call(f, "Ok_Click", null, EventArgs.Empty);
+                    return true;
+                }))
+                {
+                    form.ParametresObjectsAndOperationsToolStripMenuItem.PerformClick();
+                }
+                Assert.Equal("en-US", System.Threading.Thread.CurrentThread.CurrentUICulture.Name);
+                Assert.Equal(DataGridViewContentAlignment.MiddleRight, form.ObjectdataGridView.Columns["Height"].DefaultCellStyle.Alignment);
+                form.Dispose();
+            });
+            Assert.Equal("Число", new SelectFromBase().getString(Open("UserBase\\" + login), "Columns", " WHERE NameColumnBase = 'Height'", "Format"));
+        }
+
         private static IEnumerable<Control> All(Control control)
         {
             foreach (Control child in control.Controls)
