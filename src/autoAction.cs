@@ -166,7 +166,7 @@ namespace PrivoRio
                         int timeNowYear;
                         int lastTimeMounth;
                         int timeNowMounth;
-                        if (timeIs == "год")
+                        if (timeIs == "год" || timeIs == "Year")
                         {
                             lastTimeYear = lastTime.Year;
                             timeNowYear = timeNow.Year;
@@ -174,7 +174,7 @@ namespace PrivoRio
                             // January counts as one year.
                             timeNow2 = timeNowYear - lastTimeYear;
                         }
-                        else if (timeIs == "месяц")
+                        else if (timeIs == "месяц" || timeIs == "Month")
                         {
                             lastTimeYear = lastTime.Year;
                             timeNowYear = timeNow.Year;
@@ -194,13 +194,13 @@ namespace PrivoRio
                                 timeNow2 = ((timeNowYear - lastTimeYear - 1) * 12) + (12 + timeNowMounth - lastTimeMounth);
                             }
                         }
-                        else if (timeIs == "день")
+                        else if (timeIs == "день" || timeIs == "Day")
                         {
                             // Whole days only; 1.9 days gives 1, and the partial day is lost
                             // because the last-run moment is advanced to now.
                             timeNow2 = Convert.ToInt32(Math.Floor(difference.TotalDays));//округление в меньшую сторону
                         }
-                        else if (timeIs == "час")
+                        else if (timeIs == "час" || timeIs == "Hour")
                         {
                             timeNow2 = Convert.ToInt32(Math.Floor(difference.TotalHours));//округление в меньшую сторону
                         }
@@ -215,7 +215,7 @@ namespace PrivoRio
                     }
 
                     //ВЫПОЛНЯЕМ НЕСКОЛЬКО РАЗ ПО НЕСКОЛЬКУ ОПЕРАЦИЙ:
-                    if (period[i] == "Добавить")
+                    if (period[i] == "Добавить" || period[i] == "Add")
                     {
                         string tempStringStr = ""; //записываем МЕТКУ первой операции
                         for (int jj = 0; jj < dataTableAutoOper.Rows.Count; jj++)
@@ -294,7 +294,7 @@ namespace PrivoRio
                             insertCommand.ExecuteNonQuery();
                         }
                     }
-                    if (period[i] == "Изменить")//ВЫБОРКА ПРЕДМЕТОВ И ИХ ИЗМЕНЕНИЕ
+                    if (period[i] == "Изменить" || period[i] == "Change")//ВЫБОРКА ПРЕДМЕТОВ И ИХ ИЗМЕНЕНИЕ
                     {
                         string tempEqual0 = "";
                         for (int j1 = 0; j1 < dataTableAutoIn.Rows.Count; j1++)//формируем равенство
@@ -540,7 +540,7 @@ namespace PrivoRio
                         }
                     }
 
-                    if (period[i] == "Удалить")//ВЫБОРКА ПРЕДМЕТОВ И ИХ УДАЛЕНИЕ
+                    if (period[i] == "Удалить" || period[i] == "Remove")//ВЫБОРКА ПРЕДМЕТОВ И ИХ УДАЛЕНИЕ
                     {
                         string tempEqual1 = "";
                         List<string> IDs = new List<string>();

@@ -104,6 +104,28 @@ namespace PrivoRio.Tests
         }
 
         [Fact]
+        public void DailyAutoActionConfiguredInEnglishAddsAThingForEachDay()
+        {
+            string login = ProgramDriver.NewLogin("Auto");
+            string userBase = "UserBase\\" + login;
+            // a daily Add of a pill, as Configure saves it under the English interface, last run three days ago
+            foreach (string[] row in new[] { new[] { "Combo1", "Day" }, new[] { "Combo2", "Add" }, new[] { "Combo3", DateTime.Now.AddDays(-4).ToString() },
+                new[] { "Combo4", DateTime.Now.AddYears(1).ToString() }, new[] { "Combo5", "1" }, new[] { "Comment", "pill" } })
+            {
+                ProgramDriver.Execute(userBase, "INSERT INTO AutoOperationOper (NameField, ValueField, NumberField, NameFieldTrue, Status) VALUES (?, ?, 1, ?, 0)", row[0], row[1], row[0]);
+            }
+            ProgramDriver.Execute(userBase, "INSERT INTO AutoOperationOut (NameField, ValueField, NumberField, NameFieldTrue, Format) VALUES ('Name', 'Pill', 1, 'NameObject', 'Текст')");
+            ProgramDriver.Execute(userBase, "UPDATE Parameter SET ValueParameter = ? WHERE NameParameter = 'lastDateTime'", DateTime.Now.AddDays(-3).AddMinutes(-1).ToString());
+            ProgramDriver.OnUiThread(() =>
+            {
+                MainForm form = ProgramDriver.Start(login);
+                form.goAutoActionToolStripMenuItem.PerformClick();
+                Assert.Equal(3, form.ObjectdataGridView.Rows.Cast<DataGridViewRow>().Count(row => Equals(row.Cells["NameObject"].Value, "Pill")));
+                form.Dispose();
+            });
+        }
+
+        [Fact]
         public void PasswordPromptLetsOnlyTheRightPasswordIn()
         {
             string hash;
