@@ -2230,9 +2230,8 @@ namespace PrivoRio
 
                     string nowString = convertDate.convert(accurate, mainForm.dateTimePicker.Value, 2, false);
 
-                    // The date format is fixed, so the reparse always gives day-month order and
-                    // drops sub-second time.
-                    DateTime tempNow = DateTime.Parse(mainForm.dateTimePicker.Value.ToString("dd-MM-yyyy HH':'mm':'ss"));
+                    // The reparse in the current culture drops sub-second time, as in fillReport.
+                    DateTime tempNow = DateTime.Parse(mainForm.dateTimePicker.Value.ToString());
 
                     double currentRateFromBase = mainForm.getRate(mainForm.dateTimePicker.Value);
 

@@ -126,6 +126,29 @@ namespace PrivoRio.Tests
         }
 
         [Fact]
+        public void PlanReportInTheFolderViewListsThePlannedThingsOnTheTwentieth()
+        {
+            string login = ProgramDriver.NewLogin("Plan");
+            DateTime twentieth = new DateTime(2026, 1, 20, 12, 0, 0);
+            foreach (DateTime planned in new[] { twentieth.AddDays(-1), twentieth.AddDays(2) })
+            {
+                ProgramDriver.Execute("UserBase\\" + login, "INSERT INTO Operations (TypeOperation, TimeRegistration, TimeExecution, Probability, FactPlan, Comment) values(1, ?, ?, 100, 1, 'plan')", planned, planned);
+                ProgramDriver.Execute("UserBase\\" + login, "INSERT INTO Objects (TypeObject, Plus, FactPlan, NameObject, Weight) SELECT 0, MAX(ID), 1, 'Sofa', 30 FROM Operations");
+            }
+            ProgramDriver.OnUiThread(() =>
+            {
+                MainForm form = ProgramDriver.Start(login);
+                form.folderToolStripMenuItem.PerformClick();
+                ProgramDriver.Field<ToolStripMenuItem>(form, "planToolStripMenuItem").PerformClick();
+                form.dateTimePicker.Value = twentieth;
+                DataGridViewRow sofa = form.dataGridViewTree.Rows.Cast<DataGridViewRow>().Single(row => Equals(row.Cells[0].Value, "Sofa"));
+                Assert.Equal(30, Convert.ToDouble(sofa.Cells["Report5Plan"].Value));
+                form.Dispose();
+            });
+            Assert.Empty(ProgramDriver.Messages);
+        }
+
+        [Fact]
         public void PasswordPromptLetsOnlyTheRightPasswordIn()
         {
             string hash;
