@@ -105,6 +105,51 @@ namespace PrivoRio.Tests
         }
 
         [Fact]
+        public void DailyAutoActionConfiguredInEnglishAddsAThingForEachDay()
+        {
+            string login = ProgramDriver.NewLogin("Auto");
+            string userBase = "UserBase\\" + login;
+            // a daily Add of a pill, as Configure saves it under the English interface, last run three days ago
+            foreach (string[] row in new[] { new[] { "Combo1", "Day" }, new[] { "Combo2", "Add" }, new[] { "Combo3", DateTime.Now.AddDays(-4).ToString() },
+                new[] { "Combo4", DateTime.Now.AddYears(1).ToString() }, new[] { "Combo5", "1" }, new[] { "Comment", "pill" } })
+            {
+                ProgramDriver.Execute(userBase, "INSERT INTO AutoOperationOper (NameField, ValueField, NumberField, NameFieldTrue, Status) VALUES (?, ?, 1, ?, 0)", row[0], row[1], row[0]);
+            }
+            ProgramDriver.Execute(userBase, "INSERT INTO AutoOperationOut (NameField, ValueField, NumberField, NameFieldTrue, Format) VALUES ('Name', 'Pill', 1, 'NameObject', 'Текст')");
+            ProgramDriver.Execute(userBase, "UPDATE Parameter SET ValueParameter = ? WHERE NameParameter = 'lastDateTime'", DateTime.Now.AddDays(-3).AddMinutes(-1).ToString());
+            ProgramDriver.OnUiThread(() =>
+            {
+                MainForm form = ProgramDriver.Start(login);
+                form.goAutoActionToolStripMenuItem.PerformClick();
+                Assert.Equal(3, form.ObjectdataGridView.Rows.Cast<DataGridViewRow>().Count(row => Equals(row.Cells["NameObject"].Value, "Pill")));
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void PlanReportInTheFolderViewListsThePlannedThingsOnTheTwentieth()
+        {
+            string login = ProgramDriver.NewLogin("Plan");
+            DateTime twentieth = new DateTime(2026, 1, 20, 12, 0, 0);
+            foreach (DateTime planned in new[] { twentieth.AddDays(-1), twentieth.AddDays(2) })
+            {
+                ProgramDriver.Execute("UserBase\\" + login, "INSERT INTO Operations (TypeOperation, TimeRegistration, TimeExecution, Probability, FactPlan, Comment) values(1, ?, ?, 100, 1, 'plan')", planned, planned);
+                ProgramDriver.Execute("UserBase\\" + login, "INSERT INTO Objects (TypeObject, Plus, FactPlan, NameObject, Weight) SELECT 0, MAX(ID), 1, 'Sofa', 30 FROM Operations");
+            }
+            ProgramDriver.OnUiThread(() =>
+            {
+                MainForm form = ProgramDriver.Start(login);
+                form.folderToolStripMenuItem.PerformClick();
+                ProgramDriver.Field<ToolStripMenuItem>(form, "planToolStripMenuItem").PerformClick();
+                form.dateTimePicker.Value = twentieth;
+                DataGridViewRow sofa = form.dataGridViewTree.Rows.Cast<DataGridViewRow>().Single(row => Equals(row.Cells[0].Value, "Sofa"));
+                Assert.Equal(30, Convert.ToDouble(sofa.Cells["Report5Plan"].Value));
+                form.Dispose();
+            });
+            Assert.Empty(ProgramDriver.Messages);
+        }
+
+        [Fact]
         public void PasswordPromptLetsOnlyTheRightPasswordIn()
         {
             string hash;
