@@ -91,6 +91,17 @@ namespace PrivoRio
             _connection = connection;
             // Mono rebuilds a bound grid's columns when its handle is created, so the handles come first
             IntPtr handle = dataGridViewObject.Handle, handle2 = dataGridViewOperation.Handle;
+            // Mono's grid does not bind its new row to the table (its cells stay empty and what is
+            // typed there is lost), and deletes rows without UserDeletingRow. There each table
+            // ends in an empty row of its own, which stands for the new row, and the form deletes
+            // rows itself (PreviewKeyDown), as in the login form.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                dataGridViewObject.AllowUserToAddRows = false;
+                dataGridViewOperation.AllowUserToAddRows = false;
+                dataGridViewObject.AllowUserToDeleteRows = false;
+                dataGridViewOperation.AllowUserToDeleteRows = false;
+            }
             ConnectData();
             ConnectData2();
             // Needs the bound grid and the format labels that ConnectData sets up, so it must
@@ -144,6 +155,8 @@ namespace PrivoRio
 
                 var builder = new OleDbCommandBuilder(_adapter);
 
+                if (!dataGridViewObject.AllowUserToAddRows)
+                    addEmptyRow(_objectsTable);
                 // Устанавливаем источник данных для DataGridView 
                 dataGridViewObject.DataSource = _objectsTable;
 
@@ -236,6 +249,8 @@ namespace PrivoRio
 
                 var builder = new OleDbCommandBuilder(_adapter2);
 
+                if (!dataGridViewOperation.AllowUserToAddRows)
+                    addEmptyRow(_operationsTable);
                 // Устанавливаем источник данных для DataGridView 
                 dataGridViewOperation.DataSource = _operationsTable;
 
@@ -282,6 +297,17 @@ namespace PrivoRio
             {
                 MessageBox.Show(ex.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+        }
+
+        /// <summary>
+        /// Under Mono: the empty last row that stands for the grid's new row. Its position keeps it
+        /// last when the grid is sorted; it gets a new row's values when a name is typed into it.
+        /// </summary>
+        void addEmptyRow(DataTable table)
+        {
+            DataRow row = table.NewRow();
+            row["NumberColumnTree"] = table.Rows.Count + 1;
+            table.Rows.Add(row);
         }
 
         private DataGridViewColumn GetFormat_DataGridViewColumn() //ComboBox для столбца Format
@@ -1066,7 +1092,8 @@ namespace PrivoRio
                         // Rows named by message 16 or 17 are protected: their name cannot be
                         // edited, and neither the grid nor the menu can delete them.
                         // AllowUserToDeleteRows applies to the whole grid, so it is switched every
-                        // time the current row changes.
+                        // time the current row changes (under Mono, where the grid has no new row,
+                        // it stays off).
                         if (dataGridViewObject.CurrentRow.Cells["NameColumn"].Value.ToString() == getCulture.getMessage(16)
                             || dataGridViewObject.CurrentRow.Cells["NameColumn"].Value.ToString() == getCulture.getMessage(17))
                         {
@@ -1075,7 +1102,7 @@ namespace PrivoRio
                         }
                         else
                         {
-                            dataGridViewObject.AllowUserToDeleteRows = true;
+                            dataGridViewObject.AllowUserToDeleteRows = dataGridViewObject.AllowUserToAddRows;
                             dataGridViewObject.CurrentRow.Cells["NameColumn"].ReadOnly = false;
                         }
                         
@@ -1128,7 +1155,7 @@ namespace PrivoRio
                         }
                         else
                         {
-                            dataGridViewOperation.AllowUserToDeleteRows = true;
+                            dataGridViewOperation.AllowUserToDeleteRows = dataGridViewOperation.AllowUserToAddRows;
                             dataGridViewOperation.CurrentRow.Cells["NameColumn"].ReadOnly = false;
                         }
                         
@@ -1509,6 +1536,17 @@ namespace PrivoRio
         {
             try
             {
+                // Mono's grid has no new row, and its SendKeys types {F2} as "q" and {Delete} as
+                // ".". There the name cell of the empty last row is made current and its edit is
+                // begun directly.
+                if (!dataGridViewObject.AllowUserToAddRows)
+                {
+                    DataGridView grid = tabControlProperty.SelectedTab == tabPageObjects ? dataGridViewObject : dataGridViewOperation;
+                    grid.CancelEdit();
+                    grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells[2];
+                    grid.BeginEdit(true);
+                    return;
+                }
                 if (tabControlProperty.SelectedTab == tabPageObjects)
                 {
                     var cmDictionaryObject = dataGridViewObject.BindingContext[dataGridViewObject.DataSource,
@@ -1558,6 +1596,13 @@ namespace PrivoRio
                 {
                     dataGridViewOperation.CurrentCell = dataGridViewOperation.CurrentRow.Cells[2];
                 }
+                // Under Mono the edit is begun directly, with its text selected (see
+                // addToolStripMenuItem_Click).
+                if (!dataGridViewObject.AllowUserToAddRows)
+                {
+                    (tabControlProperty.SelectedTab == tabPageObjects ? dataGridViewObject : dataGridViewOperation).BeginEdit(true);
+                    return;
+                }
                 SendKeys.Send("{F2}");
                 // Shift+Home selects the text from the caret to the start, so typing replaces it.
                 SendKeys.Send("+{HOME}");
@@ -1575,6 +1620,22 @@ namespace PrivoRio
         {
             try
             {
+                // Under Mono the key is handed to the grid's handler directly (see
+                // addToolStripMenuItem_Click), after the edit that the right click began there.
+                if (!dataGridViewObject.AllowUserToAddRows)
+                {
+                    if (tabControlProperty.SelectedTab == tabPageObjects)
+                    {
+                        dataGridViewObject.CancelEdit();
+                        dataGridViewObject_PreviewKeyDown(dataGridViewObject, new PreviewKeyDownEventArgs(Keys.Delete));
+                    }
+                    else
+                    {
+                        dataGridViewOperation.CancelEdit();
+                        dataGridViewOperation_PreviewKeyDown(dataGridViewOperation, new PreviewKeyDownEventArgs(Keys.Delete));
+                    }
+                    return;
+                }
                 // Deleting goes through the grid's own key handling, which raises UserDeletingRow
                 // and RowsRemoved.
                 SendKeys.Send("{Delete}");
@@ -1626,6 +1687,21 @@ namespace PrivoRio
             try
             {
                 buttonUp.Enabled = true;
+                // A name typed into Mono's empty last row makes it a new field with a new row's
+                // values (keeping a format already chosen there), followed by a new empty row.
+                // The values are set in one edit of the row, so that the sorted grid moves it once.
+                if (!dataGridViewObject.AllowUserToAddRows && e.RowIndex == dataGridViewObject.Rows.Count - 1 &&
+                    dataGridViewObject.CurrentRow.Cells["NameColumn"].Value.ToString() != "")
+                {
+                    DataRowView newRow = (DataRowView)dataGridViewObject.CurrentRow.DataBoundItem;
+                    object format = newRow["Format"];
+                    newRow.BeginEdit();
+                    objectDataGridView_DefaultValuesNeeded(dataGridViewObject, new DataGridViewRowEventArgs(dataGridViewObject.CurrentRow));
+                    if (format.ToString() != "")
+                        newRow["Format"] = format;
+                    newRow.EndEdit();
+                    addEmptyRow(_objectsTable);
+                }
                 // The character check runs first, so the duplicate check sees a name that has
                 // already been replaced if it was invalid.
                 startTesting(dataGridViewObject, -1);
@@ -1929,6 +2005,15 @@ namespace PrivoRio
         /// </summary>
         private void dataGridViewOperation_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
+                    if (!dataGridViewOperation.AllowUserToAddRows && e.RowIndex == dataGridViewOperation.Rows.Count - 1 &&
+                        dataGridViewOperation.CurrentRow.Cells["NameColumn"].Value.ToString() != "")
+                    {
+                        DataRowView newRow = (DataRowView)dataGridViewOperation.CurrentRow.DataBoundItem;
+                        newRow.BeginEdit();
+                        operationDataGridView_DefaultValuesNeeded(dataGridViewOperation, new DataGridViewRowEventArgs(dataGridViewOperation.CurrentRow));
+                        newRow.EndEdit();
+                        addEmptyRow(_operationsTable);
+                    }
                     startTesting(dataGridViewOperation, -1);
                     testingValue(dataGridViewOperation, -1);
         }
@@ -1943,6 +2028,19 @@ namespace PrivoRio
                 {
                     if (Ok.Enabled)
                         Ok.PerformClick();
+                }
+                // Under Mono the form deletes the current row itself, as the grid would with
+                // UserDeletingRow; the empty last row and the rows the menu may not delete stay.
+                // Mono's grid would keep the deleted row as its current row, so no row is current
+                // while it goes, and then the next one is.
+                if (e.KeyCode == Keys.Delete && !dataGridViewObject.AllowUserToAddRows && deleteToolStripMenuItem.Enabled &&
+                    dataGridViewObject.CurrentRow.Index != dataGridViewObject.Rows.Count - 1)
+                {
+                    int index = dataGridViewObject.CurrentRow.Index;
+                    objectDataGridView_UserDeletingRow(dataGridViewObject, new DataGridViewRowCancelEventArgs(dataGridViewObject.CurrentRow));
+                    dataGridViewObject.CurrentCell = null;
+                    _objectsTable.DefaultView.Delete(index);
+                    dataGridViewObject.CurrentCell = dataGridViewObject.Rows[index].Cells["NameColumn"];
                 }
                 // F11 on the placeholder starts a number row and types a default name into it.
                 if (e.KeyCode == Keys.F11 && dataGridViewObject.CurrentRow.Index == dataGridViewObject.Rows.Count-1)
@@ -1991,6 +2089,16 @@ namespace PrivoRio
                 {
                     if (Ok.Enabled)
                         Ok.PerformClick();
+                }
+
+                if (e.KeyCode == Keys.Delete && !dataGridViewOperation.AllowUserToAddRows && deleteToolStripMenuItem.Enabled &&
+                    dataGridViewOperation.CurrentRow.Index != dataGridViewOperation.Rows.Count - 1)
+                {
+                    int index = dataGridViewOperation.CurrentRow.Index;
+                    operationDataGridView_UserDeletingRow(dataGridViewOperation, new DataGridViewRowCancelEventArgs(dataGridViewOperation.CurrentRow));
+                    dataGridViewOperation.CurrentCell = null;
+                    _operationsTable.DefaultView.Delete(index);
+                    dataGridViewOperation.CurrentCell = dataGridViewOperation.Rows[index].Cells["NameColumn"];
                 }
 
                 if (e.KeyCode == Keys.F6)
