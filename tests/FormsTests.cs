@@ -213,6 +213,78 @@ namespace PrivoRio.Tests
             File.Delete(file);
         }
 
+        [Fact]
+        public void FieldsTypedIntoTheFieldsDialogBecomeColumnsAndADeletedOneGoes()
+        {
+            string login = NewLogin("Fields");
+            bool okEnabled = false;
+            OnUiThread(() =>
+            {
+                MainForm form = Start(login);
+                // Each dialog is worked after its answer, so that the message boxes it shows are answered too.
+                using (Answer(f =>
+                {
+                    if (!(f is PropertyForm)) return false;
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        DataGridView things = Field<DataGridView>(f, "dataGridViewObject");
+                        TypeIntoLastRow(things, "Format", Field<string>(f, "number"));
+                        TypeIntoLastRow(things, "NameColumn", "Size");
+                        TypeIntoLastRow(things, "NameColumn", "Colour");
+                        Field<TabControl>(f, "tabControlProperty").SelectedIndex = 1;
+                        TypeIntoLastRow(Field<DataGridView>(f, "dataGridViewOperation"), "NameColumn", "Place");
+                        okEnabled = Field<Button>(f, "Ok").Enabled;
+                        Call(f, "Ok_Click", null, EventArgs.Empty);
+                    }));
+                    return true;
+                }))
+                {
+                    form.ParametresObjectsAndOperationsToolStripMenuItem.PerformClick();
+                }
+                Assert.Empty(Messages);
+                Assert.True(okEnabled);
+                Assert.Equal(typeof(string), form.ObjectdataGridView.Columns["Colour"].ValueType);
+                Assert.Equal(typeof(double), form.ObjectdataGridView.Columns["Size"].ValueType);
+                Assert.True(form.OperationdataGridView.Columns.Contains("Place"));
+
+                // The field is deleted through the list's context menu.
+                using (Answer(f =>
+                {
+                    if (!(f is PropertyForm)) return false;
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        DataGridView things = Field<DataGridView>(f, "dataGridViewObject");
+                        foreach (DataGridViewRow row in things.Rows)
+                        {
+                            if (Equals(row.Cells["NameColumn"].Value, "Colour")) things.CurrentCell = row.Cells["NameColumn"];
+                        }
+                        Field<ToolStripMenuItem>(f, "deleteToolStripMenuItem").PerformClick();
+                        okEnabled = Field<Button>(f, "Ok").Enabled;
+                        Call(f, "Ok_Click", null, EventArgs.Empty);
+                    }));
+                    return true;
+                }))
+                {
+                    form.ParametresObjectsAndOperationsToolStripMenuItem.PerformClick();
+                }
+                Assert.True(okEnabled);
+                Assert.False(form.ObjectdataGridView.Columns.Contains("Colour"), string.Join(" | ", Messages));
+                Assert.True(form.ObjectdataGridView.Columns.Contains("Size"));
+                form.Dispose();
+            });
+            // The deletion's warning only.
+            Assert.Single(Messages);
+        }
+
+        // As a user types into the grid's last (new) row: the cell is made current, edited and left.
+        private static void TypeIntoLastRow(DataGridView grid, string column, string value)
+        {
+            grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells[column];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = value;
+            grid.EndEdit();
+        }
+
         private static IEnumerable<Control> All(Control control)
         {
             foreach (Control child in control.Controls)
