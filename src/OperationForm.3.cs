@@ -520,7 +520,6 @@ namespace PrivoRio
                 outputMyDataGridView.Columns[1].DefaultCellStyle.BackColor = Color.WhiteSmoke;
                 outputMyDataGridView.Columns[1].ReadOnly = true;
                 outputMyDataGridView.Columns[2].HeaderText = getCulture.getMessage(186);
-                outputMyDataGridView.Columns[2].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                 outputMyDataGridView.Columns[3].Visible = false;
                 outputMyDataGridView.Columns[4].Visible = false;
                 outputMyDataGridView.Columns[5].Visible = false;
@@ -529,6 +528,9 @@ namespace PrivoRio
                 outputMyDataGridView.Columns[8].Visible = false;
                 outputMyDataGridView.Columns[9].Visible = false;
                 outputMyDataGridView.Columns[10].Visible = false;
+                // Mono gives a Fill column the width that the shown columns leave when its mode is
+                // set, so the mode is set once the other columns are hidden.
+                outputMyDataGridView.Columns[2].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
 
 
                 getRowsCount.outCountRows = getRowsCount.outputRowsCount(_connection, null);

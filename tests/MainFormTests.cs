@@ -104,6 +104,34 @@ namespace PrivoRio.Tests
         }
 
         [Fact]
+        public void ThingsAddedWithPlusAndBrowsedShowTheirValueColumn()
+        {
+            string login = ProgramDriver.NewLogin("Plus");
+            int[] widths = null;
+            ProgramDriver.OnUiThread(() =>
+            {
+                MainForm form = ProgramDriver.Start(login);
+                using (ProgramDriver.Answer(f =>
+                {
+                    if (!(f is OperationForm)) return false;
+                    DataGridView grid = ProgramDriver.Field<DataGridView>(f, "outputMyDataGridView");
+                    ProgramDriver.Field<ToolStripButton>(f, "outputPlusToolStripButton").PerformClick();
+                    int afterPlus = grid.Columns["ValueObjectOut"].Width;
+                    ProgramDriver.Field<ToolStripButton>(f, "outputMyToolStripButtonBack").PerformClick();
+                    widths = new[] { grid.Columns["NameObjectOut"].Width, afterPlus, grid.Columns["ValueObjectOut"].Width };
+                    f.Close();
+                    return true;
+                }))
+                {
+                    form.AddToolStripMenuItem.PerformClick();
+                }
+                form.Dispose();
+            });
+            // the values fill the width that the property names leave
+            Assert.True(widths[1] > widths[0] && widths[2] > widths[0], string.Join(" ", widths));
+        }
+
+        [Fact]
         public void PasswordPromptLetsOnlyTheRightPasswordIn()
         {
             string hash;
