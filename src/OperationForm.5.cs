@@ -560,9 +560,17 @@ namespace PrivoRio
                         outputMyDataGridView.Select();
                         // F2 followed by Enter pushes the programmatically set value through the
                         // grid's normal edit-commit path, so the edit handlers run as they would
-                        // for typed input.
-                        System.Windows.Forms.SendKeys.Send("{F2}");
-                        System.Windows.Forms.SendKeys.Send("{ENTER}");
+                        // for typed input. Mono sends keys to the active window, and none is active
+                        // yet once the dictionary has closed, so there the edit's end is run directly.
+                        if (Type.GetType("Mono.Runtime") != null)
+                        {
+                            outputMyDataGridView_CellEndEdit(outputMyDataGridView, new DataGridViewCellEventArgs(outputMyDataGridView.CurrentCell.ColumnIndex, outputMyDataGridView.CurrentCell.RowIndex));
+                        }
+                        else
+                        {
+                            System.Windows.Forms.SendKeys.Send("{F2}");
+                            System.Windows.Forms.SendKeys.Send("{ENTER}");
+                        }
                     }
                     else if (editTabControl.SelectedTab == tabPageOperation)
                     {

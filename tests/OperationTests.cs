@@ -215,6 +215,37 @@ namespace PrivoRio.Tests
             });
         }
 
+        [Fact]
+        public void ValuePickedFromTheDictionaryIsKept()
+        {
+            Run("Dictionary", (login, connection, main) =>
+            {
+                Command(connection, "UPDATE Objects SET Comment = 'green' WHERE ID = ?", Thing(connection, "Pear", 2)).ExecuteNonQuery();
+                Out(connection, 1, 0);
+                Ok(connection, main, 0, 0, form =>
+                {
+                    Value(form, 1, "NameObject", "Plum");
+                    form.Show();
+                    DataGridView grid = ProgramDriver.Field<DataGridView>(form, "outputMyDataGridView");
+                    foreach (DataGridViewRow row in grid.Rows)
+                    {
+                        if (Equals(row.Cells["TrueName"].Value, "Comment")) grid.CurrentCell = row.Cells["ValueObjectOut"];
+                    }
+                    using (ProgramDriver.Answer(f =>
+                    {
+                        if (!(f is FormDictionary)) return false;
+                        ProgramDriver.Call(f, "dataGridViewDic_DoubleClick", null, EventArgs.Empty);
+                        return true;
+                    }))
+                    {
+                        ProgramDriver.Field<Button>(form, "buttonDictionary").PerformClick();
+                    }
+                });
+
+                Assert.Equal("green", Command(connection, "SELECT Comment FROM Objects WHERE NameObject = 'Plum'").ExecuteScalar());
+            });
+        }
+
         // A new login, its base open, and the main window's part that OperationForm reads; on the UI thread, with
         // message boxes answered.
         private static void Run(string prefix, Action<string, OleDbConnection, MainForm> body)
@@ -246,6 +277,8 @@ namespace PrivoRio.Tests
                 main.dateTimePicker.Value, false, false, main, 0, false, 0, idOperation);
             fill(form);
             ProgramDriver.Call(form, "Ok_Click", null, EventArgs.Empty);
+            // OK ends only a modal dialog; one that a test showed is disposed of here, so no later test meets it
+            form.Dispose();
             Assert.True(form.wasNotCancelled, string.Join(" | ", ProgramDriver.Messages.GetRange(messages, ProgramDriver.Messages.Count - messages)));
         }
 
