@@ -882,6 +882,11 @@ namespace PrivoRio
                     operationMyDataGridView.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
                 }
 
+                // Mono leaves a grid's current cell in its hidden first column, and the keys with the
+                // grid selected last even on a hidden tab, so the shown tab's grid and value cell are
+                // made current once filled.
+                if (Type.GetType("Mono.Runtime") != null) makeCellCurrent();
+
                 // Cleared last, so handlers that check startTable treat the events raised during
                 // construction as setup; an exception above leaves it set to true.
                 startTable = false;

@@ -216,6 +216,19 @@ namespace PrivoRio.Tests
         }
 
         [Fact]
+        public void KeysTypedIntoTheAddDialogNameTheThing()
+        {
+            Run("Typed", (login, connection, main) =>
+            {
+                Out(connection, 1, 0);
+                // a click on the grid's header leaves its current cell as it is
+                Ok(connection, main, 0, 0, form => Type(form, "Plum"));
+
+                Assert.Equal(new[] { "Plum" }, Shown(connection));
+            });
+        }
+
+        [Fact]
         public void ValuePickedFromTheDictionaryIsKept()
         {
             Run("Dictionary", (login, connection, main) =>
@@ -246,6 +259,22 @@ namespace PrivoRio.Tests
             });
         }
 
+        [Fact]
+        public void CommentTypedIntoAnActionWhoseThingsAreDisposedOfIsKept()
+        {
+            Run("TypedAction", (login, connection, main) =>
+            {
+                int pen = Thing(connection, "Pen", 1);
+                int made = Int(connection, "SELECT Plus FROM Objects WHERE ID = ?", pen);
+                Command(connection, "UPDATE Objects SET Minus = ? WHERE ID = ?", Action(connection, 8), pen).ExecuteNonQuery();
+                EditAction(connection, made);
+                // the command opens the dialog on its action tab
+                Ok(connection, main, 6, made, form => Type(form, "bought at the fair"), true);
+
+                Assert.Equal(1, Int(connection, "SELECT COUNT(*) FROM Operations WHERE Comment = 'bought at the fair' AND ID = ?", made));
+            });
+        }
+
         // A new login, its base open, and the main window's part that OperationForm reads; on the UI thread, with
         // message boxes answered.
         private static void Run(string prefix, Action<string, OleDbConnection, MainForm> body)
@@ -268,13 +297,13 @@ namespace PrivoRio.Tests
         }
 
         // OperationForm opened as the command opens it, filled in, and OK pressed.
-        private static void Ok(OleDbConnection connection, MainForm main, int typeCall, int idOperation, Action<OperationForm> fill)
+        private static void Ok(OleDbConnection connection, MainForm main, int typeCall, int idOperation, Action<OperationForm> fill, bool goToOperation = false)
         {
             List<object> operationTypes = new List<object>();
             if (idOperation != 0) operationTypes.Add(Int(connection, "SELECT TypeOperation FROM Operations WHERE ID = ?", idOperation));
             int messages = ProgramDriver.Messages.Count;
             OperationForm form = new OperationForm(connection, null, main.userName, typeCall, null, new List<object> { 0 }, operationTypes,
-                main.dateTimePicker.Value, false, false, main, 0, false, 0, idOperation);
+                main.dateTimePicker.Value, false, false, main, 0, goToOperation, 0, idOperation);
             fill(form);
             ProgramDriver.Call(form, "Ok_Click", null, EventArgs.Empty);
             // OK ends only a modal dialog; one that a test showed is disposed of here, so no later test meets it
@@ -287,6 +316,16 @@ namespace PrivoRio.Tests
         {
             OleDbConnection connection = ProgramDriver.Field<OleDbConnection>(form, "_connection");
             Assert.Equal(1, Command(connection, "UPDATE tempOutObject SET ValueObjectOut = ? WHERE NumberObjectOut = ? AND TrueName = ?", value, number, column).ExecuteNonQuery());
+        }
+
+        // Keys typed into the shown dialog and ended with Return: they edit the current cell of the grid that has them.
+        private static void Type(OperationForm form, string text)
+        {
+            form.Show();
+            DataGridView grid = (DataGridView)form.ActiveControl;
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            grid.EndEdit();
         }
 
         // A selected thing as the command writes it into tempInObject and tempInObject2 (InverseRows.writeSelectedRowsIn).
