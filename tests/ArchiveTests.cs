@@ -37,37 +37,12 @@ namespace PrivoRio.Tests
             long archived = 0;
             try
             {
-                ProgramDriver.OnUiThread(() =>
+                Press(login, zip, messages, form =>
                 {
-                    EventHandler answer = Answer(zip, messages);
-                    Application.Idle += answer;
-                    using (UserGo form = new UserGo(login, null, true))
-                    using (Timer press = new Timer { Interval = 500 })
-                    {
-                        // The buttons' methods run while the login form is open, one press at a time, as a user
-                        // presses them.
-                        int step = 0;
-                        press.Tick += (sender, e) =>
-                        {
-                            press.Stop();
-                            if (step++ == 0)
-                            {
-                                ProgramDriver.Call(form, "placeInArchive");
-                                archived = new FileInfo(zip).Length;
-                                ProgramDriver.Execute(userBase, "UPDATE Objects SET NameObject = ? WHERE NameObject = ?", "Table", "Chair");
-                                press.Start();
-                                return;
-                            }
-                            ProgramDriver.Call(form, "placeOutArchive");
-                            // Closing the login form ends the program unless exit is cleared.
-                            form.exit = false;
-                            form.Close();
-                        };
-                        press.Start();
-                        form.ShowDialog();
-                    }
-                    Application.Idle -= answer;
-                }, 60);
+                    ProgramDriver.Call(form, "placeInArchive");
+                    archived = new FileInfo(zip).Length;
+                    ProgramDriver.Execute(userBase, "UPDATE Objects SET NameObject = ? WHERE NameObject = ?", "Table", "Chair");
+                }, form => ProgramDriver.Call(form, "placeOutArchive"));
 
                 Assert.True(archived > 0, string.Join(" | ", messages));
                 Assert.True(File.Exists("DataBase/tempComment.accdb"), string.Join(" | ", messages));
@@ -94,26 +69,12 @@ namespace PrivoRio.Tests
             string refusal = null;
             try
             {
-                ProgramDriver.OnUiThread(() =>
+                Press(login, zip, messages, form =>
                 {
-                    EventHandler answer = Answer(zip, messages);
-                    Application.Idle += answer;
-                    using (UserGo form = new UserGo(login, null, true))
-                    using (Timer press = new Timer { Interval = 500 })
-                    {
-                        press.Tick += (sender, e) =>
-                        {
-                            press.Stop();
-                            ProgramDriver.Call(form, "placeOutArchive");
-                            form.exit = false;
-                            form.Close();
-                        };
-                        press.Start();
-                        form.ShowDialog();
-                        refusal = new Culture().getMessage(309);
-                    }
-                    Application.Idle -= answer;
-                }, 60);
+                    ProgramDriver.Call(form, "placeOutArchive");
+                    // in the language that the login form set
+                    refusal = new Culture().getMessage(309);
+                });
 
                 Assert.Contains(messages, message => message.EndsWith(refusal));
                 Assert.True(File.Exists("DataBase/UserBase/" + login + ".accdb"), string.Join(" | ", messages));
@@ -124,6 +85,38 @@ namespace PrivoRio.Tests
             {
                 File.Delete(zip);
             }
+        }
+
+        // The login form is opened as the program opens it, and the buttons' methods run while it is open, one
+        // press at a time, as a user presses them; then it is closed.
+        private static void Press(string login, string zip, List<string> messages, params Action<UserGo>[] presses)
+        {
+            ProgramDriver.OnUiThread(() =>
+            {
+                EventHandler answer = Answer(zip, messages);
+                Application.Idle += answer;
+                using (UserGo form = new UserGo(login, null, true))
+                using (Timer press = new Timer { Interval = 500 })
+                {
+                    int step = 0;
+                    press.Tick += (sender, e) =>
+                    {
+                        press.Stop();
+                        presses[step++](form);
+                        if (step < presses.Length)
+                        {
+                            press.Start();
+                            return;
+                        }
+                        // Closing the login form ends the program unless exit is cleared.
+                        form.exit = false;
+                        form.Close();
+                    };
+                    press.Start();
+                    form.ShowDialog();
+                }
+                Application.Idle -= answer;
+            }, 60);
         }
 
         private static int Count(string dataBase, string name)
