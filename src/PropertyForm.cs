@@ -310,6 +310,21 @@ namespace PrivoRio
             table.Rows.Add(row);
         }
 
+        /// <summary>
+        /// Under Mono: deletes the current row of grid (not its empty last row) from table, after deleting has
+        /// done what UserDeletingRow does. Mono's grid would keep the deleted row as its current row, so no
+        /// row is current while it goes, and then the next one is.
+        /// </summary>
+        void deleteCurrentRow(DataGridView grid, DataTable table, DataGridViewRowCancelEventHandler deleting)
+        {
+            int index = grid.CurrentRow.Index;
+            if (index == grid.Rows.Count - 1) return;
+            deleting(grid, new DataGridViewRowCancelEventArgs(grid.CurrentRow));
+            grid.CurrentCell = null;
+            table.DefaultView.Delete(index);
+            grid.CurrentCell = grid.Rows[index].Cells["NameColumn"];
+        }
+
         private DataGridViewColumn GetFormat_DataGridViewColumn() //ComboBox для столбца Format
         {
             var comboBoxColumn = new DataGridViewComboBoxColumn();
@@ -2032,17 +2047,8 @@ namespace PrivoRio
                 }
                 // Under Mono the form deletes the current row itself, as the grid would with
                 // UserDeletingRow; the empty last row and the rows the menu may not delete stay.
-                // Mono's grid would keep the deleted row as its current row, so no row is current
-                // while it goes, and then the next one is.
-                if (e.KeyCode == Keys.Delete && !dataGridViewObject.AllowUserToAddRows && deleteToolStripMenuItem.Enabled &&
-                    dataGridViewObject.CurrentRow.Index != dataGridViewObject.Rows.Count - 1)
-                {
-                    int index = dataGridViewObject.CurrentRow.Index;
-                    objectDataGridView_UserDeletingRow(dataGridViewObject, new DataGridViewRowCancelEventArgs(dataGridViewObject.CurrentRow));
-                    dataGridViewObject.CurrentCell = null;
-                    _objectsTable.DefaultView.Delete(index);
-                    dataGridViewObject.CurrentCell = dataGridViewObject.Rows[index].Cells["NameColumn"];
-                }
+                if (e.KeyCode == Keys.Delete && !dataGridViewObject.AllowUserToAddRows && deleteToolStripMenuItem.Enabled)
+                    deleteCurrentRow(dataGridViewObject, _objectsTable, objectDataGridView_UserDeletingRow);
                 // F11 on the placeholder starts a number row and types a default name into it.
                 if (e.KeyCode == Keys.F11 && dataGridViewObject.CurrentRow.Index == dataGridViewObject.Rows.Count-1)
                 {
@@ -2092,15 +2098,8 @@ namespace PrivoRio
                         Ok.PerformClick();
                 }
 
-                if (e.KeyCode == Keys.Delete && !dataGridViewOperation.AllowUserToAddRows && deleteToolStripMenuItem.Enabled &&
-                    dataGridViewOperation.CurrentRow.Index != dataGridViewOperation.Rows.Count - 1)
-                {
-                    int index = dataGridViewOperation.CurrentRow.Index;
-                    operationDataGridView_UserDeletingRow(dataGridViewOperation, new DataGridViewRowCancelEventArgs(dataGridViewOperation.CurrentRow));
-                    dataGridViewOperation.CurrentCell = null;
-                    _operationsTable.DefaultView.Delete(index);
-                    dataGridViewOperation.CurrentCell = dataGridViewOperation.Rows[index].Cells["NameColumn"];
-                }
+                if (e.KeyCode == Keys.Delete && !dataGridViewOperation.AllowUserToAddRows && deleteToolStripMenuItem.Enabled)
+                    deleteCurrentRow(dataGridViewOperation, _operationsTable, operationDataGridView_UserDeletingRow);
 
                 if (e.KeyCode == Keys.F6)
                 {
