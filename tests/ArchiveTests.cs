@@ -95,6 +95,8 @@ namespace PrivoRio.Tests
             {
                 EventHandler answer = Answer(zip, messages);
                 Application.Idle += answer;
+                // The message boxes are left to answer, not closed by the driver's timer (which gives Cancel).
+                using (ProgramDriver.Answer(form => form.GetType().Name == "MessageBoxForm"))
                 using (UserGo form = new UserGo(login, null, true))
                 using (Timer press = new Timer { Interval = 500 })
                 {

@@ -97,7 +97,7 @@ namespace PrivoRio.Tests
 
         /// <summary>
         /// Each answerer is handed every window that opens while OnUiThread runs, and returns true when it
-        /// dealt with it; message boxes are closed, their text noted in Messages.
+        /// dealt with it; message boxes that no answerer takes are closed, their text noted in Messages.
         /// </summary>
         public static readonly List<Func<Form, bool>> Answerers = new List<Func<Form, bool>>();
 
@@ -123,15 +123,15 @@ namespace PrivoRio.Tests
                 foreach (Form form in new List<Form>(Application.OpenForms.Cast()))
                 {
                     if (answered.Contains(form) || !form.Visible) continue;
-                    if (form.GetType().Name == "MessageBoxForm")
+                    if (Answerers.Exists(answer => answer(form)))
+                    {
+                        answered.Add(form);
+                    }
+                    else if (form.GetType().Name == "MessageBoxForm")
                     {
                         Messages.Add(TextOf(form));
                         answered.Add(form);
                         form.Close();
-                    }
-                    else if (Answerers.Exists(answer => answer(form)))
-                    {
-                        answered.Add(form);
                     }
                 }
             };
