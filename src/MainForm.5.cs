@@ -847,15 +847,19 @@ namespace PrivoRio
                     for (int i = 0; i < nameColumnFilter.Count; i++)
                     {
                         // Mono cannot hide the currency manager's row even without a current cell,
-                        // so the manager goes to the first row that stays visible.
-                        for (int j = 0; Type.GetType("Mono.Runtime") != null && j < mydataGridView.Rows.Count; j++)
+                        // so the manager goes to the first row that stays visible, or to no row
+                        // when none does.
+                        int first = 0;
+                        for (; Type.GetType("Mono.Runtime") != null && first < mydataGridView.Rows.Count; first++)
                         {
-                            if (mydataGridView.Rows[j].Cells[nameColumnFilter[i]].Value.ToString() == valueColumnFilter[i])
+                            if (mydataGridView.Rows[first].Cells[nameColumnFilter[i]].Value.ToString() == valueColumnFilter[i])
                             {
-                                mydataGridView.BindingContext[mydataGridView.DataSource, mydataGridView.DataMember].Position = j;
+                                mydataGridView.BindingContext[mydataGridView.DataSource, mydataGridView.DataMember].Position = first;
                                 break;
                             }
                         }
+                        if (Type.GetType("Mono.Runtime") != null && first == mydataGridView.Rows.Count)
+                            typeof(CurrencyManager).GetField("listposition", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(mydataGridView.BindingContext[mydataGridView.DataSource, mydataGridView.DataMember], -1);
 
                         for (int j = 0; j < mydataGridView.Rows.Count; j++)
                         {

@@ -243,7 +243,7 @@ namespace PrivoRio.Tests
         }
 
         [Fact]
-        public void FilterOnAValueNotInTheFirstRowShowsOnlyTheMatchingThingsAndShowAllBringsAllBack()
+        public void FilterShowsOnlyTheMatchingThingsOrNoneAndShowAllBringsAllBack()
         {
             string login = ProgramDriver.NewLogin("Filter");
             ProgramDriver.Execute("UserBase\\" + login, "INSERT INTO Operations (TypeOperation, TimeRegistration, TimeExecution, Probability, FactPlan, Comment) values(1, ?, ?, 100, 0, 'receipt')", DateTime.Now.AddDays(-1), DateTime.Now.AddDays(-1));
@@ -256,25 +256,33 @@ namespace PrivoRio.Tests
                 MainForm form = ProgramDriver.Start(login);
                 DataGridView things = form.ObjectdataGridView;
                 Assert.Equal("Chair", things.Rows[0].Cells["NameObject"].Value);
-                using (ProgramDriver.Answer(f =>
+                Func<string, object[]> filter = name =>
                 {
-                    if (!(f is FilterForm)) return false;
-                    // the dialog shows each property's name and a value column to type into
-                    DataGridView criteria = ProgramDriver.Field<DataGridView>(f, "dataGridViewFilter");
-                    shownColumns = criteria.Columns.Cast<DataGridViewColumn>().Where(column => column.Visible).OrderBy(column => column.DisplayIndex).Select(column => column.HeaderText).ToArray();
-                    valueWidth = criteria.Columns["ColumnValue"].Width;
-                    // the criterion typed into the value cell of the Name row
-                    criteria.CurrentCell = criteria.Rows.Cast<DataGridViewRow>().First(row => Equals(row.Cells["NameColumnBase"].Value, "NameObject")).Cells["ColumnValue"];
-                    criteria.BeginEdit(true);
-                    criteria.EditingControl.Text = "Lamp";
-                    criteria.EndEdit();
-                    ProgramDriver.Field<Button>(f, "Ok").PerformClick();
-                    return true;
-                }))
-                {
-                    form.filterToolStripMenuItem.PerformClick();
-                }
-                Assert.Equal(new[] { "Lamp", "Lamp" }, things.Rows.Cast<DataGridViewRow>().Where(row => row.Visible).Select(row => row.Cells["NameObject"].Value));
+                    using (ProgramDriver.Answer(f =>
+                    {
+                        if (!(f is FilterForm)) return false;
+                        // the dialog shows each property's name and a value column to type into
+                        DataGridView criteria = ProgramDriver.Field<DataGridView>(f, "dataGridViewFilter");
+                        shownColumns = criteria.Columns.Cast<DataGridViewColumn>().Where(column => column.Visible).OrderBy(column => column.DisplayIndex).Select(column => column.HeaderText).ToArray();
+                        valueWidth = criteria.Columns["ColumnValue"].Width;
+                        // the criterion typed into the value cell of the Name row
+                        criteria.CurrentCell = criteria.Rows.Cast<DataGridViewRow>().First(row => Equals(row.Cells["NameColumnBase"].Value, "NameObject")).Cells["ColumnValue"];
+                        criteria.BeginEdit(true);
+                        criteria.EditingControl.Text = name;
+                        criteria.EndEdit();
+                        ProgramDriver.Field<Button>(f, "Ok").PerformClick();
+                        return true;
+                    }))
+                    {
+                        form.filterToolStripMenuItem.PerformClick();
+                    }
+                    return things.Rows.Cast<DataGridViewRow>().Where(row => row.Visible).Select(row => row.Cells["NameObject"].Value).ToArray();
+                };
+                Assert.Equal(new[] { "Lamp", "Lamp" }, filter("Lamp"));
+                form.cancelFilterToolStripMenuItem.PerformClick();
+                Assert.Equal(4, things.Rows.Cast<DataGridViewRow>().Count(row => row.Visible));
+                // a value that no thing has leaves no row shown
+                Assert.Empty(filter("Sofa"));
                 form.cancelFilterToolStripMenuItem.PerformClick();
                 Assert.Equal(4, things.Rows.Cast<DataGridViewRow>().Count(row => row.Visible));
                 form.Dispose();
