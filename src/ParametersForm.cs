@@ -80,6 +80,22 @@ namespace PrivoRio
                 InitializeComponent();
                 // Mono rebuilds a bound grid's columns when its handle is created, so the handles come first
                 IntPtr handle = dataGridViewOnlyObjects.Handle, handle2 = dataGridViewFriend.Handle, handle3 = dataGridViewBan.Handle;
+                // Mono's grid doubles the new row of a bound table, so each typed login was saved with
+                // an empty one. There each list ends in an empty row of its own, where a new login is
+                // typed, as in the login form.
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    foreach (DataGridView grid in new[] { dataGridViewFriend, dataGridViewBan })
+                    {
+                        grid.AllowUserToAddRows = false;
+                        grid.DataSourceChanged += (sender, e) => ((DataTable)grid.DataSource).Rows.Add();
+                        grid.CellEndEdit += (sender, e) =>
+                        {
+                            if (e.RowIndex == grid.Rows.Count - 1 && grid.Rows[e.RowIndex].Cells["Login"].Value.ToString() != "")
+                                ((DataTable)grid.DataSource).Rows.Add();
+                        };
+                    }
+                }
                 this._connection = connection;
                 this._dateTime = dateTime;
                 this._avtoJoint = avtoJoint;
@@ -2956,7 +2972,7 @@ namespace PrivoRio
 
         private void dataGridViewFriend_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
-            changeBan = true;
+            changeFriend = true;
             this.Ok.Enabled = true;
         }
 

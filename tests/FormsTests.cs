@@ -35,7 +35,8 @@ namespace PrivoRio.Tests
         public void SettingsAreSavedAndTheirListsShowNamesOnly()
         {
             string login = NewLogin("Settings");
-            string[] lists = null;
+            string[] lists = null, reopened = null;
+            Execute("Delivery", "DELETE FROM LoginBanOrFriend");
             OnUiThread(() =>
             {
                 MainForm form = Start(login);
@@ -47,7 +48,20 @@ namespace PrivoRio.Tests
                     Application.DoEvents();
                     lists = new[] { "dataGridViewOnlyObjects", "dataGridViewFriend", "dataGridViewBan" }.SelectMany(grid => Headers(Field<DataGridView>(f, grid))).ToArray();
                     Field<TextBox>(f, "textBoxCarantine").Text = "11";
+                    TypeIntoLastRow(Field<DataGridView>(f, "dataGridViewFriend"), "Login", "Bob");
+                    TypeIntoLastRow(Field<DataGridView>(f, "dataGridViewBan"), "Login", "Eve");
                     Field<Button>(f, "Ok").PerformClick();
+                    return true;
+                }))
+                {
+                    form.ParametresSystemToolStripMenuItem.PerformClick();
+                }
+                // the lists come back with the typed logins and no empty ones
+                using (Answer(f =>
+                {
+                    if (!(f is ParametersForm)) return false;
+                    reopened = new[] { "dataGridViewFriend", "dataGridViewBan" }.SelectMany(grid => Field<DataGridView>(f, grid).Rows.Cast<DataGridViewRow>().Select(row => row.Cells["Login"].Value + "")).ToArray();
+                    f.Close();
                     return true;
                 }))
                 {
@@ -57,6 +71,9 @@ namespace PrivoRio.Tests
             });
             Assert.Empty(Messages);
             Assert.Equal(new[] { "Name", "Login", "Login" }, lists);
+            Assert.Equal(2, new SelectFromBase().getCountRows(Open("Delivery"), "LoginBanOrFriend", ""));
+            Assert.Equal(new[] { "Bob", "Eve" }, new SelectFromBase().getListString(Open("Delivery"), "LoginBanOrFriend", " ORDER BY Status DESC", "Login"));
+            Assert.Equal(new[] { "Bob", "", "Eve", "" }, reopened);
             Assert.Equal("11", new SelectFromBase().getString(Open("UserBase\\" + login), "Parameter", " WHERE NameParameter LIKE 'Carantin'", "ValueParameter"));
         }
 
