@@ -31,6 +31,8 @@ namespace PrivoRio
             try
             {
                 InitializeComponent();
+                // Mono rebuilds a bound grid's columns when its handle is created, so the handles come first
+                IntPtr handle = dataGridViewLink.Handle, handle2 = dataGridViewLink2.Handle;
 
                 _connection = connection;
                 _mainForm = mainForm;

@@ -250,6 +250,34 @@ namespace PrivoRio.Tests
         }
 
         [Fact]
+        public void ConnectDatabasesListsItsLinksByTheCurrentBasesFieldOnly()
+        {
+            string login = NewLogin("Links");
+            string[] links = null, links2 = null;
+            OnUiThread(() =>
+            {
+                MainForm form = Start(login);
+                using (Answer(f =>
+                {
+                    if (!(f is BaseForm)) return false;
+                    links = Headers(Field<DataGridView>(f, "dataGridViewLink"));
+                    Field<TabControl>(f, "tabControl1").SelectedIndex = 1;
+                    Application.DoEvents();
+                    links2 = Headers(Field<DataGridView>(f, "dataGridViewLink2"));
+                    f.Close();
+                    return true;
+                }))
+                {
+                    form.linkBaseToolStripMenuItem.PerformClick();
+                }
+                form.Dispose();
+            });
+            Assert.Empty(Messages);
+            Assert.Equal(new[] { "№", "Field of the current base" }, links);
+            Assert.Equal(links, links2);
+        }
+
+        [Fact]
         public void CompositionShowsEachPropertyAndValueOfTheThingNowAndBefore()
         {
             Receipt(out string login);
