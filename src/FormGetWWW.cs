@@ -592,7 +592,6 @@ namespace PrivoRio
                 operationMyDataGridView.Columns[1].DefaultCellStyle.BackColor = Color.WhiteSmoke;
                 operationMyDataGridView.Columns[1].ReadOnly = true;
                 operationMyDataGridView.Columns[2].HeaderText = getCulture.getMessage(186);
-                operationMyDataGridView.Columns[2].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                 operationMyDataGridView.Columns[3].Visible = false;
                 operationMyDataGridView.Columns[4].Visible = false;
                 operationMyDataGridView.Columns[5].Visible = false;
@@ -601,6 +600,8 @@ namespace PrivoRio
                 operationMyDataGridView.Columns[8].Visible = false;
                 operationMyDataGridView.Columns[9].Visible = false;
                 operationMyDataGridView.Columns[10].Visible = false;
+                // Mono gives a Fill column its width when the mode is set, so it is set once the others are hidden
+                operationMyDataGridView.Columns[2].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                 operationMyDataGridView.Columns["NameOperation"].ReadOnly = true;
             }
             catch (Exception exp)

@@ -141,13 +141,14 @@ namespace PrivoRio.Tests
         public void ReceiveThingsListsTheSendBySenderWithTheInternalColumnsHiddenItsCommentAndItsThings()
         {
             Send("B" + s, bob, "Vase" + s);
+            Send("B" + s, bob, "Bowl" + s);
             ProgramDriver.Execute("Delivery", "UPDATE SendWWW SET Comment = ? WHERE mySubLogin = ?", "Vase for Bob" + s, alice);
-            // this send is the first in B's list
+            // these sends are the first in B's list
             ProgramDriver.Execute("Delivery", "DELETE FROM GetWWW WHERE [Status] = -1");
             Sync(a, "A" + s);
             Sync(b, "B" + s);
             string[] action = null, named = null, comments = null, things = null;
-            int valueWidth = 0;
+            int valueWidth = 0, commentWidth = 0;
             // Mono builds a bound grid's columns anew when its handle is created (the window is shown)
             ProgramDriver.OnUiThread(() =>
             {
@@ -166,6 +167,11 @@ namespace PrivoRio.Tests
                 DataGridView output = ProgramDriver.Field<DataGridView>(form, "outputMyDataGridView");
                 things = output.Rows.Cast<DataGridViewRow>().Select(row => Convert.ToString(row.Cells["ValueField"].Value)).ToArray();
                 valueWidth = output.Columns["ValueField"].Width;
+                // the other send's action, when clicked, shows its value column too
+                ProgramDriver.Field<TabControl>(form, "editTabControl").SelectedTab = form.tabPageOperation;
+                list.CurrentCell = list.Rows[1].Cells["FromLogin"];
+                Application.DoEvents();
+                commentWidth = operation.Columns["ValueOperation"].Width;
                 form.Close();
             });
             // the action tab shows its property and value, the comment being the send's
@@ -173,6 +179,7 @@ namespace PrivoRio.Tests
             Assert.Contains("Vase for Bob" + s, comments);
             Assert.Contains("Vase" + s, things);
             Assert.True(valueWidth > 100, valueWidth + " px");
+            Assert.True(commentWidth > 100, commentWidth + " px");
         }
 
         [Fact]
