@@ -1461,6 +1461,8 @@ namespace PrivoRio
             catch (Exception ex)
             {
                 this.Cursor = Cursors.Default;
+                GoInBase.Enabled = true;
+                dataGridView.Enabled = true;
                 MessageBox.Show(ex.Message, getCulture.getMessage(1), 
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }

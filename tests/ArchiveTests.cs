@@ -87,6 +87,31 @@ namespace PrivoRio.Tests
             }
         }
 
+        [Fact]
+        public void RestoreFromAFileThatIsNoZipLeavesTheLoginFormUsable()
+        {
+            string login = ProgramDriver.NewLogin("NoZip");
+            string zip = Path.Combine(Path.GetTempPath(), login + ".zip");
+            File.WriteAllText(zip, "notes");
+            List<string> messages = new List<string>();
+            bool usable = false;
+            try
+            {
+                Press(login, zip, messages, form =>
+                {
+                    ProgramDriver.Call(form, "placeOutArchive");
+                    usable = ProgramDriver.Field<Button>(form, "GoInBase").Enabled && ProgramDriver.Field<DataGridView>(form, "dataGridView").Enabled;
+                });
+
+                Assert.True(usable, string.Join(" | ", messages));
+                Assert.True(File.Exists("DataBase/UserBase/" + login + ".accdb"), string.Join(" | ", messages));
+            }
+            finally
+            {
+                File.Delete(zip);
+            }
+        }
+
         // The login form is opened as the program opens it, and the buttons' methods run while it is open, one
         // press at a time, as a user presses them; then it is closed.
         private static void Press(string login, string zip, List<string> messages, params Action<UserGo>[] presses)
