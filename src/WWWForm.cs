@@ -32,7 +32,8 @@ namespace PrivoRio
                     server += "/";
                 }
                 Uri address;
-                if (checkBoxRegister.Checked && (login == "" || !Uri.TryCreate(server, UriKind.Absolute, out address)))
+                if (checkBoxRegister.Checked && (login == "" || !Uri.TryCreate(server, UriKind.Absolute, out address)
+                    || address.Scheme != Uri.UriSchemeHttp && address.Scheme != Uri.UriSchemeHttps))
                 {
                     string text = System.Threading.Thread.CurrentThread.CurrentUICulture.ToString() == "ru-RU"
                         ? "Укажите адрес сервера (http://...) и логин." : "Give the server's address (http://...) and the login.";

@@ -243,6 +243,42 @@ namespace PrivoRio.Tests
         }
 
         [Fact]
+        public void TheInternetWindowSavesOnlyAnHttpServerAddress()
+        {
+            ApplicationSettingsBase settings = (ApplicationSettingsBase)typeof(MainForm).Assembly
+                .GetType("PrivoRio.Properties.Settings").GetProperty("Default").GetValue(null);
+            object server = settings["Server"], web = settings["Login"], register = settings["Register"];
+            object[] saved = new object[2];
+            try
+            {
+                ProgramDriver.OnUiThread(() =>
+                {
+                    WWWForm form = new WWWForm(null);
+                    form.Show();
+                    ProgramDriver.Field<CheckBox>(form, "checkBoxRegister").Checked = true;
+                    ProgramDriver.Field<TextBox>(form, "textBoxLogin").Text = "Web";
+                    string[] typed = { "localhost:8094", "http://127.0.0.1:8094/" };
+                    for (int i = 0; i < typed.Length; i++)
+                    {
+                        ProgramDriver.Field<TextBox>(form, "textBoxServer").Text = typed[i];
+                        ProgramDriver.Field<Button>(form, "Ok").PerformClick();
+                        saved[i] = settings["Server"];
+                    }
+                });
+            }
+            finally
+            {
+                settings["Server"] = server;
+                settings["Login"] = web;
+                settings["Register"] = register;
+                settings.Save();
+            }
+            // the first is refused with the warning, the second saved
+            Assert.Single(ProgramDriver.Messages, message => message.Contains("(http://...)"));
+            Assert.Equal(new[] { server, "http://127.0.0.1:8094/" }, saved);
+        }
+
+        [Fact]
         public void FilterOnAValueNotInTheFirstRowShowsOnlyTheMatchingThingsAndShowAllBringsAllBack()
         {
             string login = ProgramDriver.NewLogin("Filter");
