@@ -3,6 +3,7 @@ using System;
 using System.Configuration;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using Xunit;
@@ -276,6 +277,46 @@ namespace PrivoRio.Tests
             // the first is refused with the warning, the second saved
             Assert.Single(ProgramDriver.Messages, message => message.Contains("(http://...)"));
             Assert.Equal(new[] { server, "http://127.0.0.1:8094/" }, saved);
+        }
+
+        [Fact]
+        public void TheDefaultServerIsKeptWhenTheLoginFormOfAFreshStartIsClosed()
+        {
+            // A fresh start: no settings file, and Properties.Settings.Default made anew, as at each start
+            Type type = typeof(MainForm).Assembly.GetType("PrivoRio.Properties.Settings");
+            FieldInfo instance = type.GetField("defaultInstance", BindingFlags.NonPublic | BindingFlags.Static);
+            ApplicationSettingsBase used = (ApplicationSettingsBase)instance.GetValue(null);
+            // Mono's settings file, which its LocalFileSettingsProvider (through a CustomizableFileSettingsProvider)
+            // names when the settings are first read
+            Assert.NotNull(used["Server"]);
+            object provider = used.Providers["LocalFileSettingsProvider"];
+            object files = provider.GetType().GetField("impl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(provider);
+            string file = (string)files.GetType().GetProperty("UserLocalFullPath", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).GetValue(files);
+            byte[] kept = File.Exists(file) ? File.ReadAllBytes(file) : null;
+            string shown = null;
+            try
+            {
+                File.Delete(file);
+                ProgramDriver.OnUiThread(() =>
+                {
+                    instance.SetValue(null, Activator.CreateInstance(type, true));
+                    UserGo login = new UserGo(null, null, false);
+                    login.Show();
+                    login.exit = false;
+                    login.Close();
+                    instance.SetValue(null, Activator.CreateInstance(type, true));
+                    using (WWWForm form = new WWWForm(null))
+                    {
+                        shown = ProgramDriver.Field<TextBox>(form, "textBoxServer").Text;
+                    }
+                });
+            }
+            finally
+            {
+                instance.SetValue(null, used);
+                if (kept == null) File.Delete(file); else File.WriteAllBytes(file, kept);
+            }
+            Assert.Equal("http://127.0.0.1:8088/", shown);
         }
 
         [Fact]

@@ -17,6 +17,20 @@ namespace PrivoRio.Properties
             }
         }
 
+        // Mono saves a setting that has its default (none in the settings file, none set) as an empty value,
+        // which a text setting such as Server reads back as empty; so under Mono each is set to its value first.
+        public override void Save()
+        {
+            if (System.Type.GetType("Mono.Runtime") != null)
+            {
+                foreach (SettingsPropertyValue value in PropertyValues)
+                {
+                    value.PropertyValue = value.PropertyValue;
+                }
+            }
+            base.Save();
+        }
+
         [UserScopedSetting]
         [DefaultSettingValue("False")]
         public bool Register
