@@ -848,7 +848,7 @@ namespace PrivoRio
                     {
                         // Mono cannot hide the currency manager's row even without a current cell,
                         // so the manager goes to the first row that stays visible, or to no row
-                        // when none does.
+                        // when none does (-1, which Mono's Position setter does not take, so its field).
                         int first = 0;
                         for (; Type.GetType("Mono.Runtime") != null && first < mydataGridView.Rows.Count; first++)
                         {
