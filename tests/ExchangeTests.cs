@@ -147,7 +147,7 @@ namespace PrivoRio.Tests
             ProgramDriver.Execute("Delivery", "DELETE FROM GetWWW WHERE [Status] = -1");
             Sync(a, "A" + s);
             Sync(b, "B" + s);
-            string[] action = null, named = null, comments = null, things = null;
+            string[] action = null, named = null, comments = null, things = null, thingHeaders = null;
             int valueWidth = 0, commentWidth = 0;
             // Mono builds a bound grid's columns anew when its handle is created (the window is shown)
             ProgramDriver.OnUiThread(() =>
@@ -166,6 +166,7 @@ namespace PrivoRio.Tests
                 Application.DoEvents();
                 DataGridView output = ProgramDriver.Field<DataGridView>(form, "outputMyDataGridView");
                 things = output.Rows.Cast<DataGridViewRow>().Select(row => Convert.ToString(row.Cells["ValueField"].Value)).ToArray();
+                thingHeaders = ProgramDriver.Headers(output); // the property and its value only
                 valueWidth = output.Columns["ValueField"].Width;
                 // the other send's action, when clicked, shows its value column too
                 ProgramDriver.Field<TabControl>(form, "editTabControl").SelectedTab = form.tabPageOperation;
@@ -178,6 +179,7 @@ namespace PrivoRio.Tests
             Assert.Equal(named, action);
             Assert.Contains("Vase for Bob" + s, comments);
             Assert.Contains("Vase" + s, things);
+            Assert.Equal(2, thingHeaders.Length);
             Assert.True(valueWidth > 100, valueWidth + " px");
             Assert.True(commentWidth > 100, commentWidth + " px");
         }
