@@ -82,12 +82,15 @@ namespace PrivoRio
                 IntPtr handle = dataGridViewOnlyObjects.Handle, handle2 = dataGridViewFriend.Handle, handle3 = dataGridViewBan.Handle;
                 // Mono's grid doubles the new row of a bound table, so each typed login was saved with
                 // an empty one. There each list ends in an empty row of its own, where a new login is
-                // typed, as in the login form.
+                // typed, as in the login form. Mono's grid also deletes rows without UserDeletingRow and
+                // UserDeletedRow, which mark a list as changed, so there the form deletes them itself.
                 if (Type.GetType("Mono.Runtime") != null)
                 {
                     foreach (DataGridView grid in new[] { dataGridViewFriend, dataGridViewBan })
                     {
                         grid.AllowUserToAddRows = false;
+                        grid.AllowUserToDeleteRows = false;
+                        grid.PreviewKeyDown += (sender, e) => { if (e.KeyCode == Keys.Delete) deleteLogin(grid); };
                         grid.DataSourceChanged += (sender, e) => ((DataTable)grid.DataSource).Rows.Add();
                         grid.CellEndEdit += (sender, e) =>
                         {
@@ -1904,10 +1907,37 @@ namespace PrivoRio
             }
         }
 
+        /// <summary>
+        /// Under Mono: deletes the current login of grid (not its empty last row) and marks its list as
+        /// changed, as UserDeletingRow and UserDeletedRow do. Mono's grid would keep the deleted row as its
+        /// current row, so no row is current while it goes, and then the next one is.
+        /// </summary>
+        void deleteLogin(DataGridView grid)
+        {
+            int index = grid.CurrentRow.Index;
+            if (index == grid.Rows.Count - 1) return;
+            if (grid == dataGridViewFriend) dataGridViewFriend_UserDeletingRow(grid, null);
+            else dataGridViewBan_UserDeletedRow(grid, null);
+            grid.CurrentCell = null;
+            ((DataTable)grid.DataSource).DefaultView.Delete(index);
+            grid.CurrentCell = grid.Rows[index].Cells["Login"];
+        }
+
         private void добавитьToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {
+                // Mono's SendKeys types {F2} as "q" and {Delete} as ".", and its grid begins an edit on
+                // the right click that opened the menu. There a login list's empty last row is made
+                // current and its edit begun directly.
+                DataGridView grid = (DataGridView)contextMenuStrip1.SourceControl;
+                if (!grid.AllowUserToAddRows)
+                {
+                    grid.CancelEdit();
+                    grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells["Login"];
+                    grid.BeginEdit(true);
+                    return;
+                }
                 // The menu is shared by all three grids, and SendKeys goes to whichever grid has
                 // focus. Ctrl+End jumps to the last (new) row and F2 starts editing it.
                 SendKeys.Send("^{END}");
@@ -1923,6 +1953,14 @@ namespace PrivoRio
         {
             try
             {
+                // Under Mono a login list begins the edit directly, with its text selected (see
+                // добавитьToolStripMenuItem_Click).
+                DataGridView grid = (DataGridView)contextMenuStrip1.SourceControl;
+                if (!grid.AllowUserToAddRows)
+                {
+                    grid.BeginEdit(true);
+                    return;
+                }
                 // F2 opens the cell and Shift+Home selects the text from the caret back to its
                 // start.
                 SendKeys.Send("{F2}");
@@ -1938,6 +1976,15 @@ namespace PrivoRio
         {
             try
             {
+                // Under Mono a login list deletes its current login directly, after the edit that the
+                // right click began there (see добавитьToolStripMenuItem_Click).
+                DataGridView grid = (DataGridView)contextMenuStrip1.SourceControl;
+                if (!grid.AllowUserToAddRows)
+                {
+                    grid.CancelEdit();
+                    deleteLogin(grid);
+                    return;
+                }
                 // With full-row selection, the Delete key removes the selected rows.
                 SendKeys.Send("{Delete}");
             }

@@ -78,6 +78,72 @@ namespace PrivoRio.Tests
         }
 
         [Fact]
+        public void SettingsDeleteFriendsAndBannedByKeyAndMenuAndTheMenuEditsItsOwnList()
+        {
+            string login = NewLogin("Settings");
+            string[] reopened = null;
+            bool added = false, changed = false;
+            Execute("Delivery", "DELETE FROM LoginBanOrFriend");
+            foreach (string friend in new[] { "Bob", "Cal", "Dan" }) Execute("Delivery", "INSERT INTO LoginBanOrFriend (Login, Status) values(?, 1)", friend);
+            foreach (string banned in new[] { "Eve", "Fay", "Gus" }) Execute("Delivery", "INSERT INTO LoginBanOrFriend (Login, Status) values(?, 0)", banned);
+            OnUiThread(() =>
+            {
+                MainForm form = Start(login);
+                using (Answer(f =>
+                {
+                    if (!(f is ParametersForm)) return false;
+                    Field<TabControl>(f, "tabControlParameter").SelectedTab = Field<TabPage>(f, "tabPageWWW");
+                    Application.DoEvents();
+                    ContextMenuStrip menu = Field<ContextMenuStrip>(f, "contextMenuStrip1");
+                    DataGridView friends = Field<DataGridView>(f, "dataGridViewFriend"), bans = Field<DataGridView>(f, "dataGridViewBan");
+                    // the first login by the Delete key, the third by the context menu's Delete
+                    foreach (DataGridView grid in new[] { friends, bans })
+                    {
+                        grid.CurrentCell = grid.Rows[0].Cells["Login"];
+                        Send(grid, 0x100, (IntPtr)Keys.Delete);
+                        grid.CurrentCell = grid.Rows[1].Cells["Login"];
+                        Send(grid, 0x7B, grid.Handle);
+                        Field<ToolStripMenuItem>(f, "удалитьToolStripMenuItem").PerformClick();
+                        menu.Close();
+                    }
+                    // Add begins an edit in the empty last row of the list it was opened on, Change in its current row
+                    Send(bans, 0x7B, bans.Handle);
+                    Field<ToolStripMenuItem>(f, "добавитьToolStripMenuItem").PerformClick();
+                    added = bans.IsCurrentCellInEditMode && bans.CurrentCell.RowIndex == bans.Rows.Count - 1;
+                    bans.CancelEdit();
+                    menu.Close();
+                    friends.CurrentCell = friends.Rows[0].Cells["Login"];
+                    Send(friends, 0x7B, friends.Handle);
+                    Field<ToolStripMenuItem>(f, "изменитьToolStripMenuItem").PerformClick();
+                    changed = friends.IsCurrentCellInEditMode && Equals(friends.CurrentCell.Value, "Cal");
+                    friends.CancelEdit();
+                    menu.Close();
+                    Field<Button>(f, "Ok").PerformClick();
+                    return true;
+                }))
+                {
+                    form.ParametresSystemToolStripMenuItem.PerformClick();
+                }
+                using (Answer(f =>
+                {
+                    if (!(f is ParametersForm)) return false;
+                    reopened = new[] { "dataGridViewFriend", "dataGridViewBan" }.SelectMany(grid => Field<DataGridView>(f, grid).Rows.Cast<DataGridViewRow>().Select(row => row.Cells["Login"].Value + "")).ToArray();
+                    f.Close();
+                    return true;
+                }))
+                {
+                    form.ParametresSystemToolStripMenuItem.PerformClick();
+                }
+                form.Dispose();
+            });
+            Assert.Empty(Messages);
+            Assert.True(added);
+            Assert.True(changed);
+            Assert.Equal(new[] { "Cal", "Fay" }, new SelectFromBase().getListString(Open("Delivery"), "LoginBanOrFriend", " ORDER BY Status DESC", "Login"));
+            Assert.Equal(new[] { "Cal", "", "Fay", "" }, reopened);
+        }
+
+        [Fact]
         public void AboutBoxOpensFromTheHelpMenu()
         {
             Receipt(out string login);
@@ -382,6 +448,14 @@ namespace PrivoRio.Tests
             grid.BeginEdit(true);
             grid.EditingControl.Text = value;
             grid.EndEdit();
+        }
+
+        // As the message loop hands a message to a control: a key (WM_KEYDOWN) or a right click's WM_CONTEXTMENU.
+        private static void Send(Control control, int message, IntPtr wParam)
+        {
+            Message sent = Message.Create(control.Handle, message, wParam, (IntPtr)(control.PointToScreen(new System.Drawing.Point(5, 5)).Y << 16 | control.PointToScreen(new System.Drawing.Point(5, 5)).X));
+            if (control.PreProcessControlMessage(ref sent) != PreProcessControlState.MessageProcessed)
+                typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { sent });
         }
 
         private static IEnumerable<Control> All(Control control)
