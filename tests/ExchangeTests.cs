@@ -185,7 +185,7 @@ namespace PrivoRio.Tests
         }
 
         [Fact]
-        public void DeleteInRefusedLeavesTheOtherRefusedSendsListed()
+        public void RefusedShowsTheCommentInViewAndDeleteLeavesTheOtherRefusedSendsListed()
         {
             foreach (string thing in new[] { "Pen", "Ink", "Nib" })
             {
@@ -198,6 +198,14 @@ namespace PrivoRio.Tests
                 form.Show();
                 Application.DoEvents();
                 DataGridView list = ProgramDriver.Field<DataGridView>(form, "dataGridViewWWW");
+                // At the default size the stored widths leave Comment in view and wide enough to read;
+                // made larger (as maximized), Comment takes the space that remains
+                Assert.Equal(new System.Drawing.Size(800, 500), form.Size);
+                Assert.InRange(list.Columns["Comment"].Width, 80, list.ClientSize.Width - list.RowHeadersWidth - list.Columns.Cast<DataGridViewColumn>().Where(column => column.Visible && column.Name != "Comment").Sum(column => column.Width));
+                form.Size = new System.Drawing.Size(1300, 800);
+                Application.DoEvents();
+                Assert.InRange(list.ClientSize.Width - list.RowHeadersWidth - list.Columns.Cast<DataGridViewColumn>().Where(column => column.Visible).Sum(column => column.Width), 0, 20);
+                form.Size = new System.Drawing.Size(800, 500);
                 // The middle one of Alice's three refused sends
                 list.CurrentCell = list.Rows.Cast<DataGridViewRow>().Where(row => Equals(row.Cells["mySubLogin"].Value, alice)).ElementAt(1).Cells["Comment"];
                 ProgramDriver.Field<Button>(form, "buttonDelete").PerformClick();

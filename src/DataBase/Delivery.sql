@@ -11,11 +11,11 @@ CREATE TABLE tempOperation (ID INTEGER PRIMARY KEY AUTOINCREMENT, NameOperation 
 INSERT INTO ColumnsGetWWW (NameColumn, WidthColumn) VALUES ('mySubLogin', 150);
 INSERT INTO ColumnsGetWWW (NameColumn, WidthColumn) VALUES ('FromLogin', 150);
 INSERT INTO ColumnsGetWWW (NameColumn, WidthColumn) VALUES ('FromSubLogin', 150);
-INSERT INTO ColumnsSendWWW (NameColumn, WidthColumn) VALUES ('mySubLogin', 120);
-INSERT INTO ColumnsSendWWW (NameColumn, WidthColumn) VALUES ('alienLogin', 120);
-INSERT INTO ColumnsSendWWW (NameColumn, WidthColumn) VALUES ('alienSubLogin', 120);
-INSERT INTO ColumnsSendWWW (NameColumn, WidthColumn) VALUES ('CountThings', 80);
+INSERT INTO ColumnsSendWWW (NameColumn, WidthColumn) VALUES ('mySubLogin', 100);
+INSERT INTO ColumnsSendWWW (NameColumn, WidthColumn) VALUES ('alienLogin', 100);
+INSERT INTO ColumnsSendWWW (NameColumn, WidthColumn) VALUES ('alienSubLogin', 100);
+INSERT INTO ColumnsSendWWW (NameColumn, WidthColumn) VALUES ('CountThings', 50);
 INSERT INTO ColumnsSendWWW (NameColumn, WidthColumn) VALUES ('Comment', 200);
-INSERT INTO ColumnsSendWWW (NameColumn, WidthColumn) VALUES ('dateRegistration', 130);
-INSERT INTO ColumnsSendWWW (NameColumn, WidthColumn) VALUES ('dateExecution', 130);
+INSERT INTO ColumnsSendWWW (NameColumn, WidthColumn) VALUES ('dateRegistration', 100);
+INSERT INTO ColumnsSendWWW (NameColumn, WidthColumn) VALUES ('dateExecution', 100);
 INSERT INTO ColumnsSendWWW (NameColumn, WidthColumn) VALUES ('Code', 60);
