@@ -57,16 +57,7 @@ namespace PrivoRio.Tests
                     form.ParametresSystemToolStripMenuItem.PerformClick();
                 }
                 // the lists come back with the typed logins and no empty ones
-                using (Answer(f =>
-                {
-                    if (!(f is ParametersForm)) return false;
-                    reopened = new[] { "dataGridViewFriend", "dataGridViewBan" }.SelectMany(grid => Field<DataGridView>(f, grid).Rows.Cast<DataGridViewRow>().Select(row => row.Cells["Login"].Value + "")).ToArray();
-                    f.Close();
-                    return true;
-                }))
-                {
-                    form.ParametresSystemToolStripMenuItem.PerformClick();
-                }
+                reopened = ReopenedLogins(form);
                 form.Dispose();
             });
             Assert.Empty(Messages);
@@ -124,16 +115,7 @@ namespace PrivoRio.Tests
                 {
                     form.ParametresSystemToolStripMenuItem.PerformClick();
                 }
-                using (Answer(f =>
-                {
-                    if (!(f is ParametersForm)) return false;
-                    reopened = new[] { "dataGridViewFriend", "dataGridViewBan" }.SelectMany(grid => Field<DataGridView>(f, grid).Rows.Cast<DataGridViewRow>().Select(row => row.Cells["Login"].Value + "")).ToArray();
-                    f.Close();
-                    return true;
-                }))
-                {
-                    form.ParametresSystemToolStripMenuItem.PerformClick();
-                }
+                reopened = ReopenedLogins(form);
                 form.Dispose();
             });
             Assert.Empty(Messages);
@@ -450,10 +432,28 @@ namespace PrivoRio.Tests
             grid.EndEdit();
         }
 
+        // The friends' and then the banned logins that Settings shows when it is opened again.
+        private static string[] ReopenedLogins(MainForm form)
+        {
+            string[] reopened = null;
+            using (Answer(f =>
+            {
+                if (!(f is ParametersForm)) return false;
+                reopened = new[] { "dataGridViewFriend", "dataGridViewBan" }.SelectMany(grid => Field<DataGridView>(f, grid).Rows.Cast<DataGridViewRow>().Select(row => row.Cells["Login"].Value + "")).ToArray();
+                f.Close();
+                return true;
+            }))
+            {
+                form.ParametresSystemToolStripMenuItem.PerformClick();
+            }
+            return reopened;
+        }
+
         // As the message loop hands a message to a control: a key (WM_KEYDOWN) or a right click's WM_CONTEXTMENU.
         private static void Send(Control control, int message, IntPtr wParam)
         {
-            Message sent = Message.Create(control.Handle, message, wParam, (IntPtr)(control.PointToScreen(new System.Drawing.Point(5, 5)).Y << 16 | control.PointToScreen(new System.Drawing.Point(5, 5)).X));
+            System.Drawing.Point point = control.PointToScreen(new System.Drawing.Point(5, 5));
+            Message sent = Message.Create(control.Handle, message, wParam, (IntPtr)(point.Y << 16 | point.X));
             if (control.PreProcessControlMessage(ref sent) != PreProcessControlState.MessageProcessed)
                 typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { sent });
         }
