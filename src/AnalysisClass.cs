@@ -1122,7 +1122,7 @@ namespace PrivoRio
                         //Из имени достаем номер  и проверяем
                         int myDay = 0;
                         //Из списка достаем только число, остальное не важно, т.е. если написано 5 день
-                        myDay = Convert.ToInt32(myWords[0]);
+                        myDay = Convert.ToInt32(myWords[0] == correctDay ? myWords[1] : myWords[0]);
                         // The number may come before or after the day word.
                         if (myWords[0] == correctDay)
                         {
@@ -1282,14 +1282,10 @@ namespace PrivoRio
                         {
                             bool testMonthOne = testList(myWords, months);
                             bool testMonthTwo = testList(myWords, monthNRus);
-                            // This runs only when the first word does not parse as a number.
-                            if (!testMonthOne && !testMonthTwo && !double.TryParse(myWords[0], out numValue))
+                            // This runs only when the year, before or after the year word, is a whole number.
+                            int myYear = 0;
+                            if (!testMonthOne && !testMonthTwo && int.TryParse((myWords[0] == year || myWords[0] == year2 || myWords[0] == year3) ? myWords[1] : myWords[0], out myYear))
                             {
-                                int myYear = Convert.ToInt32(myWords[0]);
-                                if (myWords[0] == day)
-                                {
-                                    myYear = Convert.ToInt32(myWords[1]);
-                                }
                                 int yearOld = Convert.ToInt32(mainForm.dateTimePicker.Value.Year);
                                 // The year must lie within the picker's MinDate and MaxDate;
                                 // otherwise answer 33.
@@ -1436,9 +1432,9 @@ namespace PrivoRio
                                         DateTime newData = new DateTime(2000, newMonthInt, newDay);
                                         if (orderData == 1)
                                         {
-                                            // The month is shifted first, then the day, so the day
-                                            // shift lands in the new month.
-                                            mainForm.dateTimePicker.Value = mainForm.dateTimePicker.Value.AddMonths(minusMonth).AddDays((double)minusDay);
+                                            // The day is shifted first within the shown month, then
+                                            // the month, so a shorter month cannot move the day.
+                                            mainForm.dateTimePicker.Value = mainForm.dateTimePicker.Value.AddDays((double)minusDay).AddMonths(minusMonth);
                                             mainForm.textBoxAl.Text = startAnswer.answer(mainForm, connectionDialog, 1);
                                         }
                                         else if (orderData == 0)
@@ -1535,7 +1531,7 @@ namespace PrivoRio
                         }
                         if (testYear) //Нашли год и туда-сюда, меняем только год
                         {
-                            int myDay = mainForm.dateTimePicker.Value.Day;
+                            int myDay = Math.Min(mainForm.dateTimePicker.Value.Day, DateTime.DaysInMonth(Convert.ToInt32(myList[1]), numMonth));
                             int myHour = mainForm.dateTimePicker.Value.Hour;
                             int myMinut = mainForm.dateTimePicker.Value.Minute;
                             int mySecond = mainForm.dateTimePicker.Value.Second;
@@ -1667,14 +1663,6 @@ namespace PrivoRio
                         {
                             dateYear = Convert.ToInt16(dataList[2]);
                         }
-                        int y1 = mainForm.dateTimePicker.Value.Year;
-                        int findDays = DateTime.DaysInMonth(y1, mainForm.dateTimePicker.Value.Month);
-                        // The day is checked against the month shown in the picker, not the month
-                        // typed.
-                        if (dateDay > findDays || dateDay <= 0)
-                        {
-                            test = false;
-                        }
                         if (!testMonth) //Только русские числа или слова из монтов
                         {
                             dateMonth = Convert.ToInt16(dataList[1]);
@@ -1686,6 +1674,17 @@ namespace PrivoRio
                         if (dateMonth > 12 || dateMonth <= 0)
                         {
                             test = false;
+                        }
+                        else
+                        {
+                            int y1 = dateYear != 0 ? dateYear : mainForm.dateTimePicker.Value.Year;
+                            int findDays = DateTime.DaysInMonth(y1, dateMonth);
+                            // The day is checked against the month typed, in the typed year when
+                            // one is given.
+                            if (dateDay > findDays || dateDay <= 0)
+                            {
+                                test = false;
+                            }
                         }
                     }
                     // All three parts must be non-zero, so a date without a year is not applied.
@@ -2351,7 +2350,7 @@ namespace PrivoRio
                         }
                         else
                         {
-                            findWhere += " AND Operations.ID = " + idOperations[i]+"";
+                            findWhere += " OR Operations.ID = " + idOperations[i]+"";
                         }
                     }
                     //Готовим таблицу вывода по проведенным операциям
@@ -2439,7 +2438,7 @@ namespace PrivoRio
                     }
                     else
                     {
-                        findWhere += " AND Objects.Plus = " + idOperations[i]+"";
+                        findWhere += " OR Objects.Plus = " + idOperations[i]+"";
                     }
                 }
                 mainForm.progressBar1.Value = 10;
