@@ -187,9 +187,9 @@ namespace PrivoRio
                                 for (int k = 0; k < numberColumns.Count; k++)
                                 {
                                     // Compute returns DBNull when every value in the column is
-                                    // null, and the string literal then becomes ''.
+                                    // null, and null is then inserted.
                                     sum = groupTable.Compute("Sum(" + numberColumns[k] + ")", null);
-                                    sumValues = sumValues + " '" + sum + "', ";
+                                    sumValues = sumValues + (sum == DBNull.Value ? " null, " : " '" + sum + "', ");
                                 }
                                 numberColumnNames = numberColumnNames.TrimEnd(',', ' ');
                                 // Turns the quoted values into a comment, e.g. 'Bolt', '' becomes
@@ -347,7 +347,7 @@ namespace PrivoRio
                         }
                         tempReader.Close();
                         // Object types 3 and 4 are excluded from candidate groups; the update
-                        // below has no such filter.
+                        // below applies the same filter.
                         string selectObjects = "SELECT * FROM Objects WHERE Minus IS null AND TypeObject NOT LIKE '3' AND TypeObject NOT LIKE '4' " + conditions;
                         OleDbCommand objectsCommand = new OleDbCommand(selectObjects, connectionContragent);
                         objectsCommand.Transaction = transactionContragent;
@@ -407,7 +407,7 @@ namespace PrivoRio
                             operationCommand.CommandText = identityQuery;
                             operationCommand.Transaction = transactionContragent;
                             operationId = Convert.ToInt32(operationCommand.ExecuteScalar());
-                            string updateObjects = "UPDATE Objects SET Minus = '" + operationId + "' WHERE Minus IS null " + conditions;
+                            string updateObjects = "UPDATE Objects SET Minus = '" + operationId + "' WHERE Minus IS null AND TypeObject NOT LIKE '3' AND TypeObject NOT LIKE '4' " + conditions;
                             new OleDbCommand(updateObjects, connectionContragent)
                             {
                                 Transaction = transactionContragent
