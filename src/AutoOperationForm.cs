@@ -281,9 +281,9 @@ namespace PrivoRio
                                 {
                                     comboBoxAction.SelectedItem = dt.Rows[i].Field<string>("ValueField");
                                 }
-                                // Widened again on every matching row, since the Combo3 and Combo4
-                                // rows may come in any order and the end of each iteration
-                                // tightens the bounds again.
+                                // Widened on every matching row, since the Combo3 and Combo4
+                                // rows may come in any order. The bounds are tightened once,
+                                // after all rows have been read.
                                 dateTimePicker1.MaxDate = new DateTime(9998, 1, 1, 23, 59, 59);
                                 dateTimePicker2.MinDate = new DateTime(1753, 1, 1, 0, 0, 0);
                                 if (dt.Rows[i].Field<string>("NameFieldTrue") == "Combo3")
@@ -308,10 +308,13 @@ namespace PrivoRio
                                         checkBoxActive.Checked = true;
                                     }
                                 }
-                                dateTimePicker1.MaxDate = dateTimePicker2.Value;
-                                dateTimePicker2.MinDate = dateTimePicker1.Value;
                             }
                         }
+                    }
+                    if (tableTemp == "AutoOperationTempOper")
+                    {
+                        dateTimePicker1.MaxDate = dateTimePicker2.Value;
+                        dateTimePicker2.MinDate = dateTimePicker1.Value;
                     }
                 }
             }
@@ -441,6 +444,7 @@ namespace PrivoRio
                 dataGridViewOut.EndEdit(); //Завершение редактирования грида Out
                 Ok.Enabled = true;
                 int curNumber = currentNumber;
+                countAuto = dataGridViewNumber.Rows.Count;
                 // Удаляем записи в In с текущим номер
                 string sqlExpression = "Delete * FROM AutoOperationTempIn WHERE NumberField = " + currentNumber;
                 OleDbCommand command = new OleDbCommand(sqlExpression, _connection);
@@ -485,6 +489,7 @@ namespace PrivoRio
                     {
                         dataGridViewNumber.Rows[i].Cells["Number"].Value = i + 1;
                     }
+                    setAllTable();
                 }
                 else if (dataGridViewNumber.Rows.Count == 0)
                 {
