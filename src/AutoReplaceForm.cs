@@ -174,8 +174,8 @@ namespace PrivoRio
                         }
                         else if ((newValue != "") && (oldValue == ""))
                         {
-                            cmdText = "UPDATE Objects SET " + this.nameColumnBase + " = ? WHERE " + this.nameColumnBase + " = ? OR " + this.nameColumnBase + " IS Null AND TypeObject NOT LIKE '4'";
-                            selectText = "select * from Objects WHERE " + this.nameColumnBase + " = ? OR " + this.nameColumnBase + " IS Null AND TypeObject NOT LIKE '4'";
+                            cmdText = "UPDATE Objects SET " + this.nameColumnBase + " = ? WHERE (" + this.nameColumnBase + " = ? OR " + this.nameColumnBase + " IS Null) AND TypeObject NOT LIKE '4'";
+                            selectText = "select * from Objects WHERE (" + this.nameColumnBase + " = ? OR " + this.nameColumnBase + " IS Null) AND TypeObject NOT LIKE '4'";
                         }
                     }
                     else if (this._tabControl == 1)
