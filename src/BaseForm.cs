@@ -288,6 +288,7 @@ namespace PrivoRio
             try
             {
                 comboBoxTable.Items.Clear();
+                accdbConnection.Close();
                 if (pathBase == "")
                 {
                     return;
@@ -452,7 +453,7 @@ namespace PrivoRio
 
                 // The whole table is loaded only to read its column names, which are listed in
                 // table order. Closing here ends the open left by getTablesList.
-                string stringsql = "SELECT * FROM " + selectedTable;
+                string stringsql = "SELECT * FROM [" + selectedTable + "]";
                 OleDbDataAdapter da = new OleDbDataAdapter(stringsql, myConnection);
                 DataTable dt = new DataTable();
                 da.Fill(dt);
@@ -1045,7 +1046,7 @@ namespace PrivoRio
 
                         // Rows are read straight from the source file through Access's [MS
                         // Access;DATABASE=path].table syntax, using the path stored in myBase.
-                        string addHereTable2 = "INSERT INTO " + tbLink.Rows[i].Field<string>("myTable") + " SELECT " + rowtable2 + " FROM [MS Access;DATABASE=" + tbLink.Rows[i].Field<string>("myBase") + "]." + tbLink.Rows[i].Field<string>("myTable");
+                        string addHereTable2 = "INSERT INTO [" + tbLink.Rows[i].Field<string>("myTable") + "] SELECT " + rowtable2 + " FROM [MS Access;DATABASE=" + tbLink.Rows[i].Field<string>("myBase") + "].[" + tbLink.Rows[i].Field<string>("myTable") + "]";
                         OleDbCommand myCommand7 = new OleDbCommand(addHereTable2, _connection);
                         myCommand7.Transaction = myTransaction;
                         myCommand7.ExecuteNonQuery();
@@ -1070,7 +1071,7 @@ namespace PrivoRio
                 }
 
                 this.Cursor = Cursors.Default;
-                MessageBox.Show(ex.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                throw;
             }
         }
 
@@ -1091,8 +1092,8 @@ namespace PrivoRio
                 // Получаем максимальный номер NumberColumnTree для того, чтобы вставить строку сразу после него
                 List<int> nameColumn777 = new List<int>();
                 nameColumn777 = getFromBase.getListInt(_connection, "Columns", " WHERE (ObjectOrOperation = " + tab + " Or ObjectOrOperation = " + ObjectOrOperation + ") AND Format = 'Текст'", "NumberColumnTree", transaction);
-                // Max() throws on an empty list; the message is then shown and no Columns row is
-                // written. Example: if the tab's text columns use 1, 2, 3 and no linked row exists
+                // Max() throws on an empty list, and the whole save is then rolled back.
+                // Example: if the tab's text columns use 1, 2, 3 and no linked row exists
                 // yet, the first linked field gets 4 and the next one 5.
                 int nextColumn = nameColumn777.Max() + 1;
 
@@ -1118,7 +1119,7 @@ namespace PrivoRio
             catch (Exception ex)
             {
                 this.Cursor = Cursors.Default;
-                MessageBox.Show(ex.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                throw;
             }
         }
 
@@ -1233,7 +1234,7 @@ namespace PrivoRio
             catch (Exception ex)
             {
                 this.Cursor = Cursors.Default;
-                MessageBox.Show(ex.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                throw;
             }
         }
 
@@ -1387,7 +1388,10 @@ namespace PrivoRio
                 if (tbLink.Rows.Count == 0)
                 {
                     addRows();
-                    fillDataGridView();
+                    if (getFromBase.getCountRows(_connection, "TempLink", " WHERE myTab = '0'", null) > 0)
+                    {
+                        fillDataGridView();
+                    }
                 }
 
                 // Columns come from binding TempLink. Only CurrentField and the unbound Number
