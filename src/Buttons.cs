@@ -1841,12 +1841,12 @@ namespace PrivoRio
                     }
                     else
                     {
-                        mainForm.toOperationToolStripMenuItem.Enabled = false;
+                        mainForm.toOperation2ToolStripMenuItem.Enabled = false;
                     }
                 }
                 else
                 {
-                    mainForm.toOperationToolStripMenuItem.Enabled = false;
+                    mainForm.toOperation2ToolStripMenuItem.Enabled = false;
                 }
             }
             catch (Exception error)
