@@ -185,7 +185,7 @@ namespace PrivoRio
         /// Empties all six temp tables and resets the Past counters, Past visited lists and all
         /// one* call counters. This must run before a new trace, or rows and visited marks from the
         /// previous record leak into it. The Future visited lists, the Future name lists and
-        /// countRowsFuture1/2 are left as they are.
+        /// countRowsFuture1/2 are reset as well.
         /// </summary>
         public void deleteCompositionRows(OleDbConnection connectionTempTable, MainForm mainForm)
         {
@@ -218,9 +218,18 @@ namespace PrivoRio
                 countRowsPast1 = 0;
                 countRowsPast2 = 0;
                 countRowsPast3 = 0;
+                countRowsFuture1 = 0;
+                countRowsFuture2 = 0;
                 scannedObjectPast1.Clear();
                 scannedObjectPast2.Clear();
                 scannedObjectPast3.Clear();
+                scannedObjectFuture1.Clear();
+                scannedObjectFuture2.Clear();
+                scannedNamePast1.Clear();
+                scannedNamePast2.Clear();
+                scannedNamePast3.Clear();
+                scannedNameFuture1.Clear();
+                scannedNameFuture2.Clear();
                 onePast1 = 0;
                 onePast2 = 0;
                 onePast3 = 0;
@@ -1060,9 +1069,9 @@ namespace PrivoRio
                     OleDbCommand delivery = new OleDbCommand("SELECT * FROM DeliveryTable " +
                                 "WHERE Sender = ?" +
                                 " AND OperationSender = " + operationID, connectionDelivery);
-                    // The Sender is always taken from mainForm.userName, not from currentUser.
-                    // Inside a receiver's database, the lookup still uses the logged-in user.
-                    addTextParameters(delivery, mainForm.userName);
+                    // The Sender is taken from currentUser, the owner of the database being read.
+                    // Inside a receiver's database, the lookup uses that receiver.
+                    addTextParameters(delivery, currentUser);
                     OleDbDataReader readerDelivery = delivery.ExecuteReader();
 
                     string send = "";
