@@ -13,7 +13,8 @@ namespace PrivoRio
         {
             try
             {
-                OleDbConnection oconnection = new OleDbConnection();
+                using (OleDbConnection oconnection = new OleDbConnection())
+                {
                 oconnection.ConnectionString = String.Format(
                 "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=|DataDirectory|\\DataBase\\LoginBase.accdb;Persist Security Info=True;Jet OLEDB:Database Password=DATABASE_PASSWORD_PLACEHOLDER");
                 oconnection.Open();
@@ -25,7 +26,8 @@ namespace PrivoRio
                 // every login.
                 ocommand.Parameters.AddWithValue("@login", userName ?? String.Empty);
 
-                OleDbDataReader myReader = ocommand.ExecuteReader();
+                using (OleDbDataReader myReader = ocommand.ExecuteReader())
+                {
 
                 while (myReader.Read())
                 {
@@ -33,6 +35,8 @@ namespace PrivoRio
                 }
 
                 myReader.Close();
+                }
+                }
             }
             catch (Exception ex)
             {
