@@ -23,7 +23,7 @@ namespace PrivoRio
                 string myStr = "select [" + currentValueDictionary + "] from " + table + " ORDER BY [" + currentValueDictionary + "]";//все названия нужного столбца
                 OleDbCommand comm = new OleDbCommand(myStr, connection);
 
-                OleDbDataReader reader = comm.ExecuteReader();
+                using (OleDbDataReader reader = comm.ExecuteReader())
                 while (reader.Read())
                 {
                     // The current user's own name is left out of the list.
@@ -67,7 +67,8 @@ namespace PrivoRio
                 }
                 else
                 {
-                    OleDbConnection connectionLocal = new OleDbConnection();
+                    using (OleDbConnection connectionLocal = new OleDbConnection())
+                    {
                     // An empty password stored in the link row means the external database is
                     // opened without one.
                     if (ParoleBase == "")//ЕСЛИ БЕЗ ПАРОЛЯ, ТО:
@@ -78,9 +79,10 @@ namespace PrivoRio
                     {
                         connectionLocal.ConnectionString = @"Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + LinkBase + ";Persist Security Info=True; Jet OLEDB:Database Password=" + ParoleBase;
                     }
-                    // The external connection is opened here and not closed in this method.
+                    // The external connection is opened here and closed when this block ends.
                     connectionLocal.Open();//открываем коннекст к Очень локальной базе из вне
                     vals = getFromBase.getListString(connectionLocal, LinkTable, null, nameColumnBase, null);
+                    }
                 }
             }
             catch (Exception ee)
