@@ -370,16 +370,21 @@ namespace PrivoRio
                     }
                     // Запуск фильтрации
                     myFilter(_typeTab, _nameLevelForFilter);
+                    // filterFile clears goOnOk when the first row gives no value; the dialog then
+                    // stays open.
+                    if (goOnOk == false)
+                    {
+                        return;
+                    }
                     _nameLevelForFilter = null;
+                    // Set only when the dialog is about to close after an accepted OK.
+                    wasNotCancelled = true;
                     // Ok has no DialogResult of its own, so closing the modal dialog here reports
                     // DialogResult.Cancel just as Cancel does. The dialog result alone does not
                     // tell OK from Cancel; wasNotCancelled and the criteria fields carry that.
                     // FormClosing runs inside this call and saves the window size.
                     Close();
                 }
-                // This is set on every OK attempt, including one where goOnOk is false and the
-                // dialog stays open.
-                wasNotCancelled = true;
             }
             catch (Exception e1)
             {
@@ -522,7 +527,7 @@ namespace PrivoRio
                         }
                         else if (_format == "Число")
                         {
-                            criterium2 = criterium2 + " AND " + _columnNameFilter + " = " + _columnValueFilter; // для объектов
+                            criterium2 = criterium2 + " AND " + _columnNameFilter + " = " + _columnValueFilter.Replace(",", "."); // для объектов
                             headerFilter = headerFilter + "; " + _columnNameFilter + " = " + _columnValueFilter; // Для заголовка
                         }
                         nameColumnList.Add(_columnNameFilter);
@@ -577,6 +582,7 @@ namespace PrivoRio
             }
             catch (Exception e1)
             {
+                goOnOk = false;
                 MessageBox.Show(e1.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
