@@ -228,6 +228,7 @@ namespace PrivoRio
                     catch (Exception)
                     {
                     }
+                    throw;
                 }
                 _mainForm.sendOrderWWW(connectionParameters);
                 connectionParameters.Close();
@@ -315,7 +316,7 @@ namespace PrivoRio
                     othConnectionParameters = myConnection;
                 }
 
-                int id_GetWWW = getFromBase.getInt(connectionParameters, "GetWWW", " WHERE IDServer = " + index, "ID", transaction);
+                int id_GetWWW = getFromBase.getInt(connectionParameters, "GetWWW", " WHERE IDServer = " + index + " AND Server = '" + server.Replace("'", "''") + "'", "ID", transaction);
                 OleDbTransaction myTransaction = othConnectionParameters.BeginTransaction();
                 try
                 {
@@ -443,11 +444,13 @@ namespace PrivoRio
                     catch (Exception)
                     {
                     }
+                    throw;
                 }
             }
-            catch (Exception exp)
+            catch (Exception)
             {
-                MessageBox.Show(exp.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // Ок_Click rolls back and shows the error.
+                throw;
             }
         }
 
@@ -677,6 +680,7 @@ namespace PrivoRio
                         }
                     }
                     string countergentSublogin = dataGridViewWWW.CurrentRow.Cells["FromLogin"].Value + "." + dataGridViewWWW.CurrentRow.Cells["FromSubLogin"].Value;
+                    comboBoxContragent.Items.Clear();
                     comboBoxContragent.Items.Add(countergentSublogin);
                     comboBoxContragent.SelectedIndex = 0;
                 }
@@ -697,6 +701,8 @@ namespace PrivoRio
                 commandDelete.ExecuteNonQuery();
                 for (int index = 0; index < dataGridViewWWW.Rows.Count; index++)
                 {
+                    try
+                    {
                     string mySubLogin = dataGridViewWWW.Rows[index].Cells["mySubLogin"].Value.ToString();
                     OleDbConnection closeSubLogin = new OleDbConnection();
                     if (_userName == mySubLogin)
@@ -746,11 +752,19 @@ namespace PrivoRio
                     {
                         closeSubLogin.Close();
                     }
+                    }
+                    catch (Exception exp)
+                    {
+                        // A request that fails leaves the later ones their rows.
+                        _mainForm.Cursor = Cursors.Default;
+                        MessageBox.Show(exp.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                 }
             }
-            catch (Exception)
+            catch (Exception exp)
             {
                 _mainForm.Cursor = Cursors.Default;
+                MessageBox.Show(exp.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
