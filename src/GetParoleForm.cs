@@ -188,7 +188,7 @@ namespace PrivoRio
             try
             {
 
-                string sqlParole = "Delete * FROM myParameters";
+                string sqlParole = "UPDATE myParameters SET Parole = ''";
                     
                 OleDbCommand cmdParole = new OleDbCommand(sqlParole, connectionParole);
                 cmdParole.ExecuteNonQuery();
