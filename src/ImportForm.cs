@@ -162,6 +162,16 @@ namespace PrivoRio
                     columnListBase2 = getFieldsList();
                 }               
 
+                myColumns.Items.Clear();
+                foreach (DataGridViewRow row in myDataGridView.Rows)
+                {
+                    if (!row.IsNewRow)
+                    {
+                        row.Cells[1].Value = null;
+                    }
+                }
+                importColumns.Items.Clear();
+
                 for (int i = 0; i < columnListBase.Count; i++)
                 {
                     myColumns.Items.AddRange(new object[] { columnListBase[i] });
@@ -395,18 +405,6 @@ namespace PrivoRio
                     MessageBox.Show(getCulture.getMessage(454), getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
 
-                // закрываем Process Excel на вский пожарный, если еще реально не был закрыт
-                if (extension == ".xls")
-                {                    
-                    Process[] myProccess;
-                    myProccess = Process.GetProcessesByName("EXCEL");
-
-                    foreach(Process process in myProccess)
-                    {
-                        process.Kill();
-                    }
-                }
-
                 this.Cursor = Cursors.Default;
             }
             catch (Exception exc)
@@ -619,10 +617,10 @@ namespace PrivoRio
                         if (format == "Число")                        
                         {
                             if (type != "System.Int32" && type != "System.Int16"
-                              && type != "System.Double" && type != "System.Long"
-                              && type != "System.Ulong" && type != "System.Short"
-                              && type != "System.Ushort" && type != "System.Uint16"
-                              && type != "System.Uint32" && type != "System.Float")
+                              && type != "System.Double" && type != "System.Int64"
+                              && type != "System.UInt64" && type != "System.Decimal"
+                              && type != "System.Byte" && type != "System.UInt16"
+                              && type != "System.UInt32" && type != "System.Single")
                             {
                                 flag = false;
                                 MessageBox.Show(getCulture.getMessage(436), getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -650,6 +648,8 @@ namespace PrivoRio
             }
             catch (Exception exc)
             {
+                flag = false;
+                this.Cursor = Cursors.Default;
                 MessageBox.Show(exc.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
 
             }
@@ -743,9 +743,9 @@ namespace PrivoRio
                         foreach (DataRow drSheet in dtbSchema.Rows)
                         {
                             // 2. Подставляем подменное значения запроса
-                            sRequest = sRequest.Replace(@"$SHEETS$", string.Format(@"{0}", drSheet["TABLE_NAME"]));
+                            string sheetRequest = sRequest.Replace(@"$SHEETS$", string.Format(@"{0}", drSheet["TABLE_NAME"]));
                             // Создаем обращение
-                            OleDbCommand cmd = new OleDbCommand(sRequest, cn);
+                            OleDbCommand cmd = new OleDbCommand(sheetRequest, cn);
                             // Адаптер
                             using (OleDbDataAdapter da = new OleDbDataAdapter(cmd))
                             {
