@@ -238,11 +238,11 @@ namespace PrivoRio
 
                 if (!inOperation)
                 {
-                    // The last row whose ID cell reads "20" wins. If none matches, numRow stays 0
+                    // The last row whose ID cell matches idOperation wins. If none matches, numRow stays 0
                     // and the first row is used. A null ID cell throws.
                     for (int j = 0; j < myDataGridView.Rows.Count; j++)
                     {
-                        if (myDataGridView.Rows[j].Cells["ID"].Value.ToString() == "20")
+                        if (myDataGridView.Rows[j].Cells["ID"].Value.ToString() == idOperation.ToString())
                         {
                             numRow = myDataGridView.Rows[j].Index;
                         }
