@@ -19,6 +19,8 @@ namespace PrivoRio
 
     class LargeIcon
     {
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
         public static System.Drawing.Icon GetLargeIcon(String filename)
         {
             SHFILEINFO shinfo = new SHFILEINFO();
@@ -28,7 +30,12 @@ namespace PrivoRio
                         ref shinfo, (uint)Marshal.SizeOf(shinfo),
                         (Win32.SHGFI_ICON | Win32.SHGFI_LARGEICON | Win32.SHGFIL_JUMBO));
 
-            Icon icon = System.Drawing.Icon.FromHandle(shinfo.hIcon);
+            Icon icon;
+            using (Icon shellIcon = System.Drawing.Icon.FromHandle(shinfo.hIcon))
+            {
+                icon = (Icon)shellIcon.Clone();
+            }
+            DestroyIcon(shinfo.hIcon);
 
             return icon;
         }
