@@ -627,8 +627,8 @@ namespace PrivoRio
 
                 Int32 ID = 0;
                 string root = "";
-                // addFileBool stays true for the whole drop and is cleared only at the end of the
-                // try block. An exception leaves it set.
+                // addFileBool stays true for the whole drop and is cleared at the end of the
+                // try block, or in the catch block when an exception occurs.
                 getFiles.addFileBool = true;
 
                 if (MainFormtabControl.SelectedTab == tabObject && ObjectdataGridView.SelectedRows.Count == 1
@@ -786,9 +786,11 @@ namespace PrivoRio
                 getFiles.makeListViewFiles(connection, this);
                 getFiles.addFileBool = false;
             }
-            catch (Exception)
+            catch (Exception ee)
             {
+                getFiles.addFileBool = false;
                 this.Cursor = Cursors.Default;
+                MessageBox.Show(ee.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
