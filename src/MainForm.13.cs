@@ -55,6 +55,7 @@ namespace PrivoRio
                             tran.Rollback();
                         }
                         catch (System.Exception exep) { }
+                        throw;
                     }
 
 
@@ -123,6 +124,7 @@ namespace PrivoRio
                             tran11.Rollback();
                         }
                         catch (System.Exception exep11) { }
+                        MessageBox.Show(excp11.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
 
                     
@@ -200,6 +202,7 @@ namespace PrivoRio
                             tran.Rollback();
                         }
                         catch (System.Exception exep) { }
+                        throw;
                     }
 
 
@@ -263,6 +266,7 @@ namespace PrivoRio
                             tran11.Rollback();
                         }
                         catch (System.Exception exep11) { }
+                        MessageBox.Show(excp11.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
 
                     connection11.Close();
