@@ -825,6 +825,10 @@ private List<string> answerForOperation(string answer, string json)
 			}
 		}
 	}
+	catch (WebException)
+	{
+		throw;
+	}
 	catch (Exception)
 	{
 	}
@@ -905,15 +909,30 @@ private void timerCommandWWW()
 		MessageBox.Show(ex.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 	}
 }
+private int wwwSyncRunning = 0;
 /// <summary>
-/// The sync runs on a new thread on each tick. Nothing here stops a tick from starting while an
-/// earlier run is still going.
+/// The sync runs on a new thread on each tick. A tick is skipped while an earlier run is still
+/// going.
 /// </summary>
 void timerWWW_Tick(object sender, EventArgs e)
 {
 	runningWin2 = true;
+	if (Interlocked.CompareExchange(ref wwwSyncRunning, 1, 0) != 0)
+	{
+		return;
+	}
 	//start thread
-	Thread tm = new Thread(ThreadFunction);
+	Thread tm = new Thread(() =>
+	{
+		try
+		{
+			ThreadFunction();
+		}
+		finally
+		{
+			Interlocked.Exchange(ref wwwSyncRunning, 0);
+		}
+	});
 	tm.Start();
 }
 public void ThreadFunction()
