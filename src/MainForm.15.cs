@@ -31,6 +31,7 @@ namespace PrivoRio {
                 // The stream is opened only to check that the file can be read; ImportForm
                 // receives the file name, not the stream.
                 if ((myStream = theDialog.OpenFile()) != null) {
+                    myStream.Close();
                     string path = Path.GetExtension(theDialog.FileName);
                     // For .xls files a message is shown first, and the import then continues.
                     if (path == ".xls") {
@@ -384,6 +385,7 @@ namespace PrivoRio {
                 // The two databases are therefore not committed together.
                 if (connection.State == ConnectionState.Closed) return;
                 for (int i = 0; i < idServerRefuse.Count; i++) {
+                    try {
                     int numberOperation = getFromBase.getInt(connectionDelivery, "SendWWW",
                         " WHERE IDServer = " + idServerRefuse[i], "ID_Operation", transaction);
                     // With NoneRefuse off, the operation is deleted; with it on, the operation is
@@ -403,6 +405,10 @@ namespace PrivoRio {
                     OleDbCommand cwSent = new OleDbCommand(sentDelivery, connectionDelivery);
                     cwSent.Transaction = transaction;
                     cwSent.ExecuteNonQuery();
+                    } catch (Exception) {
+                        // One id that fails leaves the others to be marked.
+                        Cursor = Cursors.Default;
+                    }
                 }
             } catch (Exception) {
                 Cursor = Cursors.Default;
