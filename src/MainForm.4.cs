@@ -1072,12 +1072,13 @@ namespace PrivoRio
         /// </summary>
         private void makeFilterString()
         {
+            OleDbDataReader reader = null;
             try
             {
                 // Only the Columns row for the current tree level is read. Its column name becomes
                 // the filter field.
                 OleDbCommand cmdColumn = new OleDbCommand("SELECT * FROM Columns WHERE (ObjectOrOperation = 0 OR ObjectOrOperation = 4) AND NumberColumnTree = " + level + " ORDER BY NumberColumnTree", connection);
-                OleDbDataReader reader = cmdColumn.ExecuteReader();
+                reader = cmdColumn.ExecuteReader();
 
                 string nameColumn = null;
 
@@ -1141,7 +1142,7 @@ namespace PrivoRio
 
                 this.Text = string.Format(getCulture.getMessage(7) + userName + getCulture.getMessage(84) + " " + headerTotal + ")");
                 headerObject = this.Text;
-                // If an exception occurs, this is skipped and the reader stays open.
+                // If an exception occurs, this is skipped and the reader is closed in the finally block.
                 reader.Close();
             }
             catch (Exception ex)
@@ -1149,6 +1150,11 @@ namespace PrivoRio
                 Cursor = Cursors.Default;
 
                 MessageBox.Show(ex.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                if (reader != null && !reader.IsClosed)
+                    reader.Close();
             }
 
         }
