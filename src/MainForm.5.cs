@@ -25,7 +25,6 @@ namespace PrivoRio
                     // be set before this call (goToLevel2 increments it first).
                     string cmdOperation = "SELECT * FROM Columns WHERE (ObjectOrOperation = 1 OR ObjectOrOperation = 5) AND NumberColumnTree = " + level2 + " ORDER BY NumberColumnTree";
                     OleDbCommand commandTreeOperation = new OleDbCommand(cmdOperation, connection);
-                    OleDbDataReader TreeOperation = commandTreeOperation.ExecuteReader();
 
                     // The row that was drilled into comes from whichever view is showing: the
                     // focused icon in icon mode, otherwise the first cell of the current grid row.
@@ -40,6 +39,8 @@ namespace PrivoRio
                         newCurrentRow2 = (String)dataGridViewTree2.CurrentRow.Cells[0].Value;
                     }
 
+
+                    OleDbDataReader TreeOperation = commandTreeOperation.ExecuteReader();
 
                     while (TreeOperation.Read())
                     {
@@ -729,7 +730,7 @@ namespace PrivoRio
                         dataObjectChanged = true;
                     }
                 }
-                else if (MainFormtabControl.SelectedTab == tabOperation && dataGridViewTree2.CurrentRow != null)
+                else if (MainFormtabControl.SelectedTab == tabOperation && dataGridViewTree2.CurrentRow != null && regimViewFile2 && level2 < levelTree2 - 1)
                 {
                     goToLevel2();
                     if (splitContainer2.Visible)
@@ -1178,7 +1179,7 @@ namespace PrivoRio
                 progressBar1.Value = 0;
                 regimView2();
 
-                if (regimViewFile2)
+                if (regimViewFile2 && level2 < levelTree2 - 1)
                 {
                     tempView2 = 1; // переменная, которая показывает, что фильтр ставим на дерево (для того, чтобы потом поработали соответствующие функции)
                     nameLevelForFilter2 = nameLevel2;
