@@ -106,7 +106,7 @@ namespace PrivoRio
                 var x3 = Path.GetFileName(file);
                 var x4 = Path.GetExtension(file);
                 // зачитывается картинка и нормализуется.
-                if ((x4 == ".bmp") || (x4 == ".tif") || (x4 == ".jpg") || (x4 == ".png"))
+                if (new[] { ".bmp", ".tif", ".jpg", ".jpeg", ".png" }.Contains(x4.ToLowerInvariant()))
                 {
                     Bitmap image = null;
                     Bitmap image1 = null;
@@ -622,12 +622,14 @@ namespace PrivoRio
             {
                 List<Int32> indexVisible = new List<Int32>();
                 List<String> trueNameVisible = new List<String>();
+                List<String> headerVisible = new List<String>();
                 for (Int32 i = 0; i < myDataGridView.Columns.Count; i++)
                 {
                     if (myDataGridView.Columns[i].Visible)
                     {
                         indexVisible.Add(myDataGridView.Columns[i].DisplayIndex);
                         trueNameVisible.Add(myDataGridView.Columns[i].Name);
+                        headerVisible.Add(myDataGridView.Columns[i].HeaderText);
                     }
                 }
 
@@ -635,13 +637,13 @@ namespace PrivoRio
                 {
                     for (Int32 i = 0; i < myDataGridViewIcon.Rows.Count; i++)
                     {
-                        // Rows and visible columns are paired by position, so this only holds when
-                        // rows were added in visible-column order. The row for each grid's skipped
-                        // columns shifts every later pairing.
-                        if (i <= (indexVisible.Count - 1))
+                        // Rows and visible columns are paired by the header text shown in the
+                        // name cell, so skipped columns do not shift the pairing.
+                        Int32 pos = headerVisible.IndexOf(Convert.ToString(myDataGridViewIcon.Rows[i].Cells[columnName].Value));
+                        if (pos != -1)
                         {
-                            myDataGridViewIcon.Rows[i].Cells[columnIndexDisplay].Value = indexVisible[i];
-                            myDataGridViewIcon.Rows[i].Cells[trueName].Value = trueNameVisible[i];
+                            myDataGridViewIcon.Rows[i].Cells[columnIndexDisplay].Value = indexVisible[pos];
+                            myDataGridViewIcon.Rows[i].Cells[trueName].Value = trueNameVisible[pos];
                         }
                     }
                 }
