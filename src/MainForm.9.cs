@@ -300,7 +300,7 @@ namespace PrivoRio
                     {
                         // On the operations tab the icons are rebuilt only when this condition
                         // holds. Otherwise the current icons are left as they are.
-                        if ((regimViewFile2 && level >= levelTree2 - 1) || toDayYes)
+                        if ((regimViewFile2 && level2 < levelTree2 - 1) || toDayYes)
                         {
                             splitContainer2.Visible = true;
                             makeListView2();
