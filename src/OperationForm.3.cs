@@ -989,9 +989,9 @@ namespace PrivoRio
                 {
                     buildOutObject();
                 }
-                // After the rebind, a current page equal to the new total moves back one more
+                // After the rebind, a page number past the new total moves back one
                 // page.
-                if (idCurrentRow2 == getRowsCount.outCountRows)
+                if (idCurrentRow2 == getRowsCount.outCountRows && getRowsCount.outNumberRow > getRowsCount.outCountRows)
                 {
                     toPreviousRowOut();
                 }
