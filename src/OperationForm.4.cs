@@ -331,7 +331,8 @@ namespace PrivoRio
                 if (_typeCall == 3)
                 {
                     string nameObject = outputMyDataGridView.CurrentRow.Cells["NameObjectOut"].Value.ToString();
-                    double valueOut = Convert.ToDouble(outputMyDataGridView.CurrentRow.Cells["ValueObjectOut"].Value);
+                    double valueOut;
+                    double.TryParse(Convert.ToString(outputMyDataGridView.CurrentRow.Cells["ValueObjectOut"].Value).Trim(), out valueOut);
                     // For call type 3, the limit is the input value with the same attribute name
                     // in the current input record. The name's quotes are doubled because it is
                     // concatenated into the SQL.
@@ -386,7 +387,7 @@ namespace PrivoRio
                         ((Convert.ToInt32(_opTypes[0]) ==
                           6) || (Convert.ToInt32(_opTypes[0]) == 7))))
                         {
-                            if (Convert.ToDouble(outputMyDataGridView.CurrentRow.Cells["ValueObjectOut"].Value.ToString()) > totalSum)
+                            if (resNew > totalSum)
                             {
                                 MessageBox.Show(getCulture.getMessage(242) + " " + totalSum + " (" + getCulture.getMessage(243), getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 outputMyDataGridView.CurrentRow.Cells["ValueObjectOut"].Value = startEditCell;
@@ -749,30 +750,34 @@ namespace PrivoRio
                     commandText = "SELECT * FROM DeliveryTable WHERE Receiver = ? AND OperationReceiver = ?";
                 }
 
-                OleDbConnection DeliveryConnection = new OleDbConnection();
-                DeliveryConnection.ConnectionString = string.Format("Provider=Microsoft.ACE.OLEDB.12.0;Data Source=|DataDirectory|\\DataBase\\Delivery.accdb;Persist Security Info=True;Jet OLEDB:Database Password=<DATABASE_PASSWORD>");
-                DeliveryConnection.Open();
-                OleDbCommand command = new OleDbCommand(commandText, DeliveryConnection);
-                command.Parameters.AddWithValue("?", _userName ?? "");
-                command.Parameters.AddWithValue("?", first);
-                OleDbDataReader reader = command.ExecuteReader();
-                string contragent = "";
-                while (reader.Read())
+                using (OleDbConnection DeliveryConnection = new OleDbConnection())
                 {
-                    if (Convert.ToInt32(_opTypes[0]) == 5)
+                    DeliveryConnection.ConnectionString = string.Format("Provider=Microsoft.ACE.OLEDB.12.0;Data Source=|DataDirectory|\\DataBase\\Delivery.accdb;Persist Security Info=True;Jet OLEDB:Database Password=<DATABASE_PASSWORD>");
+                    DeliveryConnection.Open();
+                    OleDbCommand command = new OleDbCommand(commandText, DeliveryConnection);
+                    command.Parameters.AddWithValue("?", _userName ?? "");
+                    command.Parameters.AddWithValue("?", first);
+                    using (OleDbDataReader reader = command.ExecuteReader())
                     {
-                        contragent = reader["Receiver"].ToString();
-                    }
-                    else if (Convert.ToInt32(_opTypes[0]) == 9)
-                    {
-                        contragent = reader["Sender"].ToString();
+                        string contragent = "";
+                        while (reader.Read())
+                        {
+                            if (Convert.ToInt32(_opTypes[0]) == 5)
+                            {
+                                contragent = reader["Receiver"].ToString();
+                            }
+                            else if (Convert.ToInt32(_opTypes[0]) == 9)
+                            {
+                                contragent = reader["Sender"].ToString();
+                            }
+                        }
+
+                        reader.Close();
+
+                        comboBoxContragent.Items.Add(contragent);
+                        comboBoxContragent.SelectedItem = contragent;
                     }
                 }
-
-                reader.Close();
-
-                comboBoxContragent.Items.Add(contragent);
-                comboBoxContragent.SelectedItem = contragent;
             }
             catch (Exception exc)
             {
