@@ -92,26 +92,12 @@ namespace PrivoRio
                         MessageBox.Show(getCulture.getMessage(268) + " " + -proportionalSumTotal + ". " + getCulture.getMessage(269), getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         outputMyDataGridView.Rows[idRow].Cells["ValueObjectOut"].Value = startEditCell;
                         string sqlExpressionLeft = "";
-                        // The localized name behind message 17 is stored in the table under the
-                        // fixed key 'Weight', so that row is matched by the literal instead of the
-                        // displayed name and takes no name parameter.
-                        if (outputMyDataGridView.Rows[idRow].Cells["NameObjectOut"].Value.ToString() == getCulture.getMessage(17))
-                        {
-                            sqlExpressionLeft = "UPDATE tempOutObject SET ValueObjectOut = ? WHERE NameObjectOut LIKE 'Weight' AND NumberObjectOut LIKE '" + getRowsCount.outNumberRow + "'";
-                        }
-                        else
-                        {
-                            sqlExpressionLeft = "UPDATE tempOutObject SET ValueObjectOut = ? WHERE NameObjectOut LIKE ? AND NumberObjectOut LIKE '" + getRowsCount.outNumberRow + "'";
-                        }
+                        // The row is matched by its name as stored, the name shown in the grid.
+                        sqlExpressionLeft = "UPDATE tempOutObject SET ValueObjectOut = ? WHERE NameObjectOut LIKE ? AND NumberObjectOut LIKE '" + getRowsCount.outNumberRow + "'";
                         String consoleCommand = sqlExpressionLeft;
                         OleDbCommand commandLeft = new OleDbCommand(consoleCommand, _connection);
                         commandLeft.Parameters.AddWithValue("@value", startEditCell ?? "");
-                        // OLE DB parameters are positional, so the name parameter is added only
-                        // when the query text contains the second placeholder.
-                        if (nameObject != getCulture.getMessage(17))
-                        {
-                            commandLeft.Parameters.AddWithValue("@name", nameObject);
-                        }
+                        commandLeft.Parameters.AddWithValue("@name", nameObject);
                         commandLeft.ExecuteNonQuery();
                         
                     }
@@ -124,19 +110,9 @@ namespace PrivoRio
                         string sqlExpression2 = "";
                         string sqlExpression3 = "";
 
-                        if (outputMyDataGridView.Rows[idRow].Cells["NameObjectOut"].Value.ToString() == getCulture.getMessage(17))
-                        {
-                            sqlExpression3 = "SELECT * FROM tempOutObject WHERE NumberObjectOut > " + getRowsCount.outNumberRow + " AND NameObjectOut LIKE 'Weight'";
-                        }
-                        else
-                        {
-                            sqlExpression3 = "SELECT * FROM tempOutObject WHERE NumberObjectOut > " + getRowsCount.outNumberRow + " AND NameObjectOut LIKE ?";
-                        }
+                        sqlExpression3 = "SELECT * FROM tempOutObject WHERE NumberObjectOut > " + getRowsCount.outNumberRow + " AND NameObjectOut LIKE ?";
                         OleDbCommand command3 = new OleDbCommand(sqlExpression3, _connection);
-                        if (nameObject != getCulture.getMessage(17))
-                        {
-                            command3.Parameters.AddWithValue("@name", nameObject);
-                        }
+                        command3.Parameters.AddWithValue("@name", nameObject);
                         OleDbDataReader reader3 = command3.ExecuteReader();
                         int our3 = 0;
                         string consoleCommand1;
