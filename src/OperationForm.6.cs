@@ -613,7 +613,7 @@ namespace PrivoRio
                             // можно перевастраивать только числовые значения
                             if (inputMyDataGridView.Rows[i].Cells["Format"].Value.ToString() == "Число") // если число
                             {
-                                commandString2 = "UPDATE TempInObject2 SET ValueObjectIn = " + inputMyDataGridView.Rows[i].Cells["ValueObjectIn"].Value.ToString().Trim().Replace(',', '.')
+                                commandString2 = "UPDATE TempInObject2 SET ValueObjectIn = " + (inputMyDataGridView.Rows[i].Cells["ValueObjectIn"].Value.ToString().Trim() == "" ? "0" : inputMyDataGridView.Rows[i].Cells["ValueObjectIn"].Value.ToString().Trim().Replace(',', '.'))
                                     + " WHERE IDBase = " + inputMyDataGridView.Rows[i].Cells["IDBase"].Value.ToString()
                                     + " AND NameObjectIn = ?";
                                 command2 = new OleDbCommand(commandString2, _connection);
@@ -629,8 +629,8 @@ namespace PrivoRio
                         oldObjects.Add(Convert.ToInt32(inputMyDataGridView.CurrentRow.Cells["IDBase"].Value)); // колекция старых объектов
                     }
 
-                    // By default the output gets the text the user typed.
-                    string valuePointTwo = number;
+                    // By default the output gets the entered value, with a blank counted as 0.
+                    string valuePointTwo = num1.ToString();
 
                     // выходные объекты проверить на биркоый вес
                     for (int i = 0; i < outputMyDataGridView.Rows.Count; i++) // перебор по выходным объектам
@@ -691,7 +691,7 @@ namespace PrivoRio
                                     }
                                     else if(_typeCall != 1)
                                     {
-                                        valuePointTwo = inputMyDataGridView.Rows[j].Cells["ValueObjectIn"].Value.ToString().Trim();
+                                        valuePointTwo = inputMyDataGridView.Rows[j].Cells["ValueObjectIn"].Value.ToString().Trim() == "" ? "0" : inputMyDataGridView.Rows[j].Cells["ValueObjectIn"].Value.ToString().Trim();
                                     }
 
                                     commandString = "UPDATE TempOutObject SET ValueObjectOut = "
