@@ -166,12 +166,12 @@ namespace PrivoRio
         /// Builds the dialog for one operation kind, picked by typeCall: 0 creates, 1 merges, 2
         /// divides, 3 makes an own product, 4 adds output objects, 5 makes a product from joined
         /// objects, 6 edits a task or resource, 7 edits an object, 9 edits a task or resource, 12
-        /// shows the operation only. Any exception thrown here is swallowed by the empty catch, so
-        /// the form can open half built with no message.
+        /// shows the operation only. Any exception thrown here is shown in a message box, and
+        /// the form can open half built.
         /// </summary>
         public OperationForm(OleDbConnection connection, OleDbConnection connectionTempTable, string userName, int typeCall, IList<int> ids, IList<object> objTypes, IList<object> opTypes, DateTime dateTime, bool avtoJoint, bool avtoJoint2, MainForm mainForm, int accumulator, bool goToOperation, int StatusPlanOrFact, int idOper)
         {
-            // Everything below runs inside one try, so a failure in any step silently skips all
+            // Everything below runs inside one try, so a failure in any step skips all
             // later steps, including the navigator setup and the column sort locks.
             try
             {
@@ -685,7 +685,7 @@ namespace PrivoRio
 
                         // Ties the two pickers together: registration may not pass execution and
                         // execution may not precede registration. Setting MaxDate below MinDate
-                        // throws, which the outer catch swallows.
+                        // throws, which the outer catch reports.
                         dateTimePickerRegistration.MaxDate = dateTimePickerExecution.Value;
                         dateTimePickerExecution.MinDate = dateTimePickerRegistration.Value;
                     }
@@ -893,8 +893,9 @@ namespace PrivoRio
 
 
             }
-            catch (Exception)
+            catch (Exception exceptionOperation)
             {
+                MessageBox.Show(exceptionOperation.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
