@@ -57,6 +57,10 @@ namespace PrivoRio
             {
                 MessageBox.Show(error.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+            finally
+            {
+                connectionDialog.Close();
+            }
         }
         
         int punctuation = 0;
