@@ -47,6 +47,7 @@ namespace PrivoRio
             }
             catch (Exception err)
             {
+                throw;
             }
             return records;
         }
@@ -93,6 +94,7 @@ namespace PrivoRio
             }
             catch (Exception err)
             {
+                throw;
             }
             return record;
         }
@@ -116,6 +118,7 @@ namespace PrivoRio
             }
             catch (Exception err)
             {
+                throw;
             }
             return record;
         }
@@ -139,6 +142,7 @@ namespace PrivoRio
             }
             catch (Exception err)
             {
+                throw;
             }
             return record;
         }
@@ -162,6 +166,7 @@ namespace PrivoRio
             }
             catch (Exception err)
             {
+                throw;
             }
             return record;
         }
@@ -182,6 +187,7 @@ namespace PrivoRio
             }
             catch (Exception err)
             {
+                throw;
             }
             return records;
         }
