@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.OleDb;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace PrivoRio
 {
@@ -155,10 +156,8 @@ namespace PrivoRio
                     //СРАВНИВАЕМ ТЕКУЩЕЕ ВРЕМЯ С ГРАНИЦАМИ 1) Если фиксированное время - выходим, значит 2) неиделимое - рассчитываем
                     if ((timeNow < startMoment) || (timeNow > finalMoment))
                     {//границы и поиск завершен
-                        // This commits and leaves the whole method, so every later auto-operation
-                        // in the list is skipped for this run, not only the one out of its window.
-                        transactionAutoAction.Commit();
-                        return;
+                        // Only this auto-operation is skipped; later ones in the list are still processed.
+                        continue;
                     }
                     else
                     {
@@ -207,11 +206,9 @@ namespace PrivoRio
                     }
                     if (timeNow2 < 1)  //если новых операций нет - проверку на количество реализации для одной АВТООПЕРАЦИИ
                     {
-                        // As above, a single auto-operation with no whole period elapsed ends
-                        // processing of all remaining ones; the last-run moment was already
-                        // written and is committed here.
-                        transactionAutoAction.Commit();
-                        return;//вызвать выход из метода, так как операций для выполнения в данный момент нет
+                        // As above, only this auto-operation is skipped when no whole period
+                        // has elapsed; the remaining ones are still processed.
+                        continue;//вызвать выход из метода, так как операций для выполнения в данный момент нет
                     }
 
                     //ВЫПОЛНЯЕМ НЕСКОЛЬКО РАЗ ПО НЕСКОЛЬКУ ОПЕРАЦИЙ:
@@ -221,9 +218,8 @@ namespace PrivoRio
                         for (int jj = 0; jj < dataTableAutoOper.Rows.Count; jj++)
                         {
                             // numberFields[i] is the stored number of the i-th active
-                            // auto-operation, while AutoOperationOut and AutoOperationIn rows
-                            // below are matched on i + 1; these agree only when active
-                            // auto-operations are numbered 1, 2, 3 in order.
+                            // auto-operation; AutoOperationOut and AutoOperationIn rows
+                            // below are matched on it as well.
                             if (numberFields[i] == dataTableAutoOper.Rows[jj].Field<int>("NumberField")) 
                             {
                             // Either spelling of the comment field name is accepted here; the
@@ -268,7 +264,7 @@ namespace PrivoRio
                         List<string> myStrList = new List<string>();//формируем команду для вставки на оснвании таблицы Автообъектов
                         for (int j = 0; j < dataTableAutoOut.Rows.Count; j++) //формируем команду для вставки на оснвании таблицы Автообъектов
                         {
-                            if ((dataTableAutoOut.Rows[j].Field<string>("ValueField") != "") && (dataTableAutoOut.Rows[j].Field<int>("NumberField") == i + 1))
+                            if ((dataTableAutoOut.Rows[j].Field<string>("ValueField") != "") && (dataTableAutoOut.Rows[j].Field<int>("NumberField") == numberFields[i]))
                             {
                                 myCommandInsertRight = myCommandInsertRight + "[" + dataTableAutoOut.Rows[j].Field<string>("NameFieldTrue") + "], ";
                                 myCommandValuesInsertRight = myCommandValuesInsertRight + "'" + escapeText(dataTableAutoOut.Rows[j].Field<string>("ValueField")) + "', ";
@@ -299,7 +295,7 @@ namespace PrivoRio
                         string tempEqual0 = "";
                         for (int j1 = 0; j1 < dataTableAutoIn.Rows.Count; j1++)//формируем равенство
                         {
-                            if ((dataTableAutoIn.Rows[j1].Field<string>("ValueField") != "") && (dataTableAutoIn.Rows[j1].Field<int>("NumberField") == i + 1))
+                            if ((dataTableAutoIn.Rows[j1].Field<string>("ValueField") != "") && (dataTableAutoIn.Rows[j1].Field<int>("NumberField") == numberFields[i]))
                             {
                                 tempEqual0 = tempEqual0 + " AND Objects.[" + dataTableAutoIn.Rows[j1].Field<string>("NameFieldTrue") + "]";
                                 if (dataTableAutoIn.Rows[j1].Field<string>("Format") == "Текст")
@@ -342,7 +338,7 @@ namespace PrivoRio
 
                                 for (int jk = 0; jk < dataTableAutoOut.Rows.Count; jk++)//формируем значения полей, которые надо вписать с картежом в БД
                                 {
-                                    if ((dataTableAutoOut.Rows[jk].Field<string>("ValueField") != "") && (dataTableAutoOut.Rows[jk].Field<int>("NumberField") == i + 1))
+                                    if ((dataTableAutoOut.Rows[jk].Field<string>("ValueField") != "") && (dataTableAutoOut.Rows[jk].Field<int>("NumberField") == numberFields[i]))
                                     {
                                         if (dataTableAutoOut.Rows[jk].Field<string>("Format") == "Число")//выявление ПРОЦЕНТОВ:
                                         {
@@ -466,7 +462,7 @@ namespace PrivoRio
                                                 }
                                                 else if (columnFormat == "System.Int32" || columnFormat == "System.Double")
                                                 {
-                                                    myCommandValuesInsertRight = myCommandValuesInsertRight + dataTableAutoAction.Rows[0].Field<object>(columnName) + ", ";
+                                                    myCommandValuesInsertRight = myCommandValuesInsertRight + Convert.ToString(dataTableAutoAction.Rows[0].Field<object>(columnName), CultureInfo.InvariantCulture) + ", ";
                                                 }
                                             }
                                             else
@@ -500,7 +496,7 @@ namespace PrivoRio
                                                             }
                                                         }
                                                         need0 = myPercentList[IndexFound3];
-                                                        need01 = myValuePercentList[IndexFound3].ToString();        
+                                                        need01 = myValuePercentList[IndexFound3].ToString(CultureInfo.InvariantCulture);        
                                                     }
                                                 }
                                             }                                            
@@ -511,8 +507,8 @@ namespace PrivoRio
                                             }
                                             else if (columnFormat == "System.Int32" || columnFormat == "System.Double")
                                             {                                              
-                                                // Numbers are written with the current culture; a
-                                                // decimal comma would split into two SQL values.
+                                                // Percentage results are written in invariant culture;
+                                                // other numbers are written as entered.
                                                 myCommandValuesInsertRight = myCommandValuesInsertRight + need01 + ", ";
                                             }
                                         }
@@ -546,7 +542,7 @@ namespace PrivoRio
                         List<string> IDs = new List<string>();
                         for (int j = 0; j < dataTableAutoIn.Rows.Count; j++)//формируем равенство
                         {
-                            if ((dataTableAutoIn.Rows[j].Field<string>("ValueField") != "") && (dataTableAutoIn.Rows[j].Field<int>("NumberField") == i + 1))
+                            if ((dataTableAutoIn.Rows[j].Field<string>("ValueField") != "") && (dataTableAutoIn.Rows[j].Field<int>("NumberField") == numberFields[i]))
                             {
                                 tempEqual1 = tempEqual1 + " AND [" + dataTableAutoIn.Rows[j].Field<string>("NameFieldTrue") + "]";
                                 if (dataTableAutoIn.Rows[j].Field<string>("Format") == "Текст")
