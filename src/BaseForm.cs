@@ -372,6 +372,7 @@ namespace PrivoRio
             try
             {
                 comboBoxTable2.Items.Clear();
+                accdbConnection2.Close();
 
                 if (pathBase == "")
                 {
@@ -485,7 +486,7 @@ namespace PrivoRio
                 listBoxAllFields2.Items.Clear();
 
                 // Same as getPropertyList; closes accdbConnection2 after reading.
-                string stringsql = "SELECT * FROM " + selectedTable;
+                string stringsql = "SELECT * FROM [" + selectedTable + "]";
                 OleDbDataAdapter da = new OleDbDataAdapter(stringsql, myConnection);
                 DataTable dt = new DataTable();
                 da.Fill(dt);
@@ -1430,7 +1431,10 @@ namespace PrivoRio
                 if (tbLink.Rows.Count == 0)
                 {
                     addRows2();
-                    fillDataGridView2();
+                    if (getFromBase.getCountRows(_connection, "TempLink", " WHERE myTab = '1'", null) > 0)
+                    {
+                        fillDataGridView2();
+                    }
                 }
 
                 dataGridViewLink2.Columns["CurrentField"].HeaderText = getCulture.getMessage(281);
