@@ -32,7 +32,8 @@ namespace PrivoRio
                 // method does nothing for them.
                 if (outputMyDataGridView.Rows[idRow].Cells["Format"].Value.ToString() == "Число")
                 {
-                    double valueEdit = Convert.ToDouble(outputMyDataGridView.Rows[idRow].Cells["ValueObjectOut"].Value);
+                    string editText = outputMyDataGridView.Rows[idRow].Cells["ValueObjectOut"].Value.ToString().Trim();
+                    double valueEdit = editText == "" ? 0 : Convert.ToDouble(editText);
                     string nameObject = outputMyDataGridView.Rows[idRow].Cells["NameObjectOut"].Value.ToString();
                     string sqlExpressionPast = "";
                     string sqlExpressionPastRight = "";
@@ -595,6 +596,7 @@ namespace PrivoRio
                     // Resets the recursion state kept in getComposition before each run, so
                     // objects scanned in a previous run are not treated as already visited.
                     getComposition.scannedObjectPast2.Clear();
+                    getComposition.scannedNamePast2.Clear();
                     getComposition.countRowsPast2 = 0;
                     getComposition.onePast2 = 0;
                     _mainForm.outCountRows = 0;
@@ -603,6 +605,7 @@ namespace PrivoRio
                 else if (radioButtonCh.Checked)
                 {// запись в первую строку ненулевую
                     getComposition.scannedObjectPast3.Clear();
+                    getComposition.scannedNamePast3.Clear();
                     getComposition.countRowsPast3 = 0;
                     getComposition.onePast3 = 0;
                     _mainForm.outCountRows = 0;
