@@ -113,48 +113,23 @@ namespace PrivoRio
 
                             string commandEdit = "";
 
-                            // For the object named by message 17 the stored name is the literal
-                            // 'Weight', so this query has no placeholder.
-                            if (curNameObject == getCulture.getMessage(17))
-                            {
-                                commandEdit = "UPDATE tempOutObject SET ValueObjectOut = '" + valueOut2 + "' WHERE NameObjectOut LIKE 'Weight' AND NumberObjectOut = " + numberOut;
-                            }
-                            else
-                            {
-                                commandEdit = "UPDATE tempOutObject SET ValueObjectOut = '" + valueOut2 + "' WHERE NameObjectOut LIKE ? AND NumberObjectOut = " + numberOut;
-                            }
+                            commandEdit = "UPDATE tempOutObject SET ValueObjectOut = '" + valueOut2 + "' WHERE NameObjectOut LIKE ? AND NumberObjectOut = " + numberOut;
 
                             // обновили в таблице
                             OleDbCommand cmdEdit = new OleDbCommand(commandEdit, _connection);
-                            // OLE DB placeholders are positional, so the parameter count has to
-                            // match the '?' marks. A parameter is added only when the command text
-                            // holds one.
-                            if (curNameObject != getCulture.getMessage(17))
-                            {
-                                cmdEdit.Parameters.AddWithValue("@NameObjectOut", curNameObject);
-                            }
+                            cmdEdit.Parameters.AddWithValue("@NameObjectOut", curNameObject);
                             cmdEdit.ExecuteNonQuery();
                         }                        
                         reader1.Close();
 
                         string showOneCommand = "";
 
-                        if (curNameObject == getCulture.getMessage(17))
-                        {
-                            // Excludes the row whose NumberObjectOut equals outCountRows, which
-                            // this method treats as the last output row.
-                            showOneCommand = "SELECT * FROM tempOutObject WHERE NumberObjectOut NOT LIKE '" + getRowsCount.outCountRows + "' AND NameObjectOut = 'Weight'";
-                        }
-                        else
-                        {
-                            showOneCommand = "SELECT * FROM tempOutObject WHERE NumberObjectOut NOT LIKE '" + getRowsCount.outCountRows + "' AND NameObjectOut = ?";                            
-                        }
+                        // Excludes the row whose NumberObjectOut equals outCountRows, which
+                        // this method treats as the last output row.
+                        showOneCommand = "SELECT * FROM tempOutObject WHERE NumberObjectOut NOT LIKE '" + getRowsCount.outCountRows + "' AND NameObjectOut = ?";                            
 
                         OleDbCommand showoneCmd = new OleDbCommand(showOneCommand, _connection);
-                        if (curNameObject != getCulture.getMessage(17))
-                        {
-                            showoneCmd.Parameters.AddWithValue("@NameObjectOut", curNameObject);
-                        }
+                        showoneCmd.Parameters.AddWithValue("@NameObjectOut", curNameObject);
                         OleDbDataReader showoneRead = showoneCmd.ExecuteReader();
                         List<double> tempList = new List<double>();
                         while (showoneRead.Read()) // считывание запись мусора без последнего объекта
@@ -172,21 +147,11 @@ namespace PrivoRio
 
                         string updateCommandString = "";
 
-                        if (messageListInNumberOut[j] == getCulture.getMessage(17))
-                        {
-                            updateCommandString = "UPDATE tempOutObject SET ValueObjectOut = '" + lastValue + "' WHERE NameObjectOut = 'Weight' AND NumberObjectOut LIKE '" + getRowsCount.outCountRows + "'";
-                        }
-                        else
-                        {
-                            updateCommandString = "UPDATE tempOutObject SET ValueObjectOut = '" + lastValue + "' WHERE NameObjectOut = ? AND NumberObjectOut LIKE '" + getRowsCount.outCountRows + "'";
-                        }
+                        updateCommandString = "UPDATE tempOutObject SET ValueObjectOut = '" + lastValue + "' WHERE NameObjectOut = ? AND NumberObjectOut LIKE '" + getRowsCount.outCountRows + "'";
 
                         string editValue = updateCommandString;
                         OleDbCommand updateCmd = new OleDbCommand(editValue, _connection);
-                        if (messageListInNumberOut[j] != getCulture.getMessage(17))
-                        {
-                            updateCmd.Parameters.AddWithValue("@NameObjectOut", messageListInNumberOut[j]);
-                        }
+                        updateCmd.Parameters.AddWithValue("@NameObjectOut", messageListInNumberOut[j]);
                         updateCmd.ExecuteNonQuery();
                     }
                 }
