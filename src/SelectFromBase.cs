@@ -24,6 +24,7 @@ namespace PrivoRio
             }
                 catch (Exception err)
             {
+                throw;
             }
             return records;
         }
@@ -71,6 +72,7 @@ namespace PrivoRio
             }
             catch (Exception err)
             {
+                throw;
             }
             return records;
         }
