@@ -39,6 +39,7 @@ namespace PrivoRio
                     comboBoxUsers.Items.Add(readerSelect["Login"].ToString());
                 }
                 readerSelect.Close();
+                connectionSelect.Close();
                 //выбираем пользователя по умолчанию
                 comboBoxUsers.SelectedItem = userName;
             }
