@@ -49,9 +49,6 @@ namespace PrivoRio
                 startAnalysis.analysisProcedure(mainForm.textBoxMe.Text, wordsList, mainForm, connectionDialog);
 
                 connectionDialog.Close();
-
-                wordsList.Clear();
-                tempText = "";
             }
             catch (Exception error)
             {
@@ -60,6 +57,8 @@ namespace PrivoRio
             finally
             {
                 connectionDialog.Close();
+                wordsList.Clear();
+                tempText = "";
             }
         }
         
