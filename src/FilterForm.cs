@@ -494,6 +494,7 @@ namespace PrivoRio
             }
             catch (Exception e1)
             {
+                goOnOk = false;
                 MessageBox.Show(e1.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -539,6 +540,7 @@ namespace PrivoRio
             }
             catch (Exception e1)
             {
+                goOnOk = false;
                 MessageBox.Show(e1.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             // These run outside the try, so the all-periods flag and caption prefix apply even if
