@@ -304,7 +304,7 @@ namespace PrivoRio
                                 }
                                 else
                                 {
-                                    tempEqual0 = tempEqual0 + " = " + dataTableAutoIn.Rows[j1].Field<string>("ValueField");
+                                    tempEqual0 = tempEqual0 + " = " + dataTableAutoIn.Rows[j1].Field<string>("ValueField").Replace(",", ".");
                                 }
                             }
                         }
@@ -400,7 +400,7 @@ namespace PrivoRio
                                 }
                                 string tempStringStr2 = "";
                                 for (int j4 = 0; j4 < dataTableAutoOper.Rows.Count; j4++) {
-                                    if ((dataTableAutoOper.Rows[j4].Field<int>("NumberField") == i + 1) && (dataTableAutoOper.Rows[j4].Field<string>("NameFieldTrue") == "Comment") && (numberFields.Contains(dataTableAutoOper.Rows[j4].Field<int>("NumberField"))))
+                                    if ((dataTableAutoOper.Rows[j4].Field<int>("NumberField") == numberFields[i]) && (dataTableAutoOper.Rows[j4].Field<string>("NameFieldTrue") == "Comment") && (numberFields.Contains(dataTableAutoOper.Rows[j4].Field<int>("NumberField"))))
                                     {
                                         //если полно сопадение НомераПреобразованияСтрок и есть КОММЕНТАРИЙ и его значение не пустое
                                         tempStringStr2 = dataTableAutoOper.Rows[j4].Field<string>("ValueField"); //мы создаем новый Комментарий
@@ -507,9 +507,8 @@ namespace PrivoRio
                                             }
                                             else if (columnFormat == "System.Int32" || columnFormat == "System.Double")
                                             {                                              
-                                                // Percentage results are written in invariant culture;
-                                                // other numbers are written as entered.
-                                                myCommandValuesInsertRight = myCommandValuesInsertRight + need01 + ", ";
+                                                // Numbers are written with a decimal point, whatever the culture.
+                                                myCommandValuesInsertRight = myCommandValuesInsertRight + need01.Replace(",", ".") + ", ";
                                             }
                                         }
                                     }
@@ -551,17 +550,15 @@ namespace PrivoRio
                                 }
                                 else
                                 {
-                                    tempEqual1 = tempEqual1 + " = " + dataTableAutoIn.Rows[j].Field<string>("ValueField");
+                                    tempEqual1 = tempEqual1 + " = " + dataTableAutoIn.Rows[j].Field<string>("ValueField").Replace(",", ".");
                                 }
                             }
                         }
                         string tempStringStr3 = ""; //записываем МЕТКУ первой операции
                         for (int jj = 0; jj < dataTableAutoOper.Rows.Count; jj++)
                         {
-                            // Takes the comment of whichever active auto-operation comes last in
-                            // the table, not necessarily this one, since it does not compare
-                            // NumberField with i.
-                            if ((dataTableAutoOper.Rows[jj].Field<string>("NameFieldTrue") == "Comment") && numberFields.Contains(dataTableAutoOper.Rows[jj].Field<int>("NumberField")))//выбираем только комменты в одном предмете по всем автодействиям!
+                            // Takes the comment of this auto-operation.
+                            if ((dataTableAutoOper.Rows[jj].Field<string>("NameFieldTrue") == "Comment") && dataTableAutoOper.Rows[jj].Field<int>("NumberField") == numberFields[i])//выбираем только комменты в одном предмете по всем автодействиям!
                             {
                                 tempStringStr3 = dataTableAutoOper.Rows[jj].Field<string>("ValueField");
                             }
