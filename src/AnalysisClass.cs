@@ -1409,9 +1409,8 @@ namespace PrivoRio
                                     int oldDay = mainForm.dateTimePicker.Value.Day;
                                     int myMonth = mainForm.dateTimePicker.Value.Month;
                                     int y1 = mainForm.dateTimePicker.Value.Year;
-                                    int findDays = DateTime.DaysInMonth(y1, mainForm.dateTimePicker.Value.Month);
-                                    // The day is checked against the month currently shown, not
-                                    // the month named in the phrase.
+                                    int findDays = DateTime.DaysInMonth(y1, monthNRus.First(pair => pair.Value == myName).Key);
+                                    // The day is checked against the month named in the phrase.
                                     if (newDay <= findDays && newDay > 0)
                                     {
                                         int minusDay = newDay - oldDay;
@@ -1432,9 +1431,9 @@ namespace PrivoRio
                                         DateTime newData = new DateTime(2000, newMonthInt, newDay);
                                         if (orderData == 1)
                                         {
-                                            // The day is shifted first within the shown month, then
-                                            // the month, so a shorter month cannot move the day.
-                                            mainForm.dateTimePicker.Value = mainForm.dateTimePicker.Value.AddDays((double)minusDay).AddMonths(minusMonth);
+                                            // The date is moved to the 1st, then by the months, then to
+                                            // the day, so a shorter month cannot move the day.
+                                            mainForm.dateTimePicker.Value = mainForm.dateTimePicker.Value.AddDays(1 - oldDay).AddMonths(minusMonth).AddDays(newDay - 1);
                                             mainForm.textBoxAl.Text = startAnswer.answer(mainForm, connectionDialog, 1);
                                         }
                                         else if (orderData == 0)
