@@ -1133,9 +1133,9 @@ namespace PrivoRio
                 string name = dataGridView.CurrentRow.Cells[0].Value.ToString().Trim();
 
                 string nameFile = Path.GetFileName(file);
-                string typeFile = Path.GetExtension(file);
+                string typeFile = Path.GetExtension(file).ToLowerInvariant();
                 //выбираем bmp, jpg, tif и png
-                if (typeFile == ".bmp" || typeFile == ".tif" || typeFile == ".jpg" || typeFile == ".png")
+                if (typeFile == ".bmp" || typeFile == ".tif" || typeFile == ".jpg" || typeFile == ".jpeg" || typeFile == ".png")
                 {
                     Bitmap ipprom = null;
                     // 256 and 256 are passed as width and height.
