@@ -50,6 +50,60 @@ namespace PrivoRio.Tests
         }
 
         [Fact]
+        public void TypedDatesMoveTheDatePicker()
+        {
+            string login = ProgramDriver.NewLogin("Date");
+            ProgramDriver.OnUiThread(() =>
+            {
+                MainForm form = ProgramDriver.Start(login);
+                Func<DateTime, string, string, DateTime> move = (shown, culture, request) =>
+                {
+                    form.dateTimePicker.Value = shown;
+                    Ask(form, culture, request);
+                    return form.dateTimePicker.Value.Date;
+                };
+                DateTime twentieth = new DateTime(2021, 1, 20, 12, 0, 0), lastOfJanuary = new DateTime(2021, 1, 31, 12, 0, 0);
+                // the number after the day or year word
+                Assert.Equal(new DateTime(2021, 1, 5), move(twentieth, "en-US", "day 5"));
+                Assert.Equal(new DateTime(2020, 1, 20), move(twentieth, "en-US", "year 2020"));
+                // from the 31st into shorter February: a day and month, a month and year
+                Assert.Equal(new DateTime(2021, 2, 5), move(lastOfJanuary, "ru-RU", "5 февраля"));
+                Assert.Equal(new DateTime(2021, 2, 28), move(lastOfJanuary, "ru-RU", "февраль 2021"));
+                // a whole date whose day the shown month has not
+                Assert.Equal(new DateTime(2021, 1, 31), move(new DateTime(2021, 2, 10, 12, 0, 0), "en-US", "31.01.2021"));
+                form.Dispose();
+            });
+            Assert.Empty(ProgramDriver.Messages);
+        }
+
+        [Fact]
+        public void ActionsFromALoginShowEachActionItSent()
+        {
+            string login = ProgramDriver.NewLogin("Dialog");
+            string sender = ProgramDriver.NewLogin("Sender");
+            for (int id = 1; id <= 2; id++)
+            {
+                ProgramDriver.Execute("UserBase\\" + login, "INSERT INTO Operations (TypeOperation, TimeRegistration, TimeExecution, Probability, FactPlan, Comment) values(9, ?, ?, 100, 0, 'received')", DateTime.Now.AddDays(-1), DateTime.Now.AddDays(-1));
+                ProgramDriver.Execute("Delivery", "INSERT INTO DeliveryTable (Sender, Receiver, OperationSender, OperationReceiver) VALUES (?, ?, ?, ?)", sender, login, id, id);
+            }
+            try
+            {
+                ProgramDriver.OnUiThread(() =>
+                {
+                    MainForm form = ProgramDriver.Start(login);
+                    Ask(form, "en-US", "actions from " + sender);
+                    Assert.Equal(2, form.OperationdataGridView.Rows.Cast<DataGridViewRow>().Count(row => !row.IsNewRow));
+                    form.Dispose();
+                });
+            }
+            finally
+            {
+                ProgramDriver.Execute("Delivery", "DELETE FROM DeliveryTable WHERE Sender = ?", sender);
+            }
+            Assert.Empty(ProgramDriver.Messages);
+        }
+
+        [Fact]
         public void EveryCommandHasARequestAndEveryAnswerATextInBothLanguages()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
