@@ -1,10 +1,12 @@
 extern alias app;
 using System;
 using System.Configuration;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Security.Cryptography;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using app::PrivoRio;
@@ -202,6 +204,41 @@ namespace PrivoRio.Tests
             {
                 ProgramDriver.Execute("tempComment", "UPDATE myParameters SET Parole = ?", "");
             }
+        }
+
+        [Fact]
+        public void PasswordDeletedInItsDialogCanBeSetAgain()
+        {
+            SelectFromBase read = new SelectFromBase();
+            int language = read.getInt(ProgramDriver.Open("tempComment"), "myParameters", "", "CurrentLanguage");
+            string hash;
+            using (MD5 md5 = MD5.Create()) hash = new ParoleClass().GetMd5Hash(md5, "abc");
+            ProgramDriver.Execute("tempComment", "UPDATE myParameters SET Parole = ?", hash);
+            try
+            {
+                ProgramDriver.OnUiThread(() =>
+                {
+                    Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
+                    foreach (string choice in new[] { "Delete", "Set" })
+                    {
+                        GetParoleForm dialog = new GetParoleForm();
+                        dialog.Show();
+                        ProgramDriver.Field<ComboBox>(dialog, "comboBoxParole").SelectedItem = choice;
+                        ProgramDriver.Field<TextBox>(dialog, "textBox1").Text = "abc";
+                        ProgramDriver.Field<TextBox>(dialog, "textBox2").Text = "abc";
+                        ProgramDriver.Field<Button>(dialog, "Ok").PerformClick();
+                    }
+                });
+                // the one row of parameters keeps its language and holds the new password
+                Assert.Equal(new[] { hash }, read.getListString(ProgramDriver.Open("tempComment"), "myParameters", "", "Parole"));
+                Assert.Equal(language, read.getInt(ProgramDriver.Open("tempComment"), "myParameters", "", "CurrentLanguage"));
+            }
+            finally
+            {
+                ProgramDriver.Execute("tempComment", "DELETE FROM myParameters");
+                ProgramDriver.Execute("tempComment", "INSERT INTO myParameters (CurrentLanguage, Parole) VALUES (?, ?)", language, "");
+            }
+            Assert.Empty(ProgramDriver.Messages);
         }
 
         [Fact]
