@@ -2,6 +2,7 @@ extern alias app;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Xunit;
@@ -113,6 +114,36 @@ namespace PrivoRio.Tests
                 Assert.Equal(new[] { "Piece", "Rope" }, Shown(connection));
                 Assert.Equal(6, Int(connection, "SELECT o.TypeOperation FROM Objects AS t, Operations AS o WHERE t.Minus = o.ID AND t.ID = ?", rope));
                 Assert.Equal(10, Double(connection, "SELECT SUM(Weight) FROM Objects WHERE Minus IS NULL AND OldID = ?", rope));
+            });
+        }
+
+        [Fact]
+        public void WeightTypedIntoTheFirstPartIsSharedByTheOtherParts()
+        {
+            Run("SplitWeight", (login, connection, main) =>
+            {
+                int rope = Thing(connection, "Rope", 10);
+                In(connection, 1, rope);
+                Out(connection, 1, rope);
+                Out(connection, 2, 0);
+                Out(connection, 3, 0);
+                Ok(connection, main, 4, 0, form =>
+                {
+                    Value(form, 2, "NameObject", "Piece");
+                    Value(form, 3, "NameObject", "Piece");
+                    // the first part's weight typed into its record
+                    form.Show();
+                    ProgramDriver.Field<ToolStripButton>(form, "outputMyToolStripButtonToBegin").PerformClick();
+                    DataGridView grid = ProgramDriver.Field<DataGridView>(form, "outputMyDataGridView");
+                    foreach (DataGridViewRow row in grid.Rows)
+                    {
+                        if (Equals(row.Cells["TrueName"].Value, "Weight")) grid.CurrentCell = row.Cells["ValueObjectOut"];
+                    }
+                    grid.CurrentCell.Value = "4";
+                    ProgramDriver.Call(form, "outputMyDataGridView_CellEndEdit", grid, new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, grid.CurrentCell.RowIndex));
+                });
+
+                Assert.Equal(new[] { 4.0, 3, 3 }, Table(connection, "SELECT Weight FROM Objects WHERE Minus IS NULL AND OldID = ? ORDER BY Weight DESC", rope).Rows.Cast<DataRow>().Select(row => Convert.ToDouble(row[0])));
             });
         }
 
