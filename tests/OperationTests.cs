@@ -148,6 +148,31 @@ namespace PrivoRio.Tests
         }
 
         [Fact]
+        public void DeletingTheFirstOfTwoPartsShowsTheOtherOne()
+        {
+            Run("SplitDelete", (login, connection, main) =>
+            {
+                int rope = Thing(connection, "Rope", 10);
+                In(connection, 1, rope);
+                Out(connection, 1, rope);
+                Out(connection, 2, 0);
+                Ok(connection, main, 4, 0, form =>
+                {
+                    Value(form, 2, "NameObject", "Piece");
+                    Value(form, 2, "Weight", "10");
+                    form.Show();
+                    ProgramDriver.Field<ToolStripButton>(form, "outputMyToolStripButtonToBegin").PerformClick();
+                    // the delete's question is answered yes by the driver
+                    ProgramDriver.Field<ToolStripButton>(form, "outputMinusToolStripButton").PerformClick();
+                    Assert.Equal(1, ProgramDriver.Field<int>(ProgramDriver.Field<object>(form, "getRowsCount"), "outNumberRow"));
+                    Assert.NotEqual(0, ProgramDriver.Field<DataGridView>(form, "outputMyDataGridView").Rows.Count);
+                });
+
+                Assert.Equal(new[] { "Piece" }, Shown(connection));
+            });
+        }
+
+        [Fact]
         public void DeletedThingIsNoLongerShown()
         {
             Run("Delete", (login, connection, main) =>
