@@ -148,6 +148,37 @@ namespace PrivoRio.Tests
         }
 
         [Fact]
+        public void WeightClearedInTheLastPartGoesBackToTheFirst()
+        {
+            Run("SplitBlank", (login, connection, main) =>
+            {
+                int rope = Thing(connection, "Rope", 10);
+                In(connection, 1, rope);
+                Out(connection, 1, rope);
+                Out(connection, 2, 0);
+                Ok(connection, main, 4, 0, form =>
+                {
+                    Value(form, 1, "Weight", "6");
+                    Value(form, 2, "NameObject", "Piece");
+                    Value(form, 2, "Weight", "4");
+                    form.Show();
+                    ProgramDriver.Field<ToolStripButton>(form, "outputMyToolStripButtonToEnd").PerformClick();
+                    DataGridView grid = ProgramDriver.Field<DataGridView>(form, "outputMyDataGridView");
+                    foreach (DataGridViewRow row in grid.Rows)
+                    {
+                        if (Equals(row.Cells["TrueName"].Value, "Weight")) grid.CurrentCell = row.Cells["ValueObjectOut"];
+                    }
+                    grid.CurrentCell.Value = "";
+                    ProgramDriver.Call(form, "outputMyDataGridView_CellEndEdit", grid, new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, grid.CurrentCell.RowIndex));
+                    Assert.True(form.goOnOk);
+                });
+
+                Assert.Equal(10, Double(connection, "SELECT Weight FROM Objects WHERE Minus IS NULL AND NameObject = 'Rope'"));
+                Assert.Empty(ProgramDriver.Messages);
+            });
+        }
+
+        [Fact]
         public void DeletingTheFirstOfTwoPartsShowsTheOtherOne()
         {
             Run("SplitDelete", (login, connection, main) =>
