@@ -130,6 +130,29 @@ namespace PrivoRio.Tests
         }
 
         [Fact]
+        public void DailyAutoActionAfterAnInactiveOneAddsItsOwnThing()
+        {
+            string login = ProgramDriver.NewLogin("Auto");
+            string userBase = "UserBase\\" + login;
+            // auto-action 1, switched off, adds an aspirin; auto-action 2, on, adds a pill each day
+            foreach (object[] row in new[] { new object[] { "Combo5", "0", 1 }, new object[] { "Combo1", "Day", 2 }, new object[] { "Combo2", "Add", 2 },
+                new object[] { "Combo3", DateTime.Now.AddDays(-4).ToString(), 2 }, new object[] { "Combo4", DateTime.Now.AddYears(1).ToString(), 2 }, new object[] { "Combo5", "1", 2 } })
+            {
+                ProgramDriver.Execute(userBase, "INSERT INTO AutoOperationOper (NameField, ValueField, NumberField, NameFieldTrue, Status) VALUES (?, ?, ?, ?, 0)", row[0], row[1], row[2], row[0]);
+            }
+            ProgramDriver.Execute(userBase, "INSERT INTO AutoOperationOut (NameField, ValueField, NumberField, NameFieldTrue, Format) VALUES ('Name', 'Aspirin', 1, 'NameObject', 'Текст')");
+            ProgramDriver.Execute(userBase, "INSERT INTO AutoOperationOut (NameField, ValueField, NumberField, NameFieldTrue, Format) VALUES ('Name', 'Pill', 2, 'NameObject', 'Текст')");
+            ProgramDriver.Execute(userBase, "UPDATE Parameter SET ValueParameter = ? WHERE NameParameter = 'lastDateTime'", DateTime.Now.AddDays(-3).AddMinutes(-1).ToString());
+            ProgramDriver.OnUiThread(() =>
+            {
+                MainForm form = ProgramDriver.Start(login);
+                form.goAutoActionToolStripMenuItem.PerformClick();
+                Assert.Equal(new[] { "Pill", "Pill", "Pill" }, form.ObjectdataGridView.Rows.Cast<DataGridViewRow>().Select(row => Convert.ToString(row.Cells["NameObject"].Value)));
+                form.Dispose();
+            });
+        }
+
+        [Fact]
         public void PlanReportInTheFolderViewListsThePlannedThingsOnTheTwentieth()
         {
             string login = ProgramDriver.NewLogin("Plan");
