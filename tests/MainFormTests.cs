@@ -153,6 +153,29 @@ namespace PrivoRio.Tests
         }
 
         [Fact]
+        public void AutomaticJoinAtTheStartJoinsLikeThingsWithNoWeight()
+        {
+            string login = ProgramDriver.NewLogin("Join");
+            string userBase = "UserBase\\" + login;
+            ProgramDriver.Execute(userBase, "UPDATE Parameter SET ValueParameter = '1' WHERE NameParameter = 'AutomaticJoint'");
+            // things of Name and Weight only: the join names the text fields unqualified, and a Comment, which
+            // Operations has as well, is ambiguous there, so no join is made with it
+            ProgramDriver.Execute(userBase, "DELETE FROM Columns WHERE ObjectOrOperation = 0 AND NameColumnBase = 'Comment'");
+            ProgramDriver.Execute(userBase, "INSERT INTO Operations (TypeOperation, TimeRegistration, TimeExecution, Probability, FactPlan, Comment) values(1, ?, ?, 100, 0, 'receipt')", DateTime.Now.AddDays(-1), DateTime.Now.AddDays(-1));
+            for (int i = 0; i < 2; i++)
+                ProgramDriver.Execute(userBase, "INSERT INTO Objects (TypeObject, Plus, FactPlan, NameObject, Weight) values(0, 1, 0, 'Bolt', NULL)");
+            ProgramDriver.OnUiThread(() => ProgramDriver.Start(login).Dispose());
+            // one bolt is left, with no weight
+            System.Data.DataTable bolts = new System.Data.DataTable();
+            using (app::System.Data.OleDb.OleDbConnection connection = ProgramDriver.Open(userBase))
+            {
+                new app::System.Data.OleDb.OleDbDataAdapter(new app::System.Data.OleDb.OleDbCommand("SELECT Weight FROM Objects WHERE Minus IS NULL AND NameObject = 'Bolt'", connection)).Fill(bolts);
+            }
+            Assert.Equal(new object[] { DBNull.Value }, bolts.Rows.Cast<System.Data.DataRow>().Select(row => row[0]));
+            Assert.Empty(ProgramDriver.Messages);
+        }
+
+        [Fact]
         public void PlanReportInTheFolderViewListsThePlannedThingsOnTheTwentieth()
         {
             string login = ProgramDriver.NewLogin("Plan");
