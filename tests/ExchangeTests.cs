@@ -147,7 +147,7 @@ namespace PrivoRio.Tests
             ProgramDriver.Execute("Delivery", "DELETE FROM GetWWW WHERE [Status] = -1");
             Sync(a, "A" + s);
             Sync(b, "B" + s);
-            string[] action = null, named = null, comments = null, things = null, thingHeaders = null;
+            string[] action = null, named = null, comments = null, things = null, thingHeaders = null, contragents = null;
             int valueWidth = 0, commentWidth = 0;
             // Mono builds a bound grid's columns anew when its handle is created (the window is shown)
             ProgramDriver.OnUiThread(() =>
@@ -173,6 +173,7 @@ namespace PrivoRio.Tests
                 list.CurrentCell = list.Rows[1].Cells["FromLogin"];
                 Application.DoEvents();
                 commentWidth = operation.Columns["ValueOperation"].Width;
+                contragents = form.comboBoxContragent.Items.Cast<object>().Select(Convert.ToString).ToArray();
                 form.Close();
             });
             // the action tab shows its property and value, the comment being the send's
@@ -182,6 +183,8 @@ namespace PrivoRio.Tests
             Assert.Equal(2, thingHeaders.Length);
             Assert.True(valueWidth > 100, valueWidth + " px");
             Assert.True(commentWidth > 100, commentWidth + " px");
+            // the sender of the send shown, once
+            Assert.Equal(new[] { "A" + s + "." + alice }, contragents);
         }
 
         [Fact]
