@@ -91,6 +91,24 @@ namespace PrivoRio.Tests
 
             // "Receive things": B accepts (FormGetWWW's OK sets Status 1) and the answer goes out
             ProgramDriver.Execute("Delivery", "UPDATE GetWWW SET [Status] = 1 WHERE IDServer = ?", idServer);
+            // while the server cannot be reached, the answer waits
+            object server = settings["Server"];
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            settings["Server"] = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            try
+            {
+                using (OleDbConnection delivery = ProgramDriver.Open("Delivery"))
+                {
+                    b.sendOrderWWW(delivery);
+                }
+            }
+            finally
+            {
+                settings["Server"] = server;
+            }
+            Assert.Equal(1, Int("Delivery", "SELECT [Status] FROM GetWWW WHERE IDServer = ?", idServer));
             using (OleDbConnection delivery = ProgramDriver.Open("Delivery"))
             {
                 b.sendOrderWWW(delivery);
