@@ -252,5 +252,24 @@ namespace PrivoRio.Tests
                 Assert.Equal(new object[] { "Гайка", 2.0 }, table.Rows[1].ItemArray);
             }
         }
+
+        [Fact]
+        public void ExcelWorkbookOfTwoSheetsReadsTheRowsOfBoth()
+        {
+            IWorkbook book = new NPOI.XSSF.UserModel.XSSFWorkbook();
+            string[][] sheets = { new[] { "Болт", "Гайка" }, new[] { "Шайба", "Винт" } };
+            for (int s = 0; s < sheets.Length; s++)
+            {
+                ISheet sheet = book.CreateSheet("Лист" + (s + 1));
+                sheet.CreateRow(0).CreateCell(0).SetCellValue("Название");
+                for (int r = 0; r < sheets[s].Length; r++) sheet.CreateRow(r + 1).CreateCell(0).SetCellValue(sheets[s][r]);
+            }
+            string file = Path.Combine(folder, "sheets.xlsx");
+            using (FileStream stream = File.Create(file)) book.Write(stream);
+
+            DataTable table;
+            ImportForm.ExcelFileToDataTable(out table, file, "select * from [$SHEETS$]");
+            Assert.Equal(new[] { "Болт", "Гайка", "Шайба", "Винт" }, table.Rows.Cast<DataRow>().Select(row => row[0]));
+        }
     }
 }
