@@ -403,6 +403,34 @@ namespace PrivoRio.Tests
         }
 
         [Fact]
+        public void FilterOfActionsRefusedAtOkAndThenCancelledFiltersNothing()
+        {
+            string login = ProgramDriver.NewLogin("Filter");
+            foreach (string comment in new[] { "receipt", "sale" })
+                ProgramDriver.Execute("UserBase\\" + login, "INSERT INTO Operations (TypeOperation, TimeRegistration, TimeExecution, Probability, FactPlan, Comment) values(1, ?, ?, 100, 0, ?)", DateTime.Now.AddDays(-1), DateTime.Now.AddDays(-1), comment);
+            ProgramDriver.OnUiThread(() =>
+            {
+                MainForm form = ProgramDriver.Start(login);
+                form.MainFormtabControl.SelectedTab = form.tabOperation;
+                // the actions' filter has OK open before anything is typed: it is refused, and Cancel closes
+                using (ProgramDriver.Answer(f =>
+                {
+                    if (!(f is FilterForm)) return false;
+                    ProgramDriver.Field<Button>(f, "Ok").PerformClick();
+                    ProgramDriver.Field<Button>(f, "Cancel").PerformClick();
+                    return true;
+                }))
+                {
+                    form.filterToolStripMenuItem.PerformClick();
+                }
+                Assert.False(form.cancelFilterToolStripMenuItem.Enabled);
+                Assert.Equal(2, form.OperationdataGridView.Rows.Cast<DataGridViewRow>().Count(row => row.Visible));
+                form.Dispose();
+            });
+            Assert.Empty(ProgramDriver.Messages);
+        }
+
+        [Fact]
         public void FilterShowsOnlyTheMatchingThingsOrNoneAndShowAllBringsAllBack()
         {
             string login = ProgramDriver.NewLogin("Filter");
