@@ -302,6 +302,48 @@ namespace PrivoRio.Tests
         }
 
         [Fact]
+        public void APictureOfCapitalJpgReplacesTheThingsIcons()
+        {
+            string login = ProgramDriver.NewLogin("Jpg");
+            string name = "Bolt" + login;
+            ProgramDriver.Execute("UserBase\\" + login, "INSERT INTO Operations (TypeOperation, TimeRegistration, TimeExecution, Probability, FactPlan, Comment) values(1, ?, ?, 100, 0, 'receipt')", DateTime.Now.AddDays(-1), DateTime.Now.AddDays(-1));
+            ProgramDriver.Execute("UserBase\\" + login, "INSERT INTO Objects (TypeObject, Plus, FactPlan, NameObject) values(0, 1, 0, ?)", name);
+            string picture = Path.Combine(Path.GetTempPath(), login + ".JPG");
+            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(8, 8)) bitmap.Save(picture, System.Drawing.Imaging.ImageFormat.Jpeg);
+            string[] icons = new[] { "_0", "_1", "_2", "_9" }.Select(suffix => "TempIcon/" + name + suffix + ".png").ToArray();
+            try
+            {
+                ProgramDriver.OnUiThread(() =>
+                {
+                    MainForm form = ProgramDriver.Start(login);
+                    ProgramDriver.Field<ToolStripComboBox>(form, "toolStripComboBoxLook").SelectedIndex = 1;
+                    form.listViewIcons.Items[0].Selected = true;
+                    // the picture's path typed into the open dialog's file name and opened
+                    using (ProgramDriver.Answer(f =>
+                    {
+                        if (f.GetType().FullName != "System.Windows.Forms.CommonDialog+DialogForm") return false;
+                        Func<Control, System.Collections.Generic.IEnumerable<Control>> all = null;
+                        all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
+                        all(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = picture;
+                        ((Button)f.AcceptButton).PerformClick();
+                        return true;
+                    }))
+                    {
+                        form.changeIconToolStripMenuItem.PerformClick();
+                    }
+                    form.Dispose();
+                });
+                Assert.All(icons, icon => Assert.True(File.Exists(icon), icon));
+            }
+            finally
+            {
+                foreach (string icon in icons) File.Delete(icon);
+                File.Delete(picture);
+            }
+            Assert.Empty(ProgramDriver.Messages);
+        }
+
+        [Fact]
         public void TheToolbarShowsTheRegisteredWebLogin()
         {
             string login = ProgramDriver.NewLogin("Toolbar");
