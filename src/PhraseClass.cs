@@ -49,13 +49,16 @@ namespace PrivoRio
                 startAnalysis.analysisProcedure(mainForm.textBoxMe.Text, wordsList, mainForm, connectionDialog);
 
                 connectionDialog.Close();
-
-                wordsList.Clear();
-                tempText = "";
             }
             catch (Exception error)
             {
                 MessageBox.Show(error.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                connectionDialog.Close();
+                wordsList.Clear();
+                tempText = "";
             }
         }
         

@@ -24,6 +24,7 @@ namespace PrivoRio
             }
                 catch (Exception err)
             {
+                throw;
             }
             return records;
         }
@@ -47,6 +48,7 @@ namespace PrivoRio
             }
             catch (Exception err)
             {
+                throw;
             }
             return records;
         }
@@ -70,6 +72,7 @@ namespace PrivoRio
             }
             catch (Exception err)
             {
+                throw;
             }
             return records;
         }
@@ -93,6 +96,7 @@ namespace PrivoRio
             }
             catch (Exception err)
             {
+                throw;
             }
             return record;
         }
@@ -116,6 +120,7 @@ namespace PrivoRio
             }
             catch (Exception err)
             {
+                throw;
             }
             return record;
         }
@@ -139,6 +144,7 @@ namespace PrivoRio
             }
             catch (Exception err)
             {
+                throw;
             }
             return record;
         }
@@ -162,6 +168,7 @@ namespace PrivoRio
             }
             catch (Exception err)
             {
+                throw;
             }
             return record;
         }
@@ -182,6 +189,7 @@ namespace PrivoRio
             }
             catch (Exception err)
             {
+                throw;
             }
             return records;
         }

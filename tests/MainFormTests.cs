@@ -1,10 +1,12 @@
 extern alias app;
 using System;
 using System.Configuration;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Security.Cryptography;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using app::PrivoRio;
@@ -128,6 +130,52 @@ namespace PrivoRio.Tests
         }
 
         [Fact]
+        public void DailyAutoActionAfterAnInactiveOneAddsItsOwnThing()
+        {
+            string login = ProgramDriver.NewLogin("Auto");
+            string userBase = "UserBase\\" + login;
+            // auto-action 1, switched off, adds an aspirin; auto-action 2, on, adds a pill each day
+            foreach (object[] row in new[] { new object[] { "Combo5", "0", 1 }, new object[] { "Combo1", "Day", 2 }, new object[] { "Combo2", "Add", 2 },
+                new object[] { "Combo3", DateTime.Now.AddDays(-4).ToString(), 2 }, new object[] { "Combo4", DateTime.Now.AddYears(1).ToString(), 2 }, new object[] { "Combo5", "1", 2 } })
+            {
+                ProgramDriver.Execute(userBase, "INSERT INTO AutoOperationOper (NameField, ValueField, NumberField, NameFieldTrue, Status) VALUES (?, ?, ?, ?, 0)", row[0], row[1], row[2], row[0]);
+            }
+            ProgramDriver.Execute(userBase, "INSERT INTO AutoOperationOut (NameField, ValueField, NumberField, NameFieldTrue, Format) VALUES ('Name', 'Aspirin', 1, 'NameObject', 'Текст')");
+            ProgramDriver.Execute(userBase, "INSERT INTO AutoOperationOut (NameField, ValueField, NumberField, NameFieldTrue, Format) VALUES ('Name', 'Pill', 2, 'NameObject', 'Текст')");
+            ProgramDriver.Execute(userBase, "UPDATE Parameter SET ValueParameter = ? WHERE NameParameter = 'lastDateTime'", DateTime.Now.AddDays(-3).AddMinutes(-1).ToString());
+            ProgramDriver.OnUiThread(() =>
+            {
+                MainForm form = ProgramDriver.Start(login);
+                form.goAutoActionToolStripMenuItem.PerformClick();
+                Assert.Equal(new[] { "Pill", "Pill", "Pill" }, form.ObjectdataGridView.Rows.Cast<DataGridViewRow>().Select(row => Convert.ToString(row.Cells["NameObject"].Value)));
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void AutomaticJoinAtTheStartJoinsLikeThingsWithNoWeight()
+        {
+            string login = ProgramDriver.NewLogin("Join");
+            string userBase = "UserBase\\" + login;
+            ProgramDriver.Execute(userBase, "UPDATE Parameter SET ValueParameter = '1' WHERE NameParameter = 'AutomaticJoint'");
+            // things of Name and Weight only: the join names the text fields unqualified, and a Comment, which
+            // Operations has as well, is ambiguous there, so no join is made with it
+            ProgramDriver.Execute(userBase, "DELETE FROM Columns WHERE ObjectOrOperation = 0 AND NameColumnBase = 'Comment'");
+            ProgramDriver.Execute(userBase, "INSERT INTO Operations (TypeOperation, TimeRegistration, TimeExecution, Probability, FactPlan, Comment) values(1, ?, ?, 100, 0, 'receipt')", DateTime.Now.AddDays(-1), DateTime.Now.AddDays(-1));
+            for (int i = 0; i < 2; i++)
+                ProgramDriver.Execute(userBase, "INSERT INTO Objects (TypeObject, Plus, FactPlan, NameObject, Weight) values(0, 1, 0, 'Bolt', NULL)");
+            ProgramDriver.OnUiThread(() => ProgramDriver.Start(login).Dispose());
+            // one bolt is left, with no weight
+            System.Data.DataTable bolts = new System.Data.DataTable();
+            using (app::System.Data.OleDb.OleDbConnection connection = ProgramDriver.Open(userBase))
+            {
+                new app::System.Data.OleDb.OleDbDataAdapter(new app::System.Data.OleDb.OleDbCommand("SELECT Weight FROM Objects WHERE Minus IS NULL AND NameObject = 'Bolt'", connection)).Fill(bolts);
+            }
+            Assert.Equal(new object[] { DBNull.Value }, bolts.Rows.Cast<System.Data.DataRow>().Select(row => row[0]));
+            Assert.Empty(ProgramDriver.Messages);
+        }
+
+        [Fact]
         public void PlanReportInTheFolderViewListsThePlannedThingsOnTheTwentieth()
         {
             string login = ProgramDriver.NewLogin("Plan");
@@ -205,6 +253,41 @@ namespace PrivoRio.Tests
         }
 
         [Fact]
+        public void PasswordDeletedInItsDialogCanBeSetAgain()
+        {
+            SelectFromBase read = new SelectFromBase();
+            int language = read.getInt(ProgramDriver.Open("tempComment"), "myParameters", "", "CurrentLanguage");
+            string hash;
+            using (MD5 md5 = MD5.Create()) hash = new ParoleClass().GetMd5Hash(md5, "abc");
+            ProgramDriver.Execute("tempComment", "UPDATE myParameters SET Parole = ?", hash);
+            try
+            {
+                ProgramDriver.OnUiThread(() =>
+                {
+                    Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
+                    foreach (string choice in new[] { "Delete", "Set" })
+                    {
+                        GetParoleForm dialog = new GetParoleForm();
+                        dialog.Show();
+                        ProgramDriver.Field<ComboBox>(dialog, "comboBoxParole").SelectedItem = choice;
+                        ProgramDriver.Field<TextBox>(dialog, "textBox1").Text = "abc";
+                        ProgramDriver.Field<TextBox>(dialog, "textBox2").Text = "abc";
+                        ProgramDriver.Field<Button>(dialog, "Ok").PerformClick();
+                    }
+                });
+                // the one row of parameters keeps its language and holds the new password
+                Assert.Equal(new[] { hash }, read.getListString(ProgramDriver.Open("tempComment"), "myParameters", "", "Parole"));
+                Assert.Equal(language, read.getInt(ProgramDriver.Open("tempComment"), "myParameters", "", "CurrentLanguage"));
+            }
+            finally
+            {
+                ProgramDriver.Execute("tempComment", "DELETE FROM myParameters");
+                ProgramDriver.Execute("tempComment", "INSERT INTO myParameters (CurrentLanguage, Parole) VALUES (?, ?)", language, "");
+            }
+            Assert.Empty(ProgramDriver.Messages);
+        }
+
+        [Fact]
         public void APictureReplacedAgainIsTheOneInUseFromTheNextStart()
         {
             string login = ProgramDriver.NewLogin("Picture");
@@ -216,6 +299,48 @@ namespace PrivoRio.Tests
             Assert.Equal(new byte[] { 2 }, File.ReadAllBytes("TempIcon/" + icon));
             Assert.False(File.Exists("UsersIcon/" + icon));
             File.Delete("TempIcon/" + icon);
+        }
+
+        [Fact]
+        public void APictureOfCapitalJpgReplacesTheThingsIcons()
+        {
+            string login = ProgramDriver.NewLogin("Jpg");
+            string name = "Bolt" + login;
+            ProgramDriver.Execute("UserBase\\" + login, "INSERT INTO Operations (TypeOperation, TimeRegistration, TimeExecution, Probability, FactPlan, Comment) values(1, ?, ?, 100, 0, 'receipt')", DateTime.Now.AddDays(-1), DateTime.Now.AddDays(-1));
+            ProgramDriver.Execute("UserBase\\" + login, "INSERT INTO Objects (TypeObject, Plus, FactPlan, NameObject) values(0, 1, 0, ?)", name);
+            string picture = Path.Combine(Path.GetTempPath(), login + ".JPG");
+            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(8, 8)) bitmap.Save(picture, System.Drawing.Imaging.ImageFormat.Jpeg);
+            string[] icons = new[] { "_0", "_1", "_2", "_9" }.Select(suffix => "TempIcon/" + name + suffix + ".png").ToArray();
+            try
+            {
+                ProgramDriver.OnUiThread(() =>
+                {
+                    MainForm form = ProgramDriver.Start(login);
+                    ProgramDriver.Field<ToolStripComboBox>(form, "toolStripComboBoxLook").SelectedIndex = 1;
+                    form.listViewIcons.Items[0].Selected = true;
+                    // the picture's path typed into the open dialog's file name and opened
+                    using (ProgramDriver.Answer(f =>
+                    {
+                        if (f.GetType().FullName != "System.Windows.Forms.CommonDialog+DialogForm") return false;
+                        Func<Control, System.Collections.Generic.IEnumerable<Control>> all = null;
+                        all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
+                        all(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = picture;
+                        ((Button)f.AcceptButton).PerformClick();
+                        return true;
+                    }))
+                    {
+                        form.changeIconToolStripMenuItem.PerformClick();
+                    }
+                    form.Dispose();
+                });
+                Assert.All(icons, icon => Assert.True(File.Exists(icon), icon));
+            }
+            finally
+            {
+                foreach (string icon in icons) File.Delete(icon);
+                File.Delete(picture);
+            }
+            Assert.Empty(ProgramDriver.Messages);
         }
 
         [Fact]
@@ -317,6 +442,34 @@ namespace PrivoRio.Tests
                 if (kept == null) File.Delete(file); else File.WriteAllBytes(file, kept);
             }
             Assert.Equal("http://127.0.0.1:8088/", shown);
+        }
+
+        [Fact]
+        public void FilterOfActionsRefusedAtOkAndThenCancelledFiltersNothing()
+        {
+            string login = ProgramDriver.NewLogin("Filter");
+            foreach (string comment in new[] { "receipt", "sale" })
+                ProgramDriver.Execute("UserBase\\" + login, "INSERT INTO Operations (TypeOperation, TimeRegistration, TimeExecution, Probability, FactPlan, Comment) values(1, ?, ?, 100, 0, ?)", DateTime.Now.AddDays(-1), DateTime.Now.AddDays(-1), comment);
+            ProgramDriver.OnUiThread(() =>
+            {
+                MainForm form = ProgramDriver.Start(login);
+                form.MainFormtabControl.SelectedTab = form.tabOperation;
+                // the actions' filter has OK open before anything is typed: it is refused, and Cancel closes
+                using (ProgramDriver.Answer(f =>
+                {
+                    if (!(f is FilterForm)) return false;
+                    ProgramDriver.Field<Button>(f, "Ok").PerformClick();
+                    ProgramDriver.Field<Button>(f, "Cancel").PerformClick();
+                    return true;
+                }))
+                {
+                    form.filterToolStripMenuItem.PerformClick();
+                }
+                Assert.False(form.cancelFilterToolStripMenuItem.Enabled);
+                Assert.Equal(2, form.OperationdataGridView.Rows.Cast<DataGridViewRow>().Count(row => row.Visible));
+                form.Dispose();
+            });
+            Assert.Empty(ProgramDriver.Messages);
         }
 
         [Fact]
