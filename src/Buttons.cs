@@ -2148,7 +2148,7 @@ namespace PrivoRio
                 if (mainForm.MainFormtabControl.SelectedTab == mainForm.tabOperation)
                 {
                     //------------------
-                    if ((mainForm.рastPlusTurnover == 1 || mainForm.pastMinusTurnover == 1 || mainForm.futurePlusTurnover == 1 ||
+                    if ((mainForm.pastPlusTurnover == 1 || mainForm.pastMinusTurnover == 1 || mainForm.futurePlusTurnover == 1 ||
                         mainForm.futureMinusTurnover == 1) && mainForm.levelTree2 > 1)
                     {
                         // With levelTree2 at 1 the item stays off even when a turnover flag is

@@ -551,9 +551,9 @@ namespace PrivoRio
                     // Only the sender is passed as a parameter, with a null user name sent as an
                     // empty string; the operation ID is joined into the SQL text as a number read
                     // from the grid.
-                    OleDbCommand Сommand = new OleDbCommand("SELECT * FROM DeliveryTable WHERE Sender = ? AND OperationSender = " + idOperation, connectionSender1);
-                    Сommand.Parameters.AddWithValue("@Sender", userName ?? "");
-                    OleDbDataReader readerBase = Сommand.ExecuteReader();
+                    OleDbCommand deliveryCommand = new OleDbCommand("SELECT * FROM DeliveryTable WHERE Sender = ? AND OperationSender = " + idOperation, connectionSender1);
+                    deliveryCommand.Parameters.AddWithValue("@Sender", userName ?? "");
+                    OleDbDataReader readerBase = deliveryCommand.ExecuteReader();
                     // If several delivery rows match, the loop keeps only the last row's receiver
                     // and operation, so the later checks look at that single receiver.
                     string soldToPK = "";

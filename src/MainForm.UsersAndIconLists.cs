@@ -336,7 +336,7 @@ namespace PrivoRio
                     // setFileAndReport through the catch.
                     if (readerSelect["NameParameter"].ToString() == "FileOn") fileCheckedOn = Convert.ToInt32(readerSelect["ValueParameter"]);//файл по умолчанию
                     if (readerSelect["NameParameter"].ToString() == "FileOn2") fileCheckedOn2 = Convert.ToInt32(readerSelect["ValueParameter"]);//файл на операции по умолчанию
-                    if (readerSelect["NameParameter"].ToString() == "PastPlusTurnover") рastPlusTurnover = Convert.ToInt32(readerSelect["ValueParameter"]);//прошлое плюс оборот
+                    if (readerSelect["NameParameter"].ToString() == "PastPlusTurnover") pastPlusTurnover = Convert.ToInt32(readerSelect["ValueParameter"]);//прошлое плюс оборот
                     if (readerSelect["NameParameter"].ToString() == "PastMinusTurnover") pastMinusTurnover = Convert.ToInt32(readerSelect["ValueParameter"]);//прошлое минус оборот
                     if (readerSelect["NameParameter"].ToString() == "FuturePlusTurnover") futurePlusTurnover = Convert.ToInt32(readerSelect["ValueParameter"]);//будущее плюс
                     if (readerSelect["NameParameter"].ToString() == "FutureMinusTurnover") futureMinusTurnover = Convert.ToInt32(readerSelect["ValueParameter"]);//будущее минус

@@ -436,7 +436,7 @@ namespace PrivoRio {
     /// The name is used exactly as declared; references elsewhere must match its spelling character
     /// for character.
     /// </summary>
-    public int рastPlusTurnover;
+    public int pastPlusTurnover;
     public int pastMinusTurnover;
     public int futurePlusTurnover;
     public int futureMinusTurnover;
