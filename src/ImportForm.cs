@@ -636,7 +636,7 @@ namespace PrivoRio
                     }
 
                     // Columns typed as plain object or bool are rejected for any format.
-                    if (type == "System.Object" || type == "System.Bool")
+                    if (type == "System.Object" || type == "System.Boolean")
                     {
                         flag = false;
                         MessageBox.Show(getCulture.getMessage(438), getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);

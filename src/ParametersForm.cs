@@ -2717,7 +2717,7 @@ namespace PrivoRio
                     {
                         comboBoxBaseDate.Items.Add(columns.Columns[i].ColumnName.ToString());
                     }
-                    if (typeColumn == "System.Double" || typeColumn == "System.Int32" || typeColumn == "System.Decimal" || typeColumn == "System.Float")
+                    if (typeColumn == "System.Double" || typeColumn == "System.Int32" || typeColumn == "System.Decimal" || typeColumn == "System.Single")
                     {
                         comboBoxBaseRate.Items.Add(columns.Columns[i].ColumnName.ToString());
                     }
