@@ -2075,7 +2075,7 @@ namespace PrivoRio
         {
             // The match is by exact name; positions 2 and 3 both use the object tree, 6 and 7 the
             // operation tree.
-            bool fund = false;
+            bool found = false;
             try
             {
 
@@ -2085,7 +2085,7 @@ namespace PrivoRio
                     {
                         if (mainForm.ObjectdataGridView.Columns[i].Name == nameColumn)
                         {
-                            fund = true;
+                            found = true;
                         }
                     }
                 }
@@ -2095,7 +2095,7 @@ namespace PrivoRio
                     {
                         if (mainForm.dataGridViewTree.Columns[i].Name == nameColumn)
                         {
-                            fund = true;
+                            found = true;
                         }
                     }
                 }
@@ -2105,7 +2105,7 @@ namespace PrivoRio
                     {
                         if (mainForm.dataGridViewTree.Columns[i].Name == nameColumn)
                         {
-                            fund = true;
+                            found = true;
                         }
                     }
                 }
@@ -2115,7 +2115,7 @@ namespace PrivoRio
                     {
                         if (mainForm.ObjectdataGridView.Columns[i].Name == nameColumn)
                         {
-                            fund = true;
+                            found = true;
                         }
                     }
                 }
@@ -2125,7 +2125,7 @@ namespace PrivoRio
                     {
                         if (mainForm.OperationdataGridView.Columns[i].Name == nameColumn)
                         {
-                            fund = true;
+                            found = true;
                         }
                     }
                 }
@@ -2135,7 +2135,7 @@ namespace PrivoRio
                     {
                         if (mainForm.dataGridViewTree2.Columns[i].Name == nameColumn)
                         {
-                            fund = true;
+                            found = true;
                         }
                     }
                 }
@@ -2145,7 +2145,7 @@ namespace PrivoRio
                     {
                         if (mainForm.dataGridViewTree2.Columns[i].Name == nameColumn)
                         {
-                            fund = true;
+                            found = true;
                         }
                     }
                 }
@@ -2155,7 +2155,7 @@ namespace PrivoRio
             {
                 MessageBox.Show(ex.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            return fund;
+            return found;
         }
 
         //Сортировка 1-х позиций в 1-2-4-8

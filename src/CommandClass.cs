@@ -2588,7 +2588,7 @@ namespace PrivoRio
                 // ActiveControl is cleared before any row is hidden and set back to the grid only
                 // after the whole loop.
                 mainForm.ActiveControl = null;
-                for (int isticical = 0; isticical < mainForm.OperationdataGridView.Rows.Count; isticical++)
+                for (int rowIndex = 0; rowIndex < mainForm.OperationdataGridView.Rows.Count; rowIndex++)
                 {
                     // Rows are only hidden here and never shown again, so filters stack. For
                     // example, command 135 leaves types 2 and 3 visible, and a following command
@@ -2596,14 +2596,14 @@ namespace PrivoRio
                     // converts to 0, matches no list, and its row is hidden. A DBNull value makes
                     // Convert.ToInt32 throw, which ends the loop with the earlier rows already
                     // hidden.
-                    if (typeOper.Contains(Convert.ToInt32(mainForm.OperationdataGridView.Rows[isticical].Cells["TypeOperation"].Value)) == false)
+                    if (typeOper.Contains(Convert.ToInt32(mainForm.OperationdataGridView.Rows[rowIndex].Cells["TypeOperation"].Value)) == false)
                     {
                         // CurrentCell is cleared before a row is hidden so that the current cell
                         // is never on that row. A data-bound DataGridView throws
                         // InvalidOperationException when asked to hide the row at its current
                         // position.
                         mainForm.OperationdataGridView.CurrentCell = null;
-                        mainForm.OperationdataGridView.Rows[isticical].Visible = false;
+                        mainForm.OperationdataGridView.Rows[rowIndex].Visible = false;
                     }
                 }
                 mainForm.ActiveControl = mainForm.OperationdataGridView;

@@ -395,18 +395,18 @@ namespace PrivoRio
                             string nameField = objectsReader["NameField"].ToString();
                             string valueField = objectsReader["ValueField"].ToString();
                             string format = objectsReader["Format"].ToString();
-                            bool xert = false;
+                            bool fieldMatched = false;
                             string format1 = "";
                             for (int e = 0; e < lis1.Count; e++)
                             {
                                 if (nameField == lis1[e] && format == lis2[e])
                                 {
                                     format1 = lis2[e];
-                                    xert = true;
+                                    fieldMatched = true;
                                     break;
                                 }
                             }
-                            if (xert)
+                            if (fieldMatched)
                             {
                                 addNameField += nameField + ", ";
                                 if (format1 == "Число")

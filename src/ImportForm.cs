@@ -434,11 +434,11 @@ namespace PrivoRio
                 // @@Identity is read on the same connection straight after the Operations insert,
                 // so it returns that insert's key. No other insert may run on _connection between
                 // the two commands, or countOp would point at the wrong operation.
-                string str_SelectMaxAffair2 = "Select @@Identity";
+                string selectIdentitySql = "Select @@Identity";
                 int countOp = 0;
                 using (OleDbCommand cmdForm2 = new OleDbCommand(query, _connection))
                 {
-                    cmdForm2.CommandText = str_SelectMaxAffair2;
+                    cmdForm2.CommandText = selectIdentitySql;
                     countOp = Convert.ToInt32(cmdForm2.ExecuteScalar());
                 }
 

@@ -513,12 +513,12 @@ namespace PrivoRio
                 OleDbCommand CommandSelect1m = new OleDbCommand(strSelect1m, connectionChemistry);
 
                 // получим результирующий набор
-                DataTable dtCustomers1m = new DataTable("Objects");
+                DataTable objectTable = new DataTable("Objects");
                 OleDbDataAdapter da1m = new OleDbDataAdapter(CommandSelect1m);
 
                 // Fill opens and closes the connection itself if it is closed. The code below
                 // reads Rows[0], so the object ID must exist.
-                da1m.Fill(dtCustomers1m);
+                da1m.Fill(objectTable);
 
                 int outCountRows1 = 0;
 
@@ -527,13 +527,13 @@ namespace PrivoRio
 
                 // All cells of this object share mainForm.outCountRows, which was incremented once
                 // before the loop.
-                for (int i = 0; i < dtCustomers1m.Columns.Count; i++)
+                for (int i = 0; i < objectTable.Columns.Count; i++)
                 {
                     outCountRows1++;
 
                     // в индекс файла заходят только колонки, чьи имена записаны в List
                     string nameColumn11 = "";
-                    nameColumn11 = dtCustomers1m.Columns[i].ColumnName;
+                    nameColumn11 = objectTable.Columns[i].ColumnName;
 
                     // Columns listed in mainForm.nameLinkFields are skipped even when they are
                     // wanted.
@@ -561,16 +561,16 @@ namespace PrivoRio
                             // определяем формат данных
                             string typeColumns = "Текст";
 
-                            if (dtCustomers1m.Columns[i].DataType.ToString() == "System.Int32" || dtCustomers1m.Columns[i].DataType.ToString() == "System.Double")
+                            if (objectTable.Columns[i].DataType.ToString() == "System.Int32" || objectTable.Columns[i].DataType.ToString() == "System.Double")
                             { typeColumns = "Число"; }
-                            else if (dtCustomers1m.Columns[i].DataType.ToString() == "System.String")
+                            else if (objectTable.Columns[i].DataType.ToString() == "System.String")
                             { typeColumns = "Текст"; }
 
                             // записываем в таблицу
                             string sqlcomm140 = "INSERT INTO tempOutObject (NameObjectOut, ValueObjectOut, NumberObjectOut, indexObjectOut, Format, TypeObject, OldID, TrueName) VALUES (?, ?, ?, ?, ?, ?, ?, ?)";
 
                             OleDbCommand MyCommand140 = new OleDbCommand(sqlcomm140, connection);
-                            addParameters(MyCommand140, nameColumnBase1, dtCustomers1m.Rows[0][i].ToString().Trim(), mainForm.outCountRows, numberColumnTree1, typeColumns, dtCustomers1m.Rows[0]["TypeObject"].ToString(), idTestObject, dtCustomers1m.Columns[i].ColumnName.ToString());
+                            addParameters(MyCommand140, nameColumnBase1, objectTable.Rows[0][i].ToString().Trim(), mainForm.outCountRows, numberColumnTree1, typeColumns, objectTable.Rows[0]["TypeObject"].ToString(), idTestObject, objectTable.Columns[i].ColumnName.ToString());
                             MyCommand140.ExecuteNonQuery();
                         }
                     }

@@ -409,16 +409,16 @@ namespace PrivoRio
                     {
                         if (ListaccumulatingColumns.Contains(dt.Columns[k].ColumnName))
                         {
-                            string nmc = "";
-                            nmc = dt.Columns[k].ColumnName;
+                            string columnBaseName = "";
+                            columnBaseName = dt.Columns[k].ColumnName;
                             OleDbCommand cmd2 = new OleDbCommand("SELECT * FROM Columns WHERE ObjectOrOperation = " + 0 + " AND NameColumnBase = ?", connection);
-                            cmd2.Parameters.AddWithValue("@NameColumnBase", nmc);
+                            cmd2.Parameters.AddWithValue("@NameColumnBase", columnBaseName);
                             OleDbDataReader rd2 = cmd2.ExecuteReader();
-                            int nmcObject = 0;
+                            int columnTreeNumber = 0;
                             string NameColumn = "";
                             while (rd2.Read())
                             {
-                                nmcObject = Convert.ToInt32(rd2["NumberColumnTree"].ToString());
+                                columnTreeNumber = Convert.ToInt32(rd2["NumberColumnTree"].ToString());
                                 NameColumn = rd2["NameColumn"].ToString();
                             }
                             rd2.Close();
@@ -442,7 +442,7 @@ namespace PrivoRio
                             // NumberObjectOut is the 1-based index in selectedRowsAccumulate, so a
                             // duplicate id there yields two numbered groups for the same record.
                             cmd3.Parameters.AddWithValue("@NumberObjectOut", j + 1);
-                            cmd3.Parameters.AddWithValue("@indexObjectOut", nmcObject);
+                            cmd3.Parameters.AddWithValue("@indexObjectOut", columnTreeNumber);
                             cmd3.Parameters.AddWithValue("@Format", format);
                             // TypeObject comes from column position 2 here, not position 1 as in
                             // writeSelectedRowsInAccumulate.

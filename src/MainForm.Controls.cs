@@ -556,11 +556,11 @@ namespace PrivoRio
                     OleDbDataReader readerBase = deliveryCommand.ExecuteReader();
                     // If several delivery rows match, the loop keeps only the last row's receiver
                     // and operation, so the later checks look at that single receiver.
-                    string soldToPK = "";
+                    string receiverLogin = "";
                     string receiversOperation = "";
                     while (readerBase.Read())
                     {
-                        soldToPK = readerBase["Receiver"].ToString();
+                        receiverLogin = readerBase["Receiver"].ToString();
                         receiversOperation = readerBase["OperationReceiver"].ToString();
                     }
                     readerBase.Close();
@@ -572,7 +572,7 @@ namespace PrivoRio
                     connection1.ConnectionString = string.Format(
                         @"Provider=Microsoft.ACE.OLEDB.12.0;Data Source=|DataDirectory|\DataBase\UserBase\{0}.accdb;Persist Security Info=True"+
                         ";Jet OLEDB:Database Password=YOUR_DB_PASSWORD",
-                        soldToPK);
+                        receiverLogin);
                     connection1.Open();
 
                     List<int> receiversOperationMinusIDs = new List<int>();

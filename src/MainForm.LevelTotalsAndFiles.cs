@@ -52,19 +52,19 @@ namespace PrivoRio
             }
             // NumberColumnTree is one-based, so level 0 selects the column whose NumberColumnTree
             // is 1.
-            OleDbCommand dlvls = new OleDbCommand("SELECT * FROM Columns WHERE (ObjectOrOperation = " + ObjectOrOperation + " OR ObjectOrOperation = " + startColumnObj + ") AND NumberColumnTree = " + (levelTotal + 1) + " ORDER BY NumberColumnTree", connection);
-            OleDbDataReader readdlvls = dlvls.ExecuteReader();
+            OleDbCommand columnsCommand = new OleDbCommand("SELECT * FROM Columns WHERE (ObjectOrOperation = " + ObjectOrOperation + " OR ObjectOrOperation = " + startColumnObj + ") AND NumberColumnTree = " + (levelTotal + 1) + " ORDER BY NumberColumnTree", connection);
+            OleDbDataReader columnsReader = columnsCommand.ExecuteReader();
             // If several rows match, the last row read wins. If none match, nameColumn stays empty
             // and the distinct query below selects an empty column name.
-            while (readdlvls.Read())
+            while (columnsReader.Read())
             {
-                numberColumnTree = Convert.ToInt32(readdlvls["NumberColumnTree"]);
-                nameColumn = readdlvls["NameColumnBase"].ToString();
-                formatColumn = readdlvls["Format"].ToString();
-                Int32 startColumnObj2 = Convert.ToInt32(readdlvls["ObjectOrOperation"]);
-                if (readdlvls["LinkID"] != null && readdlvls["LinkID"].ToString() != "")
+                numberColumnTree = Convert.ToInt32(columnsReader["NumberColumnTree"]);
+                nameColumn = columnsReader["NameColumnBase"].ToString();
+                formatColumn = columnsReader["Format"].ToString();
+                Int32 startColumnObj2 = Convert.ToInt32(columnsReader["ObjectOrOperation"]);
+                if (columnsReader["LinkID"] != null && columnsReader["LinkID"].ToString() != "")
                 {
-                    Int32 startColumnObj3 = Convert.ToInt32(readdlvls["LinkID"]);
+                    Int32 startColumnObj3 = Convert.ToInt32(columnsReader["LinkID"]);
                 }
             }
             // Only the object side stores its number, name and format. The sort check below reads
@@ -80,7 +80,7 @@ namespace PrivoRio
             {
                 nameColumnBase2 = nameColumn;
             }
-            readdlvls.Close();
+            columnsReader.Close();
 
             string stringLevelCount = "";
             List<string> propertyList = new List<string>();
@@ -106,20 +106,20 @@ namespace PrivoRio
             // string must end before a WHERE clause.
             stringLevelCount = leftJoinFull + " WHERE " + baseTotal + ".ID > 0";
 
-            OleDbCommand dtStringLevelCount = new OleDbCommand(stringLevelCount, connection);
+            OleDbCommand levelValuesCommand = new OleDbCommand(stringLevelCount, connection);
             DataTable dtTestStringLevelCount = new DataTable(baseTotal);
-            OleDbDataAdapter da3 = new OleDbDataAdapter(dtStringLevelCount);
+            OleDbDataAdapter da3 = new OleDbDataAdapter(levelValuesCommand);
             da3.Fill(dtTestStringLevelCount);
             // The same query runs twice: once through the adapter into a DataTable and once
             // through a reader. Only the reader's values feed propertyList.
-            OleDbDataReader readtbs = dtStringLevelCount.ExecuteReader();
-            while (readtbs.Read())
+            OleDbDataReader levelValuesReader = levelValuesCommand.ExecuteReader();
+            while (levelValuesReader.Read())
             {
 
                 // Values are trimmed before Distinct, so "A" and "A " collapse into one row.
-                propertyList.Add(readtbs[nameColumn].ToString().Trim());
+                propertyList.Add(levelValuesReader[nameColumn].ToString().Trim());
             }
-            readtbs.Close();
+            levelValuesReader.Close();
 
             // Only text-format columns are sorted. Other formats keep database order, and Distinct
             // keeps the first occurrence of each value.
@@ -368,21 +368,21 @@ namespace PrivoRio
             {
                 measuringParameter = getReport.getMeasuringParameter(connection, this);
 
-                OleDbCommand dlvls = new OleDbCommand("SELECT * FROM Columns WHERE ObjectOrOperation = 0 OR ObjectOrOperation = 3 ORDER BY NumberColumnTree", connection);
-                OleDbDataReader readdlvls = dlvls.ExecuteReader();
+                OleDbCommand columnsCommand = new OleDbCommand("SELECT * FROM Columns WHERE ObjectOrOperation = 0 OR ObjectOrOperation = 3 ORDER BY NumberColumnTree", connection);
+                OleDbDataReader columnsReader = columnsCommand.ExecuteReader();
                 bool foundColumn = false;
-                while (readdlvls.Read())
+                while (columnsReader.Read())
                 {
                     // An ElementNum column anywhere in the list counts as found, whatever the
                     // stored parameter is.
-                    if (measuringParameter == readdlvls["NameColumnBase"].ToString() || readdlvls["NameColumnBase"].ToString() == "ElementNum")
+                    if (measuringParameter == columnsReader["NameColumnBase"].ToString() || columnsReader["NameColumnBase"].ToString() == "ElementNum")
                         foundColumn = true;
                 }
-                readdlvls.Close();
+                columnsReader.Close();
                 if (!foundColumn)
                 {
-                    OleDbCommand drt2p = new OleDbCommand("UPDATE Parameter SET ValueParameter = \"Масса\" WHERE NameParameter LIKE \"Measuring\"", connection);
-                    drt2p.ExecuteNonQuery();
+                    OleDbCommand resetMeasuringCommand = new OleDbCommand("UPDATE Parameter SET ValueParameter = \"Масса\" WHERE NameParameter LIKE \"Measuring\"", connection);
+                    resetMeasuringCommand.ExecuteNonQuery();
                 }
             }
             catch (Exception ee) { 
@@ -405,8 +405,8 @@ namespace PrivoRio
                     m = 1;
                 }
 
-                OleDbCommand dkr = new OleDbCommand("UPDATE Parameter SET ValueParameter = " + m + " WHERE NameParameter LIKE \"Status\"", connection);
-                dkr.ExecuteNonQuery();
+                OleDbCommand saveStatusCommand = new OleDbCommand("UPDATE Parameter SET ValueParameter = " + m + " WHERE NameParameter LIKE \"Status\"", connection);
+                saveStatusCommand.ExecuteNonQuery();
 
                 StatusPlanOrFact = m;
             }
@@ -498,8 +498,8 @@ namespace PrivoRio
                         // TrimEnd removes the trailing quote from the prefix so that the two ?
                         // placeholders can follow. The number is always 1 and the index is the
                         // column's display index.
-                        string outa = fromAccumulator.TrimEnd('\'') + "?, ?, '" + 1 + "', " + (OperationdataGridView.Columns[i].DisplayIndex) + ")";
-                        OleDbCommand save = new OleDbCommand(outa, connection);
+                        string insertSql = fromAccumulator.TrimEnd('\'') + "?, ?, '" + 1 + "', " + (OperationdataGridView.Columns[i].DisplayIndex) + ")";
+                        OleDbCommand save = new OleDbCommand(insertSql, connection);
                         save.Parameters.AddWithValue("?", OperationdataGridView.Columns[i].HeaderText.ToString());
                         save.Parameters.AddWithValue("?", val);
                         save.ExecuteNonQuery();
@@ -714,9 +714,9 @@ namespace PrivoRio
                             // date picker.
                             string insertOperation = "INSERT INTO Operations (TypeOperation, FactPlan, TimeRegistration, TimeExecution, Probability, Comment) " +
                                 "values(16, " + StatusPlanOrFact + ", '" + dateTimePicker.Value + "', '" + dateTimePicker.Value + "', 100, ?)";
-                            OleDbCommand dPNl = new OleDbCommand(insertOperation, connection);
-                            dPNl.Parameters.AddWithValue("?", lineComment);
-                            dPNl.ExecuteNonQuery();
+                            OleDbCommand insertOperationCommand = new OleDbCommand(insertOperation, connection);
+                            insertOperationCommand.Parameters.AddWithValue("?", lineComment);
+                            insertOperationCommand.ExecuteNonQuery();
 
                             filesCount += 1;
 
@@ -735,11 +735,11 @@ namespace PrivoRio
                             // Each file row links back to the operation that logged it through
                             // FileOperation.
                             string insertFile = "INSERT INTO Files (RoadFile, NameFile, " + columnName + ", FileOperation) VALUES (?, ?, ?, '" + newIDOperations + "')";
-                            OleDbCommand dPi = new OleDbCommand(insertFile, connection);
-                            dPi.Parameters.AddWithValue("?", roadFile);
-                            dPi.Parameters.AddWithValue("?", nameFile);
-                            dPi.Parameters.AddWithValue("?", columnValue);
-                            dPi.ExecuteNonQuery();
+                            OleDbCommand insertFileCommand = new OleDbCommand(insertFile, connection);
+                            insertFileCommand.Parameters.AddWithValue("?", roadFile);
+                            insertFileCommand.Parameters.AddWithValue("?", nameFile);
+                            insertFileCommand.Parameters.AddWithValue("?", columnValue);
+                            insertFileCommand.ExecuteNonQuery();
 
                         }
 
@@ -897,14 +897,14 @@ namespace PrivoRio
                     string dateCurrent = myDate.ToString("MM-dd-yyyy");
                     string outCurrency = "SELECT TOP 1 * FROM " + TableBase + " WHERE " + DateBase + " <= #" + dateCurrent + "# ORDER BY " + DateBase + " Desc";
 
-                    OleDbCommand dlCurrency = new OleDbCommand(outCurrency, connectionRate);
-                    OleDbDataReader reddlCurrency = dlCurrency.ExecuteReader();
-                    while (reddlCurrency.Read())
+                    OleDbCommand rateCommand = new OleDbCommand(outCurrency, connectionRate);
+                    OleDbDataReader rateReader = rateCommand.ExecuteReader();
+                    while (rateReader.Read())
                     {
-                        rate = Convert.ToDouble(reddlCurrency[RateBase].ToString());
+                        rate = Convert.ToDouble(rateReader[RateBase].ToString());
 
                     }
-                    reddlCurrency.Close();
+                    rateReader.Close();
 
                     connectionRate.Close();
 

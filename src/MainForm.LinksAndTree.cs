@@ -456,17 +456,17 @@ namespace PrivoRio
                     OleDbCommand cmdColumn = new OleDbCommand("SELECT * FROM Columns WHERE ObjectOrOperation = 0 OR ObjectOrOperation = 4 ORDER BY NumberColumnTree", connection);
                     OleDbDataReader reader = cmdColumn.ExecuteReader();
 
-                    var channel11 = new List<int>();
-                    var channel12 = new List<string>();
-                    var channel13 = new List<string>();
-                    var channel14 = new List<string>();
+                    var columnNumbers = new List<int>();
+                    var columnBaseNames = new List<string>();
+                    var columnHeaders = new List<string>();
+                    var columnFormats = new List<string>();
 
                     while (reader.Read())
                     {
-                        channel11.Add(Convert.ToInt32(reader["NumberColumnTree"]));
-                        channel12.Add(reader["NameColumnBase"].ToString());
-                        channel13.Add(reader["NameColumn"].ToString());
-                        channel14.Add(reader["Format"].ToString());
+                        columnNumbers.Add(Convert.ToInt32(reader["NumberColumnTree"]));
+                        columnBaseNames.Add(reader["NameColumnBase"].ToString());
+                        columnHeaders.Add(reader["NameColumn"].ToString());
+                        columnFormats.Add(reader["Format"].ToString());
                     }
                     reader.Close();
                     
@@ -474,25 +474,25 @@ namespace PrivoRio
                     // leaving positions 1 to 3 for fixed columns. For example, the third
                     // configured column (i = 2) goes to index 6.
                     ObjectdataGridView.Columns["TypeObject"].DisplayIndex = 0;
-                    for (int i = 0; i < channel12.Count; i++)
+                    for (int i = 0; i < columnBaseNames.Count; i++)
                     {
                         // Only columns that exist in the grid and have the format "Текст" or
                         // "Число" are placed. Number columns are also right-aligned and get an
                         // italic header. Any other format is skipped.
-                        if (channel14[i].Equals("Текст") && ObjectdataGridView.Columns[channel12[i]] != null)
+                        if (columnFormats[i].Equals("Текст") && ObjectdataGridView.Columns[columnBaseNames[i]] != null)
                         {
-                            ObjectdataGridView.Columns[channel12[i]].HeaderText = channel13[i];
-                            ObjectdataGridView.Columns[channel12[i]].DisplayIndex = i + 4;
+                            ObjectdataGridView.Columns[columnBaseNames[i]].HeaderText = columnHeaders[i];
+                            ObjectdataGridView.Columns[columnBaseNames[i]].DisplayIndex = i + 4;
                         }
-                        else if (channel14[i].Equals("Число") && ObjectdataGridView.Columns[channel12[i]] != null)
+                        else if (columnFormats[i].Equals("Число") && ObjectdataGridView.Columns[columnBaseNames[i]] != null)
                         {
-                            ObjectdataGridView.Columns[channel12[i]].HeaderText = channel13[i];
+                            ObjectdataGridView.Columns[columnBaseNames[i]].HeaderText = columnHeaders[i];
 
-                            ObjectdataGridView.Columns[channel12[i]].DisplayIndex = i + 4;
+                            ObjectdataGridView.Columns[columnBaseNames[i]].DisplayIndex = i + 4;
 
-                            ObjectdataGridView.Columns[channel12[i]].DefaultCellStyle.Alignment =
+                            ObjectdataGridView.Columns[columnBaseNames[i]].DefaultCellStyle.Alignment =
                             DataGridViewContentAlignment.MiddleRight;
-                            ObjectdataGridView.Columns[channel12[i]].HeaderCell.Style.Font = new Font(Control.DefaultFont, FontStyle.Italic);
+                            ObjectdataGridView.Columns[columnBaseNames[i]].HeaderCell.Style.Font = new Font(Control.DefaultFont, FontStyle.Italic);
                         }
                     }
                 }
@@ -521,24 +521,24 @@ namespace PrivoRio
                     OleDbCommand cmdColumn = new OleDbCommand("SELECT * FROM Columns WHERE ObjectOrOperation LIKE 1 OR ObjectOrOperation = 5 ORDER BY NumberColumnTree", connection);
                     OleDbDataReader reader = cmdColumn.ExecuteReader();
 
-                    var channel11 = new List<int>();
-                    var channel12 = new List<string>();
-                    var channel13 = new List<string>();
-                    var channel14 = new List<string>();
+                    var columnNumbers = new List<int>();
+                    var columnBaseNames = new List<string>();
+                    var columnHeaders = new List<string>();
+                    var columnFormats = new List<string>();
 
                     while (reader.Read())
                     {
-                        channel11.Add(Convert.ToInt32(reader["NumberColumnTree"]));
-                        channel12.Add(reader["NameColumnBase"].ToString());
-                        channel13.Add(reader["NameColumn"].ToString());
-                        channel14.Add(reader["Format"].ToString());
+                        columnNumbers.Add(Convert.ToInt32(reader["NumberColumnTree"]));
+                        columnBaseNames.Add(reader["NameColumnBase"].ToString());
+                        columnHeaders.Add(reader["NameColumn"].ToString());
+                        columnFormats.Add(reader["Format"].ToString());
                     }
                     reader.Close();
                     OperationdataGridView.Columns["TypeOperation"].DisplayIndex = 0;
-                    for (int i = 0; i < channel12.Count; i++)
+                    for (int i = 0; i < columnBaseNames.Count; i++)
                     {
                         // Comment is only repositioned; its header text is left as it is.
-                        if (channel12[i].Equals("Comment") && OperationdataGridView.Columns["Comment"] != null)
+                        if (columnBaseNames[i].Equals("Comment") && OperationdataGridView.Columns["Comment"] != null)
                         {
                             // Setting a DisplayIndex at or above the column count would throw, so
                             // out-of-range positions are skipped. The header text is still
@@ -548,27 +548,27 @@ namespace PrivoRio
                                 OperationdataGridView.Columns["Comment"].DisplayIndex = i + 5;
                             }
                         }
-                        else if (channel14[i].Equals("Текст") && OperationdataGridView.Columns[channel12[i]] != null)
+                        else if (columnFormats[i].Equals("Текст") && OperationdataGridView.Columns[columnBaseNames[i]] != null)
                         {
                             if (OperationdataGridView.Columns.Count > i + 5)
                             {
-                                OperationdataGridView.Columns[channel12[i]].DisplayIndex = i + 5;
+                                OperationdataGridView.Columns[columnBaseNames[i]].DisplayIndex = i + 5;
                             }
-                            OperationdataGridView.Columns[channel12[i]].HeaderText = channel13[i];
+                            OperationdataGridView.Columns[columnBaseNames[i]].HeaderText = columnHeaders[i];
 
 
                         }
 
-                        else if (channel14[i].Equals("Число") && OperationdataGridView.Columns[channel12[i]] != null)
+                        else if (columnFormats[i].Equals("Число") && OperationdataGridView.Columns[columnBaseNames[i]] != null)
                         {
                             if (OperationdataGridView.Columns.Count > i + 5)
                             {
-                                OperationdataGridView.Columns[channel12[i]].DisplayIndex = i + 5;
+                                OperationdataGridView.Columns[columnBaseNames[i]].DisplayIndex = i + 5;
                             }
-                            OperationdataGridView.Columns[channel12[i]].HeaderText = channel13[i];
-                            OperationdataGridView.Columns[channel12[i]].DefaultCellStyle.Alignment =
+                            OperationdataGridView.Columns[columnBaseNames[i]].HeaderText = columnHeaders[i];
+                            OperationdataGridView.Columns[columnBaseNames[i]].DefaultCellStyle.Alignment =
                             DataGridViewContentAlignment.MiddleRight;
-                            OperationdataGridView.Columns[channel12[i]].HeaderCell.Style.Font = new Font(Control.DefaultFont, FontStyle.Italic);
+                            OperationdataGridView.Columns[columnBaseNames[i]].HeaderCell.Style.Font = new Font(Control.DefaultFont, FontStyle.Italic);
                         }
                     }
                 }

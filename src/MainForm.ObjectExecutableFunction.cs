@@ -34,18 +34,18 @@ namespace PrivoRio
                 eventOperation = true;
                 quarantineYes = false;
 
-                IEnumerable<int> distinctIaauList = null;
+                IEnumerable<int> distinctAccumulatedIds = null;
                 // In accumulator mode, one or zero distinct accumulated IDs blocks the dialog.
                 // With 3, 3, 3 the distinct count is 1, so orderOver becomes false.
                 if (accumulator > 0) {
-                    distinctIaauList =
+                    distinctAccumulatedIds =
                         (from a in selectedRowsAccumulate
                          select a).Distinct();
                 }
 
                 bool orderOver = true;
-                if (distinctIaauList != null) {
-                    if ((long)distinctIaauList.Count() <= 1) {
+                if (distinctAccumulatedIds != null) {
+                    if ((long)distinctAccumulatedIds.Count() <= 1) {
                         orderOver = false;
                     }
                 }

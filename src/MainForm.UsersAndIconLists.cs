@@ -514,26 +514,26 @@ namespace PrivoRio
                                 userPath = @"TempIcon/" + nameImage + "_9.png"; //путь к фаилу с ярлыком по имени объеста (временный файл)
                                 userPath2 = nameImage + "_9.png";
                             }
-                            FileInfo hVFinfo = null;
+                            FileInfo iconFile = null;
                             // A name with characters not allowed in a file name, or a path over
                             // 100 characters, never reaches FileInfo. It gets the standard icon,
-                            // and hVFinfo stays null so neither branch below adds a second item.
+                            // and iconFile stays null so neither branch below adds a second item.
                             if (userPath2.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) != -1 || userPath.Length > 100)//нельзя минусовую проверку тоже, так как длинные версии пути не читает
                             {
                                 listViewIcons.Items.Add(nameImage.Trim(), "standardIcon");
                             }
                             else
                             {
-                                hVFinfo = new FileInfo(userPath);
+                                iconFile = new FileInfo(userPath);
                             }
 
                             // Each visible row adds exactly one item: a picture keyed by its
                             // trimmed name if the file exists, otherwise a standard icon.
-                            if (hVFinfo != null && nameImage != getCulture.getMessage(408))//если такое имя ярлыка есть в директории
+                            if (iconFile != null && nameImage != getCulture.getMessage(408))//если такое имя ярлыка есть в директории
                             {
                                 // The length test repeats the one above; a path that passed it is
                                 // never longer than 100 here.
-                                if (!hVFinfo.Exists || userPath.Length > 100)//слишком длинные имена файлов не считываются в иконки   
+                                if (!iconFile.Exists || userPath.Length > 100)//слишком длинные имена файлов не считываются в иконки   
                                 {
                                     listViewIcons.Items.Add(nameImage.Trim(), "standardIcon");
                                 }
@@ -543,9 +543,9 @@ namespace PrivoRio
                                     listViewIcons.Items.Add(nameImage.Trim(), nameImage.Trim());
                                 }
                             }
-                            else if (hVFinfo != null && nameImage == getCulture.getMessage(408))
+                            else if (iconFile != null && nameImage == getCulture.getMessage(408))
                             {
-                                if (!hVFinfo.Exists)
+                                if (!iconFile.Exists)
                                 {
                                     listViewIcons.Items.Add(nameImage.Trim(), "emptyIcon");
                                 }
@@ -556,7 +556,7 @@ namespace PrivoRio
                                 }
                             }
                             
-                            if (hVFinfo != null) hVFinfo.Refresh();                            
+                            if (iconFile != null) iconFile.Refresh();                            
                         }         
                     }
                     // Marks the tree as rendered, so the next call skips the rebuild until the
@@ -705,8 +705,8 @@ namespace PrivoRio
                                 userPath2 = ObjectdataGridView.Rows[i].Cells["NameObject"].Value.ToString().Trim() + ".png";
                                 nameImage = ObjectdataGridView.Rows[i].Cells["NameObject"].Value.ToString().Trim();
                             }
-                            FileInfo hVFinfo = null;
-                            // A rejected name gets its type's standard picture and leaves hVFinfo
+                            FileInfo iconFile = null;
+                            // A rejected name gets its type's standard picture and leaves iconFile
                             // null, so the existence checks below add nothing more.
                             if (userPath2.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) != -1 || userPath.Length > 100)//нельзя минусовую проверку тоже, так как длинные версии пути не читает
                             {
@@ -735,9 +735,9 @@ namespace PrivoRio
                             }
                             else
                             {
-                                hVFinfo = new FileInfo(userPath);
+                                iconFile = new FileInfo(userPath);
                             }
-                            if (hVFinfo != null && !hVFinfo.Exists)
+                            if (iconFile != null && !iconFile.Exists)
                             {
                                 if (numberType == 0)
                                 {
@@ -761,7 +761,7 @@ namespace PrivoRio
                                 }
 
                             }
-                            else if (hVFinfo != null && hVFinfo.Exists)
+                            else if (iconFile != null && iconFile.Exists)
                             {
                                 // Here the key is the file path itself, not the object name, and
                                 // the item refers to that same path key.
@@ -769,7 +769,7 @@ namespace PrivoRio
                                 listViewIcons.Items.Add(nameImage, userPath);
 
                             }
-                            if (hVFinfo != null) hVFinfo.Refresh();
+                            if (iconFile != null) iconFile.Refresh();
                         }
                     }
                 }
@@ -831,8 +831,8 @@ namespace PrivoRio
                             // is preferred; if there is none, the bundled one in Picture is used.
                             if (nameImage == getCulture.getMessage(408))//наз. иконки
                             {
-                                FileInfo hVFinfoEmptyOperation = new FileInfo(@"TempIcon/standardOperationEmpty.png");
-                                if (hVFinfoEmptyOperation.Exists)
+                                FileInfo emptyOperationIcon = new FileInfo(@"TempIcon/standardOperationEmpty.png");
+                                if (emptyOperationIcon.Exists)
                                 {
                                     userPath = @"TempIcon/standardOperationEmpty.png";
                                 }
@@ -847,11 +847,11 @@ namespace PrivoRio
                                 // TempIcon, the same naming makeListView uses for the object tree.
                                 userPath = @"TempIcon/" + nameImage + "_9.png"; //путь к фаилу с ярлыком по имени объеста (временный файл)
                             }
-                            FileInfo hVFinfo = new FileInfo(userPath);
+                            FileInfo iconFile = new FileInfo(userPath);
 
                             if (nameImage != getCulture.getMessage(408))
                             {
-                                if (!hVFinfo.Exists)
+                                if (!iconFile.Exists)
                                 {
                                     listViewIcons2.Items.Add(nameImage.Trim(), "standardOperation");
                                 }
@@ -866,7 +866,7 @@ namespace PrivoRio
                             }
                             else
                             {
-                                if (!hVFinfo.Exists)
+                                if (!iconFile.Exists)
                                 {
                                     listViewIcons2.Items.Add(nameImage.Trim(), "emptyIcon");
                                 }
@@ -876,7 +876,7 @@ namespace PrivoRio
                                     listViewIcons2.Items.Add(nameImage.Trim(), nameImage.Trim());
                                 }
                             }
-                            hVFinfo.Refresh();
+                            iconFile.Refresh();
                         }
                         // listRowsGray holds the indexes of the visible rows, so only rows that
                         // received an icon are tested for greying; hidden rows would throw the

@@ -101,7 +101,7 @@ public void makeWWWEntry(OleDbConnection connectionDelivery)
 			string jsonObjects = serializerObjects.Serialize(entitiesObjects);
 			
 			//4.1.1. - associated file
-			NameValueCollection pdfData = new NameValueCollection();
+			NameValueCollection formData = new NameValueCollection();
 			
 			//4.1.1.+. - associated file
 			List<List<UploadFile>> pdf = new List<List<UploadFile>>();
@@ -204,14 +204,14 @@ public void makeWWWEntry(OleDbConnection connectionDelivery)
 			//4.3. - associated file
 			using (var client = new WebClient())
 			{
-				pdfData["id"] = codeServer;
-				pdfData["param1"] = jsonLoginExchanges;
-				pdfData["param2"] = jsonObjects;
-				pdfData["type_operation"] = "send";
+				formData["id"] = codeServer;
+				formData["param1"] = jsonLoginExchanges;
+				formData["param2"] = jsonObjects;
+				formData["type_operation"] = "send";
 				bool flag = true;
 				try
 				{
-					result = UploadFile.UploadFiles(myServer + "operation", new List<UploadFile>(), pdfData);
+					result = UploadFile.UploadFiles(myServer + "operation", new List<UploadFile>(), formData);
 				}
 				catch (Exception)
 				{
@@ -234,15 +234,15 @@ public void makeWWWEntry(OleDbConnection connectionDelivery)
 				// The server answers inside an h1 element. Its decoded text is the server id of
 				// the new record, which is passed with the images and saved as IDServer below.
 				var infos = HttpUtility.HtmlDecode(document.DocumentNode.SelectSingleNode("//h1").InnerText);
-				pdfData["id"] = codeServer;
-				pdfData["param1"] = infos;
-				pdfData["param2"] = "";
-				pdfData["type_operation"] = "send_img";
+				formData["id"] = codeServer;
+				formData["param1"] = infos;
+				formData["param2"] = "";
+				formData["type_operation"] = "send_img";
 				try
 				{
 					foreach(var f in pdf)
 					{
-						result = UploadFile.UploadFiles(myServer + "operation", f, pdfData);
+						result = UploadFile.UploadFiles(myServer + "operation", f, formData);
 					}
 				}
 				catch (Exception)
@@ -456,40 +456,40 @@ public void getAMail(OleDbConnection connectionDelivery)
 				listBan = getFromBase.getListString(connectionDelivery, "LoginBanOrFriend", " WHERE Status = 1", "Login", trInsert);
 				listFriend = getFromBase.getListString(connectionDelivery, "LoginBanOrFriend", " WHERE Status = 0", "Login", trInsert);
 				bool onlyFriends = Settings.Default.OnlyFriend;
-				int stP = -1;
+				int newStatus = -1;
 				// Without OnlyFriend, a sender in neither list keeps -1. With OnlyFriend set, any
 				// sender not banned gets 0. A banned sender gets 1 in both modes.
 				if (!onlyFriends)
 				{
 					if (listBan.Contains(loginSender))
 					{
-						stP = 1;
+						newStatus = 1;
 					}
 					else if (listFriend.Contains(loginSender))
 					{
-						stP = 0;
+						newStatus = 0;
 					}
 				}
 				else if (onlyFriends)
 				{
 					if (listBan.Contains(loginSender))
 					{
-						stP = 1;
+						newStatus = 1;
 					}
 					else
 					{
-						stP = 0;
+						newStatus = 0;
 					}
 				}
 				// A receiver sub-login outside usersWWW overrides any ban/friend result with 3,
 				// which sendOrderWWW reports with answer code "7" and then deletes.
 				if (!(usersWWW.Contains(subLoginReceiver)))
 				{
-					stP = 3;
+					newStatus = 3;
 				}
-				if (stP != -1)
+				if (newStatus != -1)
 				{
-					OleDbCommand sqlCommand = new OleDbCommand("UPDATE GetWWW SET [Status] = " + stP + " WHERE ID = " + lastID, connectionDelivery);
+					OleDbCommand sqlCommand = new OleDbCommand("UPDATE GetWWW SET [Status] = " + newStatus + " WHERE ID = " + lastID, connectionDelivery);
 					sqlCommand.Transaction = trInsert;
 					sqlCommand.ExecuteNonQuery();
 				}

@@ -428,10 +428,10 @@ namespace PrivoRio
                 }
                 else if (outputMyDataGridView.CurrentRow.Cells["Format"].Value.ToString() == "Текст")
                 {
-                    int quantityBeatch = outputMyDataGridView.CurrentRow.Cells["ValueObjectOut"].Value.ToString().Length;
+                    int textLength = outputMyDataGridView.CurrentRow.Cells["ValueObjectOut"].Value.ToString().Length;
                     // Over 250 characters only a warning is shown. The cell is neither reverted
                     // nor saved.
-                    if (quantityBeatch > 250)
+                    if (textLength > 250)
                     {
                         MessageBox.Show(getCulture.getMessage(245), getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }

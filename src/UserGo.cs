@@ -641,7 +641,7 @@ namespace PrivoRio
             {
                 List<string> listStandart = new List<string>();
                 List<string> listStandart2 = new List<string>();
-                string aas = "";
+                string typedLogin = "";
 
                 if (dataGridView.CurrentRow != null && dataGridView.CurrentRow.Cells[0].ToString() != "")
                 {
@@ -659,7 +659,7 @@ namespace PrivoRio
 
                     if (dataGridView.CurrentRow.Cells[0].Value != null)
                     {
-                        aas = dataGridView.CurrentRow.Cells[0].Value.ToString();
+                        typedLogin = dataGridView.CurrentRow.Cells[0].Value.ToString();
                     }
 
                     string testAddress = "";
@@ -670,9 +670,9 @@ namespace PrivoRio
                     // Spaces, punctuation, and Ё/ё, which lie outside those Cyrillic ranges, fail.
                     // Example: "Ann 2" fails because of the space.
                     bool test = true;
-                    for (int i = 0; i < aas.Length; i++)
+                    for (int i = 0; i < typedLogin.Length; i++)
                     {
-                        String line = aas.Substring(i, 1);
+                        String line = typedLogin.Substring(i, 1);
                         if (!(r.IsMatch(line)))
                         {
                             test = false;
@@ -692,11 +692,11 @@ namespace PrivoRio
                     }
 
                     // больше 50 символов
-                    if (aas.Length > 50)
+                    if (typedLogin.Length > 50)
                     {
                         if (test == true)
                         {
-                            dataGridView.CurrentRow.Cells[0].Value = aas.Substring(0, 49);
+                            dataGridView.CurrentRow.Cells[0].Value = typedLogin.Substring(0, 49);
                             MessageBox.Show(getCulture.getMessage(430),
                                 getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         } 
@@ -716,11 +716,11 @@ namespace PrivoRio
                     }
                     if (dataGridView.CurrentRow.Cells[0].Value != null)
                     {
-                        aas = dataGridView.CurrentRow.Cells[0].Value.ToString();
+                        typedLogin = dataGridView.CurrentRow.Cells[0].Value.ToString();
                     }
 
                     //Пустой
-                    if (aas == "")
+                    if (typedLogin == "")
                     {
                         if (dataGridView.CurrentRow.Index != dataGridView.Rows.Count - 1)
                         {
@@ -746,10 +746,10 @@ namespace PrivoRio
                     }
                     if (dataGridView.CurrentRow.Cells[0].Value != null)
                     {
-                        aas = dataGridView.CurrentRow.Cells[0].Value.ToString();
+                        typedLogin = dataGridView.CurrentRow.Cells[0].Value.ToString();
                     }
                     // Дубли
-                    if (listStandart2.IndexOf(aas) >= 0)
+                    if (listStandart2.IndexOf(typedLogin) >= 0)
                     {
                         // Reached when another row already holds the same name. listStandart2
                         // leaves out the current row, so the row never matches itself. The
@@ -757,7 +757,7 @@ namespace PrivoRio
                         testAddress = getStandardName(listStandart);
                         dataGridView.CurrentRow.Cells[0].Value = testAddress;
                         toStartRow(testAddress);
-                        MessageBox.Show(getCulture.getMessage(305)+ " \"" + aas + "\" " +
+                        MessageBox.Show(getCulture.getMessage(305)+ " \"" + typedLogin + "\" " +
                             getCulture.getMessage(306) + ": \"" + testAddress + "\". " + getCulture.getMessage(307),
                            getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
@@ -1033,18 +1033,18 @@ namespace PrivoRio
                 //Сразу переместить к текущему имени
                 if (_OldUserName != null && firstGo == true)
                 {
-                    int i65 = 0;
+                    int currentUserRow = 0;
                     for (int i = 0; i < dataGridView.Rows.Count - 1; i++)
                     {
                         if (dataGridView.Rows[i].Cells["loginDataGridViewTextBoxColumn"].Value.ToString() == _OldUserName)
                         {
-                            i65 = i;
+                            currentUserRow = i;
                         }
                     }
                     dataGridView.Select();
                     dataGridView.ClearSelection();
-                    dataGridView.Rows[i65].Selected = true;
-                    dataGridView.CurrentCell = dataGridView.Rows[i65].Cells["loginDataGridViewTextBoxColumn"];
+                    dataGridView.Rows[currentUserRow].Selected = true;
+                    dataGridView.CurrentCell = dataGridView.Rows[currentUserRow].Cells["loginDataGridViewTextBoxColumn"];
 
                     firstGo = false;
                 }
@@ -1137,9 +1137,9 @@ namespace PrivoRio
                 //выбираем bmp, jpg, tif и png
                 if (typeFile == ".bmp" || typeFile == ".tif" || typeFile == ".jpg" || typeFile == ".jpeg" || typeFile == ".png")
                 {
-                    Bitmap ipprom = null;
+                    Bitmap iconBitmap = null;
                     // 256 and 256 are passed as width and height.
-                    ipprom = _mainForm.ResizeBMP(file, 256, 256);
+                    iconBitmap = _mainForm.ResizeBMP(file, 256, 256);
 
                     FileInfo picture = new FileInfo("TempIcon/" + name + "_3.png");
 
@@ -1148,11 +1148,11 @@ namespace PrivoRio
                     // file is left untouched.
                     if (picture.Exists == false)
                     {
-                        ipprom.Save("TempIcon/" + name + "_3.png", System.Drawing.Imaging.ImageFormat.Png);
+                        iconBitmap.Save("TempIcon/" + name + "_3.png", System.Drawing.Imaging.ImageFormat.Png);
                     }
                     else
                     {
-                        ipprom.Save("UsersIcon/" + name + "_3.png", System.Drawing.Imaging.ImageFormat.Png);
+                        iconBitmap.Save("UsersIcon/" + name + "_3.png", System.Drawing.Imaging.ImageFormat.Png);
                         MessageBox.Show(getCulture.getMessage(98),
                               getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Information);                                      
                     }
@@ -1411,8 +1411,8 @@ namespace PrivoRio
                                         // least ten characters. Example:
                                         // "ZipEntry::tempComment.laccdb" gives "laccdb" as its
                                         // last six characters.
-                                        int n1s = ((z.ToString()).Length) - 6;
-                                        string sd1s = (z.ToString()).Substring(n1s, 6);
+                                        int suffixStart = ((z.ToString()).Length) - 6;
+                                        string nameSuffix = (z.ToString()).Substring(suffixStart, 6);
 
                                         // Three entry types are never extracted. The first is
                                         // tempComment.accdb at the archive root, so the current
@@ -1421,7 +1421,7 @@ namespace PrivoRio
                                         // Access lock files. The third is any entry that would
                                         // land outside DataBase. "UserBase/tempComment.accdb" does
                                         // not match the first test.
-                                        if (z.ToString() != "ZipEntry::tempComment.accdb" && sd1s != "laccdb" &&
+                                        if (z.ToString() != "ZipEntry::tempComment.accdb" && nameSuffix != "laccdb" &&
                                             isInsideFolder(str2, z.FileName))
                                         {
                                             // Extracting into "DataBase\" puts root files beside
