@@ -1148,7 +1148,7 @@ namespace PrivoRio
                                 //Смена даты у либо всей таблицы, либо выделенной ячейки, строки 
                                 if (orderData == 1)
                                 {
-                                    mainForm.dateTimePicker.Value = mainForm.dateTimePicker.Value.AddDays((double)minusDay);
+                                    mainForm.dateTimePicker.Value = mainForm.dateTimePicker.Value.AddDays(minusDay);
                                     //Формируем ответ на действие
                                     mainForm.textBoxAl.Text = startAnswer.answer(mainForm, connectionDialog, 1);
                                 }

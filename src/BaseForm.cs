@@ -1690,7 +1690,7 @@ namespace PrivoRio
 
                 // Deleting the first row selects the new first row; deleting any other row selects
                 // the row above it. Example: deleting index 2 selects index 1.
-                int selectRowIndex = Convert.ToInt32(dataGridViewLink.CurrentRow.Index);
+                int selectRowIndex = dataGridViewLink.CurrentRow.Index;
                 if (selectRowIndex == 0)
                 {
                     selectRowIndex = 1;
@@ -2042,7 +2042,7 @@ namespace PrivoRio
                 // Same selection and tree-level rules as on the object tab.
                 deleteRow2 = true;
 
-                int selectRowIndex = Convert.ToInt32(dataGridViewLink2.CurrentRow.Index);
+                int selectRowIndex = dataGridViewLink2.CurrentRow.Index;
                 if (selectRowIndex == 0)
                 {
                     selectRowIndex = 1;

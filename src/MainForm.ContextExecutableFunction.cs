@@ -900,7 +900,7 @@ namespace PrivoRio
                     return;
                 }
                 int distancePlus = splitContainer1.SplitterDistance;
-                int distanceMinus = (int)dataGridViewIcons.Columns["ColumnName"].Width;
+                int distanceMinus = dataGridViewIcons.Columns["ColumnName"].Width;
 
                 //запись размера форм
 
@@ -913,7 +913,7 @@ namespace PrivoRio
                 insertSQL11.ExecuteNonQuery();
 
                 int distancePlus2 = splitContainer2.SplitterDistance;
-                int distanceMinus2 = (int)dataGridViewIcons2.Columns["ColumnName2"].Width;
+                int distanceMinus2 = dataGridViewIcons2.Columns["ColumnName2"].Width;
 
                 //запись размера форм
 

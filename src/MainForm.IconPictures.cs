@@ -559,7 +559,7 @@ namespace PrivoRio
                                 {
                                     if (dataGridViewTree.Columns[i].Visible && dataGridViewTree.Columns[i].HeaderText == k)
                                     {
-                                        findIndex = Convert.ToInt32(dataGridViewTree.Columns[i].Index);
+                                        findIndex = dataGridViewTree.Columns[i].Index;
                                         break;
                                     }
                                 }

@@ -109,7 +109,7 @@ namespace PrivoRio
                                     {
                                         // colIndex stays -1 when no visible tree column has this
                                         // header. Such a row then gets a sum of 0.
-                                        colIndex = Convert.ToInt32(dataGridViewTree2.Columns[j].Index);
+                                        colIndex = dataGridViewTree2.Columns[j].Index;
                                         break;
                                     }
                                 }

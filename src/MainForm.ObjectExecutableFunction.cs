@@ -45,7 +45,7 @@ namespace PrivoRio
 
                 bool orderOver = true;
                 if (distinctAccumulatedIds != null) {
-                    if ((long)distinctAccumulatedIds.Count() <= 1) {
+                    if (distinctAccumulatedIds.Count() <= 1) {
                         orderOver = false;
                     }
                 }

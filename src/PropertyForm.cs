@@ -781,7 +781,7 @@ namespace PrivoRio
         {
             try
             {
-                int rw = Convert.ToInt32(dataGridViewObject.CurrentRow.Index);
+                int rw = dataGridViewObject.CurrentRow.Index;
                 double newValue =
                     (1.0*Convert.ToInt32(dataGridViewObject.CurrentRow.Cells["NumberColumnTree"].Value)); 
                 // Moving up subtracts 1.4 so the row sorts strictly between its upper neighbour
@@ -825,7 +825,7 @@ namespace PrivoRio
         {
             try
             {
-                int rw = Convert.ToInt32(dataGridViewOperation.CurrentRow.Index);
+                int rw = dataGridViewOperation.CurrentRow.Index;
                 double newValue =
                     (1.0 * Convert.ToInt32(dataGridViewOperation.CurrentRow.Cells["NumberColumnTree"].Value));
                 // Same 1.4 step as on the objects tab, so the moved row cannot tie with a
@@ -866,7 +866,7 @@ namespace PrivoRio
             try
             {
                 dataGridViewObject.EndEdit();
-                int rw = Convert.ToInt32(dataGridViewObject.CurrentRow.Index);
+                int rw = dataGridViewObject.CurrentRow.Index;
                 double newValue = 1.0 * Convert.ToInt32(dataGridViewObject.CurrentRow.Cells["NumberColumnTree"].Value);
                 // Same trick downward: adding 1.4 moves the row past its lower neighbour only.
                 // Example: rows 1, 2, 3, 4, move row 2: it becomes 3.4 and sorts as 1, 3, 3.4, 4,
@@ -898,7 +898,7 @@ namespace PrivoRio
         {
             try
             {
-                int rw = Convert.ToInt32(dataGridViewOperation.CurrentRow.Index);
+                int rw = dataGridViewOperation.CurrentRow.Index;
                 double newValue =
                     (1.0 * Convert.ToInt32(dataGridViewOperation.CurrentRow.Cells["NumberColumnTree"].Value));
                 // Same 1.4 step downward. Example: 2 becomes 3.4 and lands between 3 and 4.
