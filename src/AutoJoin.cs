@@ -134,13 +134,13 @@ namespace PrivoRio
                             {
                                 if (objectsReader[textColumns[i]].ToString() != "")
                                 {
-                                    conditions = conditions + " AND [" + textColumns[i] + "] = '" + this.escapeText(objectsReader[textColumns[i]].ToString()) + "'";
+                                    conditions = conditions + " AND Objects.[" + textColumns[i] + "] = '" + this.escapeText(objectsReader[textColumns[i]].ToString()) + "'";
                                 }
                                 else
                                 {
                                     // An empty text value matches both '' and NULL, so rows stored
                                     // either way fall into the same group.
-                                    conditions = conditions + " AND ([" + textColumns[i] + "] = '" + objectsReader[textColumns[i]].ToString() + "' OR " + textColumns[i] + " IS Null)";
+                                    conditions = conditions + " AND (Objects.[" + textColumns[i] + "] = '" + objectsReader[textColumns[i]].ToString() + "' OR Objects.[" + textColumns[i] + "] IS Null)";
                                 }
                                 textColumnNames = textColumnNames + "[" + textColumns[i] + "], ";
                                 textValues = textValues + "'" + this.escapeText(objectsReader[textColumns[i]].ToString()) + "', ";
@@ -149,11 +149,11 @@ namespace PrivoRio
                             {
                                 if (objectsReader[textColumns[i]].ToString() != "")
                                 {
-                                    conditions = conditions + " AND [" + textColumns[i] + "] = '" + this.escapeText(objectsReader[textColumns[i]].ToString()) + "'";
+                                    conditions = conditions + " AND Objects.[" + textColumns[i] + "] = '" + this.escapeText(objectsReader[textColumns[i]].ToString()) + "'";
                                 }
                                 else
                                 {
-                                    conditions = conditions + " AND ([" + textColumns[i] + "] = '" + objectsReader[textColumns[i]].ToString() + "' OR " + textColumns[i] + " IS Null)";
+                                    conditions = conditions + " AND (Objects.[" + textColumns[i] + "] = '" + objectsReader[textColumns[i]].ToString() + "' OR Objects.[" + textColumns[i] + "] IS Null)";
                                 }
                                 textColumnNames = textColumnNames + "[" + textColumns[i] + "], ";
                                 textValues = textValues + "'" + this.escapeText(objectsReader[textColumns[i]].ToString()) + "', ";

@@ -158,9 +158,6 @@ namespace PrivoRio.Tests
             string login = ProgramDriver.NewLogin("Join");
             string userBase = "UserBase\\" + login;
             ProgramDriver.Execute(userBase, "UPDATE Parameter SET ValueParameter = '1' WHERE NameParameter = 'AutomaticJoint'");
-            // things of Name and Weight only: the join names the text fields unqualified, and a Comment, which
-            // Operations has as well, is ambiguous there, so no join is made with it
-            ProgramDriver.Execute(userBase, "DELETE FROM Columns WHERE ObjectOrOperation = 0 AND NameColumnBase = 'Comment'");
             ProgramDriver.Execute(userBase, "INSERT INTO Operations (TypeOperation, TimeRegistration, TimeExecution, Probability, FactPlan, Comment) values(1, ?, ?, 100, 0, 'receipt')", DateTime.Now.AddDays(-1), DateTime.Now.AddDays(-1));
             for (int i = 0; i < 2; i++)
                 ProgramDriver.Execute(userBase, "INSERT INTO Objects (TypeObject, Plus, FactPlan, NameObject, Weight) values(0, 1, 0, 'Bolt', NULL)");
