@@ -1122,12 +1122,8 @@ namespace PrivoRio
                         //Из имени достаем номер  и проверяем
                         int myDay = 0;
                         //Из списка достаем только число, остальное не важно, т.е. если написано 5 день
-                        myDay = Convert.ToInt32(myWords[0] == correctDay ? myWords[1] : myWords[0]);
                         // The number may come before or after the day word.
-                        if (myWords[0] == correctDay)
-                        {
-                            myDay = Convert.ToInt32(myWords[1]);
-                        }
+                        myDay = Convert.ToInt32(myWords[0] == correctDay ? myWords[1] : myWords[0]);
                         int oldDay = Convert.ToInt32(mainForm.dateTimePicker.Value.Day);
                         int y1 = Convert.ToInt32(mainForm.dateTimePicker.Value.Year);
                         int findDays = DateTime.DaysInMonth(y1, mainForm.dateTimePicker.Value.Month);
@@ -1413,7 +1409,6 @@ namespace PrivoRio
                                     // The day is checked against the month named in the phrase.
                                     if (newDay <= findDays && newDay > 0)
                                     {
-                                        int minusDay = newDay - oldDay;
                                         int newMonthInt = 0;
                                         //Вычисляем сдвигание на месяц
                                         foreach (KeyValuePair<int, string> pair in monthNRus)
