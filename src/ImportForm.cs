@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Data.OleDb;
 using System.Data;
-using System.Diagnostics;
 using System.Threading;
 
 namespace PrivoRio

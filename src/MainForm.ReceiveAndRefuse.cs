@@ -63,7 +63,6 @@ namespace PrivoRio {
                         Cursor = Cursors.Default;
                     }
                 }
-                myStream.Close();
                 eventOperation = false;
 
                 // CreateObjectsFunction is raised only for the duration of panelButtons.
