@@ -1909,18 +1909,15 @@ namespace PrivoRio
 
         /// <summary>
         /// Under Mono: deletes the current login of grid (not its empty last row) and marks its list as
-        /// changed, as UserDeletingRow and UserDeletedRow do. Mono's grid would keep the deleted row as its
-        /// current row, so no row is current while it goes, and then the next one is.
+        /// changed, as UserDeletingRow and UserDeletedRow do.
         /// </summary>
         void deleteLogin(DataGridView grid)
         {
-            int index = grid.CurrentRow.Index;
-            if (index == grid.Rows.Count - 1) return;
-            if (grid == dataGridViewFriend) dataGridViewFriend_UserDeletingRow(grid, null);
-            else dataGridViewBan_UserDeletedRow(grid, null);
-            grid.CurrentCell = null;
-            ((DataTable)grid.DataSource).DefaultView.Delete(index);
-            grid.CurrentCell = grid.Rows[index].Cells["Login"];
+            grid.DeleteCurrentRow("Login", () =>
+            {
+                if (grid == dataGridViewFriend) dataGridViewFriend_UserDeletingRow(grid, null);
+                else dataGridViewBan_UserDeletedRow(grid, null);
+            });
         }
 
         private void добавитьToolStripMenuItem_Click(object sender, EventArgs e)

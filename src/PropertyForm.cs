@@ -310,21 +310,6 @@ namespace PrivoRio
             table.Rows.Add(row);
         }
 
-        /// <summary>
-        /// Under Mono: deletes the current row of grid (not its empty last row) from table, after deleting has
-        /// done what UserDeletingRow does. Mono's grid would keep the deleted row as its current row, so no
-        /// row is current while it goes, and then the next one is.
-        /// </summary>
-        void deleteCurrentRow(DataGridView grid, DataTable table, DataGridViewRowCancelEventHandler deleting)
-        {
-            int index = grid.CurrentRow.Index;
-            if (index == grid.Rows.Count - 1) return;
-            deleting(grid, new DataGridViewRowCancelEventArgs(grid.CurrentRow));
-            grid.CurrentCell = null;
-            table.DefaultView.Delete(index);
-            grid.CurrentCell = grid.Rows[index].Cells["NameColumn"];
-        }
-
         private DataGridViewColumn GetFormat_DataGridViewColumn() //ComboBox для столбца Format
         {
             var comboBoxColumn = new DataGridViewComboBoxColumn();
@@ -2048,7 +2033,7 @@ namespace PrivoRio
                 // Under Mono the form deletes the current row itself, as the grid would with
                 // UserDeletingRow; the empty last row and the rows the menu may not delete stay.
                 if (e.KeyCode == Keys.Delete && !dataGridViewObject.AllowUserToAddRows && deleteToolStripMenuItem.Enabled)
-                    deleteCurrentRow(dataGridViewObject, _objectsTable, objectDataGridView_UserDeletingRow);
+                    dataGridViewObject.DeleteCurrentRow("NameColumn", () => objectDataGridView_UserDeletingRow(dataGridViewObject, new DataGridViewRowCancelEventArgs(dataGridViewObject.CurrentRow)));
                 // F11 on the placeholder starts a number row and types a default name into it.
                 if (e.KeyCode == Keys.F11 && dataGridViewObject.CurrentRow.Index == dataGridViewObject.Rows.Count-1)
                 {
@@ -2099,7 +2084,7 @@ namespace PrivoRio
                 }
 
                 if (e.KeyCode == Keys.Delete && !dataGridViewOperation.AllowUserToAddRows && deleteToolStripMenuItem.Enabled)
-                    deleteCurrentRow(dataGridViewOperation, _operationsTable, operationDataGridView_UserDeletingRow);
+                    dataGridViewOperation.DeleteCurrentRow("NameColumn", () => operationDataGridView_UserDeletingRow(dataGridViewOperation, new DataGridViewRowCancelEventArgs(dataGridViewOperation.CurrentRow)));
 
                 if (e.KeyCode == Keys.F6)
                 {
