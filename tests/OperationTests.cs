@@ -132,15 +132,7 @@ namespace PrivoRio.Tests
                     Value(form, 2, "NameObject", "Piece");
                     Value(form, 3, "NameObject", "Piece");
                     // the first part's weight typed into its record
-                    form.Show();
-                    ProgramDriver.Field<ToolStripButton>(form, "outputMyToolStripButtonToBegin").PerformClick();
-                    DataGridView grid = ProgramDriver.Field<DataGridView>(form, "outputMyDataGridView");
-                    foreach (DataGridViewRow row in grid.Rows)
-                    {
-                        if (Equals(row.Cells["TrueName"].Value, "Weight")) grid.CurrentCell = row.Cells["ValueObjectOut"];
-                    }
-                    grid.CurrentCell.Value = "4";
-                    ProgramDriver.Call(form, "outputMyDataGridView_CellEndEdit", grid, new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, grid.CurrentCell.RowIndex));
+                    EditWeight(form, "outputMyToolStripButtonToBegin", "4");
                 });
 
                 Assert.Equal(new[] { 4.0, 3, 3 }, Table(connection, "SELECT Weight FROM Objects WHERE Minus IS NULL AND OldID = ? ORDER BY Weight DESC", rope).Rows.Cast<DataRow>().Select(row => Convert.ToDouble(row[0])));
@@ -161,15 +153,7 @@ namespace PrivoRio.Tests
                     Value(form, 1, "Weight", "6");
                     Value(form, 2, "NameObject", "Piece");
                     Value(form, 2, "Weight", "4");
-                    form.Show();
-                    ProgramDriver.Field<ToolStripButton>(form, "outputMyToolStripButtonToEnd").PerformClick();
-                    DataGridView grid = ProgramDriver.Field<DataGridView>(form, "outputMyDataGridView");
-                    foreach (DataGridViewRow row in grid.Rows)
-                    {
-                        if (Equals(row.Cells["TrueName"].Value, "Weight")) grid.CurrentCell = row.Cells["ValueObjectOut"];
-                    }
-                    grid.CurrentCell.Value = "";
-                    ProgramDriver.Call(form, "outputMyDataGridView_CellEndEdit", grid, new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, grid.CurrentCell.RowIndex));
+                    EditWeight(form, "outputMyToolStripButtonToEnd", "");
                     Assert.True(form.goOnOk);
                 });
 
@@ -403,6 +387,20 @@ namespace PrivoRio.Tests
         {
             OleDbConnection connection = ProgramDriver.Field<OleDbConnection>(form, "_connection");
             Assert.Equal(1, Command(connection, "UPDATE tempOutObject SET ValueObjectOut = ? WHERE NumberObjectOut = ? AND TrueName = ?", value, number, column).ExecuteNonQuery());
+        }
+
+        // The shown dialog goes to a record by its navigator button, and the record's weight is edited there.
+        private static void EditWeight(OperationForm form, string button, string value)
+        {
+            form.Show();
+            ProgramDriver.Field<ToolStripButton>(form, button).PerformClick();
+            DataGridView grid = ProgramDriver.Field<DataGridView>(form, "outputMyDataGridView");
+            foreach (DataGridViewRow row in grid.Rows)
+            {
+                if (Equals(row.Cells["TrueName"].Value, "Weight")) grid.CurrentCell = row.Cells["ValueObjectOut"];
+            }
+            grid.CurrentCell.Value = value;
+            ProgramDriver.Call(form, "outputMyDataGridView_CellEndEdit", grid, new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, grid.CurrentCell.RowIndex));
         }
 
         // Keys typed into the shown dialog and ended with Return: they edit the current cell of the grid that has them.
