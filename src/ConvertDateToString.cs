@@ -77,9 +77,9 @@ namespace PrivoRio
                 int tempCurrentMonth = System.DateTime.DaysInMonth(dx.Year, dx.Month);
                 if (accurate == "0")
                 {
-                    // The month comes from dx itself, not December, and has no leading zero: dx
-                    // 2024-02-10 with timeType 2 gives "2-29-2024 23:59:59".
-                    tmp = dx.Month.ToString() + "-" + tempCurrentMonth + "-" + dx.ToString("yyyy") + hr + min + sec;
+                    // The last day of the year: dx 2024-02-10 with timeType 2 gives
+                    // "12-31-2024 23:59:59".
+                    tmp = "12-31-" + dx.ToString("yyyy") + hr + min + sec;
                 }
                 else if (accurate == "1")
                 {
