@@ -145,10 +145,8 @@ namespace PrivoRio
                     string timeIs = timeUnit[i];
 
                     int timeNow2 = 1;
-                    // The elapsed span is measured from the stored last-run moment, so a run an
-                    // hour after a failed one sees only that hour; the "день" and "час" units use
-                    // this span while "год" and "месяц" compare calendar fields.
-                    TimeSpan difference = timeNow - lastTime; //разница между началом запуска действия
+                    // Periods are counted from the stored last-run moment by calendar fields in
+                    // every unit, so runs that come more often than the unit lose no period.
 
                     DateTime startMoment = DateTime.Parse(startMomentString[i]); //читаем сроки действия цикла
                     DateTime finalMoment = DateTime.Parse(finalMomentString[i]);
@@ -195,13 +193,14 @@ namespace PrivoRio
                         }
                         else if (timeIs == "день" || timeIs == "Day")
                         {
-                            // Whole days only; 1.9 days gives 1, and the partial day is lost
-                            // because the last-run moment is advanced to now.
-                            timeNow2 = Convert.ToInt32(Math.Floor(difference.TotalDays));//округление в меньшую сторону
+                            // Calendar days, as years and months count: a run at 23:00 followed
+                            // by one at 01:00 the next day counts as one day, and runs within
+                            // one day count none however often they come.
+                            timeNow2 = Convert.ToInt32(Math.Floor((timeNow.Date - lastTime.Date).TotalDays));//округление в меньшую сторону
                         }
                         else if (timeIs == "час" || timeIs == "Hour")
                         {
-                            timeNow2 = Convert.ToInt32(Math.Floor(difference.TotalHours));//округление в меньшую сторону
+                            timeNow2 = Convert.ToInt32(Math.Floor((timeNow.Date.AddHours(timeNow.Hour) - lastTime.Date.AddHours(lastTime.Hour)).TotalHours));//округление в меньшую сторону
                         }
                     }
                     if (timeNow2 < 1)  //если новых операций нет - проверку на количество реализации для одной АВТООПЕРАЦИИ
