@@ -249,7 +249,7 @@ namespace PrivoRio
 
         /// <summary>
         /// Same merge as autoAddRow, for objects listed in tempOutObject, run inside the caller's
-        /// transaction; errors are swallowed without rollback, which is left to the caller.
+        /// transaction; errors are passed on to the caller, which rolls the transaction back.
         /// </summary>
         public void avtoAddRowContragent(OleDbConnection connection, OperationForm operationForm, OleDbConnection connectionContragent, OleDbTransaction transactionContragent)
         {
@@ -423,6 +423,7 @@ namespace PrivoRio
             }
             catch (Exception)
             {
+                throw;
             }
         }
     }
