@@ -1001,8 +1001,14 @@ namespace PrivoRio
                         // The local copy has the same name as the source table. An existing table
                         // of that name is dropped first, because CREATE TABLE fails on a name that
                         // already exists. The lookup uses case-sensitive string equality against
-                        // TABLE_NAME.
+                        // TABLE_NAME. The program's own tables, those of the base every login is
+                        // made from, are never dropped: CREATE TABLE then fails and the save is
+                        // rolled back.
                         DataTable tables = _connection.GetSchema("tables");
+                        OleDbConnection emptyBase = new OleDbConnection("Provider=Microsoft.ACE.OLEDB.12.0;Data Source=|DataDirectory|\\DataBase\\EmptyBase.accdb");
+                        emptyBase.Open();
+                        DataTable ownTables = emptyBase.GetSchema("tables");
+                        emptyBase.Close();
 
                         foreach (DataRow tbl in tables.Rows)
                         {
@@ -1010,6 +1016,13 @@ namespace PrivoRio
                             {
                                 indicator1 = true;
                                 break;
+                            }
+                        }
+                        foreach (DataRow tbl in ownTables.Rows)
+                        {
+                            if (tbl["TABLE_NAME"].ToString() == nameMyTable)
+                            {
+                                indicator1 = false;
                             }
                         }
 
