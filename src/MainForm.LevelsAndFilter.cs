@@ -831,9 +831,8 @@ namespace PrivoRio
         }
 
         /// <summary>
-        /// Applies the column/value pairs from the filter form by hiding rows. Each pass over a
-        /// pair rewrites every row's visibility, so the row states after the loop come from the
-        /// last pair only.
+        /// Applies the column/value pairs from the filter form by hiding rows. A row stays shown
+        /// only when it matches every pair, as the filter's query joins them with AND.
         /// </summary>
         private void filterVisible(DataGridView mydataGridView)
         {
@@ -853,7 +852,7 @@ namespace PrivoRio
                         int first = 0;
                         for (; Type.GetType("Mono.Runtime") != null && first < mydataGridView.Rows.Count; first++)
                         {
-                            if (mydataGridView.Rows[first].Cells[nameColumnFilter[i]].Value.ToString() == valueColumnFilter[i])
+                            if (mydataGridView.Rows[first].Cells[nameColumnFilter[i]].Value.ToString() == valueColumnFilter[i] && (i == 0 || mydataGridView.Rows[first].Visible))
                             {
                                 mydataGridView.BindingContext[mydataGridView.DataSource, mydataGridView.DataMember].Position = first;
                                 break;
@@ -867,7 +866,7 @@ namespace PrivoRio
 
                             // Throws if a cell value is null; the catch reports it.
                             // nameColumnFilter and valueColumnFilter must have matching counts.
-                            if (mydataGridView.Rows[j].Cells[nameColumnFilter[i]].Value.ToString() == valueColumnFilter[i])
+                            if (mydataGridView.Rows[j].Cells[nameColumnFilter[i]].Value.ToString() == valueColumnFilter[i] && (i == 0 || mydataGridView.Rows[j].Visible))
                             {
                                 mydataGridView.Rows[j].Visible = true;
                             }
