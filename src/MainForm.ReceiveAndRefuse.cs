@@ -150,6 +150,7 @@ namespace PrivoRio {
                     }
                 } catch (Exception) { }
                 Cursor = Cursors.Default;
+                throw;
             }
         }
 
@@ -397,8 +398,8 @@ namespace PrivoRio {
                         cw.ExecuteNonQuery();
                     }
 
-                    // Status 3 together with the refuse code is written for every server id,
-                    // whether or not the operation step above succeeded.
+                    // Status 3 together with the refuse code is written only when the operation
+                    // step above succeeded; a failed one leaves its status as it was.
                     string sentDelivery = "UPDATE SendWWW SET Status = 3, Code = " + codeRefuse + 
                         " WHERE IDServer = " + idServerRefuse[i];
                     OleDbCommand cwSent = new OleDbCommand(sentDelivery, connectionDelivery);
