@@ -282,7 +282,7 @@ namespace PrivoRio
                 else if (defaultFrom == "2")
                 {
                     string s1 = dateTimePicker.Value.ToString("dd-MM-yyyy");
-                    DateTime date1 = DateTime.Parse(s1);
+                    DateTime date1 = DateTime.ParseExact(s1, "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
                     // Scans the seven days from the picker date onward, including that day; if it
                     // is a Sunday itself, To is that same date.
@@ -754,7 +754,9 @@ namespace PrivoRio
 
                 if (ObjectdataGridView.CurrentRow != null)
                 {
-                    indx2 = Convert.ToInt32(ObjectdataGridView.CurrentRow.Cells["Minus"].Value.ToString());
+                    // An empty Minus, an object not removed, leaves indx2 at 0.
+                    if (ObjectdataGridView.CurrentRow.Cells["Minus"].Value.ToString() != "")
+                        indx2 = Convert.ToInt32(ObjectdataGridView.CurrentRow.Cells["Minus"].Value.ToString());
 
                     int indxNew = Convert.ToInt32(ObjectdataGridView.CurrentRow.Cells["ID"].Value.ToString());
 
