@@ -352,7 +352,7 @@ namespace PrivoRio
                     if (readerSelect["NameParameter"].ToString() == "YesNoCoefficient") YesNoCoefficient = Convert.ToInt32(readerSelect["ValueParameter"]);//Да-нет коэфф
                     // Coefficient is read as a double; the other numeric parameters are read as
                     // integers.
-                    if (readerSelect["NameParameter"].ToString() == "Coefficient") Coefficient = Convert.ToDouble(readerSelect["ValueParameter"]);//коэффициент
+                    if (readerSelect["NameParameter"].ToString() == "Coefficient") Coefficient = Convert.ToDouble(readerSelect["ValueParameter"], System.Globalization.CultureInfo.InvariantCulture);//коэффициент
                     if (readerSelect["NameParameter"].ToString() == "YesNoBase") rateFromBase = Convert.ToInt32(readerSelect["ValueParameter"]);//Да-нет база
                     if (readerSelect["NameParameter"].ToString() == "BaseString") BaseString = readerSelect["ValueParameter"].ToString(); //строка базы
                     if (readerSelect["NameParameter"].ToString() == "TableBase") TableBase = readerSelect["ValueParameter"].ToString(); //таблица базы
@@ -635,12 +635,10 @@ namespace PrivoRio
             {
                 //очищаем иконки перед формированием
                 this.Cursor = Cursors.WaitCursor;
-                imageListUser3.Images.Clear();
-                // imageListUser3 is cleared before this check, so when no rebuild happens the
-                // existing items can lose their pictures.
                 if (forOperation || (splitContainer1.Visible && MainFormtabControl.SelectedTab == tabObject && dataObjectChanged || !stopSort))
                 {
                     listViewIcons.Items.Clear();
+                    imageListUser3.Images.Clear();
                     List<int> listNumberRows = new List<int>();
                     imageListUser3.ColorDepth = ColorDepth.Depth32Bit;
                     //пополняем иконкии  нулевыми знанениями                   
