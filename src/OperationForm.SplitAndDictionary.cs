@@ -43,8 +43,8 @@ namespace PrivoRio
                     sqlExpressionPast = "SELECT * FROM tempOutObject WHERE NumberObjectOut < " + getRowsCount.outNumberRow + " AND NameObjectOut LIKE ?";
 
                     // The right-hand query is built only when the edited attribute also appears in
-                    // the input grid; otherwise sqlExpressionPastRight stays empty and the later
-                    // command built from it throws, which lands in the catch below.
+                    // the input grid; otherwise there is no total to share and nothing is
+                    // redistributed.
                     for (int i = 0; i < inputMyDataGridView.Rows.Count; i++)
                     {
                         if (inputMyDataGridView.Rows[i].Cells["NameObjectIn"].Value.ToString() == nameObject)
@@ -54,6 +54,10 @@ namespace PrivoRio
                             // rest.
                             sqlExpressionPastRight = "SELECT * FROM tempOutObject WHERE NumberObjectOut NOT LIKE '" + getRowsCount.outCountRows + "' AND NumberObjectOut > " + getRowsCount.outNumberRow + " AND NameObjectOut LIKE ?";
                         }
+                    }
+                    if (sqlExpressionPastRight == "")
+                    {
+                        return;
                     }
 
                     OleDbCommand commandPast = new OleDbCommand(sqlExpressionPast, _connection);
