@@ -908,7 +908,7 @@ namespace PrivoRio
                     }
                     else if (reader["NameParameter"].ToString() == "Coefficient")
                     {
-                        coefficient = Convert.ToDouble(reader["ValueParameter"]);
+                        coefficient = Convert.ToDouble(reader["ValueParameter"], System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (reader["NameParameter"].ToString() == "TableBase")
                     {
@@ -2106,7 +2106,7 @@ namespace PrivoRio
                 {
                     // Formatting to a date-only string and parsing it back drops the time of day.
                     string s_timeD = date.ToString("dd-MM-yyyy");
-                    DateTime timeD = DateTime.Parse(s_timeD);
+                    DateTime timeD = DateTime.ParseExact(s_timeD, "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     // This walks back at most six days to the Monday on or before the reference
                     // date. From a Thursday, j = -3 reaches it; on a Monday, j = 0.
                     for (int j = 0; j > -7; j--)
@@ -2143,7 +2143,7 @@ namespace PrivoRio
                 else if (this.comboBoxDefaultFuture.SelectedIndex == 2)
                 {
                     string s_timeD = date.ToString("dd-MM-yyyy");
-                    DateTime timeD = DateTime.Parse(s_timeD);
+                    DateTime timeD = DateTime.ParseExact(s_timeD, "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     // This walks forward at most six days to the Sunday on or after the reference
                     // date. From a Thursday, j = 3 reaches it.
                     for (int j = 0; j < 7; j++)
