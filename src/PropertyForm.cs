@@ -388,9 +388,9 @@ namespace PrivoRio
             }
             catch (Exception ex)
             {
-                // Errors are shown here and not rethrown, so okChanges goes on to Commit after a
-                // failed insert.
+                // The error is shown and passed on, so okChanges rolls back after a failed insert.
                 MessageBox.Show(ex.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                throw;
             }
         }
 
@@ -439,6 +439,7 @@ namespace PrivoRio
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                throw;
             }
         }
 
@@ -2231,6 +2232,8 @@ namespace PrivoRio
                 {
                     startTesting(null, 0);
                     testingValue(null, 0);
+                    // The checks may have replaced the typed name in the box.
+                    newTextBoxID = textBoxID.Text;
 
                     // The rename is applied and committed here, when the box loses focus,
                     // independent of Ok or Cancel.
@@ -2358,6 +2361,8 @@ namespace PrivoRio
                 {
                     startTesting(null, 1);
                     testingValue(null, 1);
+                    // The checks may have replaced the typed name in the box.
+                    newTextBoxID = textBoxID2.Text;
 
                     OleDbTransaction transaction = _connection.BeginTransaction();
                     try
