@@ -521,7 +521,7 @@ namespace PrivoRio
                     // Reparsing the date alone drops the time of day, so the week start is
                     // midnight.
                     string str = pickerDate.ToString("dd-MM-yyyy");
-                    DateTime tempDate11 = DateTime.Parse(str);
+                    DateTime tempDate11 = DateTime.ParseExact(str, "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
                     // Exactly one of the seven days 0 to -6 is a Monday. If the picker date is a
                     // Monday, it is the start.
@@ -560,7 +560,7 @@ namespace PrivoRio
                 else if (defaultFuture == "2")
                 {
                     string str = pickerDate.ToString("dd-MM-yyyy");
-                    DateTime tempDate11 = DateTime.Parse(str);
+                    DateTime tempDate11 = DateTime.ParseExact(str, "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
                     // Exactly one of the days 0 to 6 is a Sunday. If the picker date is a Sunday,
                     // it is the end.
@@ -2277,7 +2277,7 @@ namespace PrivoRio
                                     currentRateFromBase, pastKoefCurrencyRate, futureKoefCurrencyRate, nameColumnObject2, tempTaimerBox,
                                     newRow, message408);
                         }
-                        if (mainForm.nowTimeParameterPlan == 1 || mainForm.pastMinusTurnoverParameterPlan == 1 || mainForm.futureMinusTurnoverParameter == 1)
+                        if (mainForm.nowTimeParameterPlan == 1 || mainForm.pastMinusTurnoverParameterPlan == 1 || mainForm.futureMinusTurnoverParameterPlan == 1)
                         {
                             makeReportSaldo(nowString, "Report5Plan", tempNow, 1, true, connection, mainForm,
                                     currentRateFromBase, pastKoefCurrencyRate, futureKoefCurrencyRate, nameColumnObject2, tempTaimerBox,
@@ -2656,7 +2656,7 @@ namespace PrivoRio
                         IDlist.Add(tab1.Rows[j].Field<int>("ID"));
                         TypeOperationlist.Add(OperationType);
                         TimeExecutionlist.Add(tab1.Rows[j].Field<DateTime>("TimeExecution").ToString());
-                        if (tab1.Rows[j].Field<int>("Probability").ToString() == "")
+                        if (tab1.Rows[j].Field<int?>("Probability") == null)
                         {
                             Probabilitylist.Add(100);
                         }
@@ -3363,6 +3363,7 @@ namespace PrivoRio
                                         {
                                             RateDifference += getCourse(connection, mainForm, tempObject1, tempMeasuringParameterPlus, numSaldoColumn,
                                                     false, dateExecutionPlus, dateExecutionMinus, dateRegistrationMinus);
+                                            TurnoverList.Add(curSumPlus);
                                         }
                                         else
                                         {
@@ -4290,6 +4291,12 @@ namespace PrivoRio
                     }
                     else
                     {
+                        // A start balance ends at the disposal date when the disposal was
+                        // executed and registered before the picker date, as below.
+                        if (numSaldoColumn == 0)
+                        {
+                            dateMax = dateMinus < mainForm.dateTimePicker.Value && dateMinusReg <= mainForm.dateTimePicker.Value ? dateMinus : mainForm.dateTimePicker.Value;
+                        }
                         // This repeats the eligibility test at line 4035, so dateMax is set only
                         // for objects that qualified there. Any other object keeps
                         // DateTime.MinValue as dateMax.
