@@ -213,6 +213,8 @@ namespace PrivoRio
                             getCulture.getMessage(292), getCulture.getMessage(1), 
                             MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                         {
+                            // The row takes back the name that the Login table still holds.
+                            dataGridView.CurrentRow.Cells[0].Value = value0;
                             toStartRow(value0);
                         }
                         else
@@ -516,6 +518,9 @@ namespace PrivoRio
                 connectionLogin.Close();
                 connectionDelivery.Close();
                 
+                // exit is cleared before the form closes, whichever key or button logged in, so
+                // FormClosed does not end the process.
+                exit = false;
                 this.Close();
             }
             catch (Exception ex)
@@ -596,7 +601,10 @@ namespace PrivoRio
 
         private void Delete_Click(object sender, EventArgs e)
         {
-            DeleteChanges();
+            // The current row is deleted as by the menu's Delete, through the confirmation that
+            // takes its name into value0.
+            dataGridView.Select();
+            delete3ToolStripMenuItem_Click(sender, e);
         }
         
         private void textBoxTextChanged(object sender, EventArgs e)
