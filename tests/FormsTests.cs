@@ -36,32 +36,71 @@ namespace PrivoRio.Tests
         {
             string login = NewLogin("Settings");
             string[] lists = null, reopened = null;
+            double coefficient = 0;
+            decimal shownCoefficient = 0;
+            DateTime[] week = null;
             Execute("Delivery", "DELETE FROM LoginBanOrFriend");
             OnUiThread(() =>
             {
                 MainForm form = Start(login);
+                form.dateTimePicker.Value = new DateTime(2025, 2, 14, 12, 0, 0);
                 using (Answer(f =>
                 {
                     if (!(f is ParametersForm)) return false;
-                    // each list shows its names only: the things to join, the friends' and the banned logins
-                    Field<TabControl>(f, "tabControlParameter").SelectedTab = Field<TabPage>(f, "tabPageWWW");
-                    Application.DoEvents();
-                    lists = new[] { "dataGridViewOnlyObjects", "dataGridViewFriend", "dataGridViewBan" }.SelectMany(grid => Headers(Field<DataGridView>(f, grid))).ToArray();
-                    Field<TextBox>(f, "textBoxCarantine").Text = "11";
-                    TypeIntoLastRow(Field<DataGridView>(f, "dataGridViewFriend"), "Login", "Bob");
-                    TypeIntoLastRow(Field<DataGridView>(f, "dataGridViewBan"), "Login", "Eve");
-                    Field<Button>(f, "Ok").PerformClick();
+                    // worked after its answer, so that a message box it shows is answered too
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        // the periods from the week's start to its end, chosen under a month-first culture
+                        System.Globalization.CultureInfo before = System.Threading.Thread.CurrentThread.CurrentCulture;
+                        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                        // each choice as its TextChanged handler takes it (setting the index does not raise it under Mono)
+                        foreach (string list in new[] { "comboBoxDefaultPast", "comboBoxDefaultFuture" })
+                        {
+                            Field<ComboBox>(f, list).SelectedIndex = 2;
+                            Call(f, list + "_TextChanged", null, EventArgs.Empty);
+                        }
+                        System.Threading.Thread.CurrentThread.CurrentCulture = before;
+                        week = new[] { Field<DateTimePicker>(f, "dateTimePickerPast").Value.Date, Field<DateTimePicker>(f, "dateTimePickerFuture").Value.Date };
+                        // each list shows its names only: the things to join, the friends' and the banned logins
+                        Field<TabControl>(f, "tabControlParameter").SelectedTab = Field<TabPage>(f, "tabPageWWW");
+                        Application.DoEvents();
+                        lists = new[] { "dataGridViewOnlyObjects", "dataGridViewFriend", "dataGridViewBan" }.SelectMany(grid => Headers(Field<DataGridView>(f, grid))).ToArray();
+                        Field<TextBox>(f, "textBoxCarantine").Text = "11";
+                        TypeIntoLastRow(Field<DataGridView>(f, "dataGridViewFriend"), "Login", "Bob");
+                        TypeIntoLastRow(Field<DataGridView>(f, "dataGridViewBan"), "Login", "Eve");
+                        Field<NumericUpDown>(f, "numericUpDownCoefficient").Value = 1.5m;
+                        Field<Button>(f, "Ok").PerformClick();
+                    }));
                     return true;
                 }))
                 {
                     form.ParametresSystemToolStripMenuItem.PerformClick();
                 }
-                // the lists come back with the typed logins and no empty ones
-                reopened = ReopenedLogins(form);
+                // the coefficient, saved as 1.5, is read back where the decimal separator is a comma:
+                // by the main window as it changes tabs, and by the settings reopened
+                System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
+                try
+                {
+                    form.MainFormtabControl.SelectedTab = form.tabOperation;
+                    coefficient = form.Coefficient;
+                    using (Answer(f => { if (f is ParametersForm) shownCoefficient = Field<NumericUpDown>(f, "numericUpDownCoefficient").Value; return false; }))
+                    {
+                        // the lists come back with the typed logins and no empty ones
+                        reopened = ReopenedLogins(form);
+                    }
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                }
                 form.Dispose();
             });
             Assert.Empty(Messages);
+            Assert.Equal(1.5, coefficient);
+            Assert.Equal(1.5m, shownCoefficient);
             Assert.Equal(new[] { "Name", "Login", "Login" }, lists);
+            Assert.Equal(new[] { new DateTime(2025, 2, 10), new DateTime(2025, 2, 16) }, week);
             Assert.Equal(2, new SelectFromBase().getCountRows(Open("Delivery"), "LoginBanOrFriend", ""));
             Assert.Equal(new[] { "Bob", "Eve" }, new SelectFromBase().getListString(Open("Delivery"), "LoginBanOrFriend", " ORDER BY Status DESC", "Login"));
             Assert.Equal(new[] { "Bob", "", "Eve", "" }, reopened);
@@ -326,6 +365,39 @@ namespace PrivoRio.Tests
         }
 
         [Fact]
+        public void ConnectDatabasesNeverReplacesTheBasesOwnTableByALinkedTableOfTheSameName()
+        {
+            string login = NewLogin("Links");
+            string source = Path.GetFullPath("DataBase/UserBase/" + NewLogin("Source") + ".accdb");
+            Func<List<string>> things = () => new SelectFromBase().getListString(Open("UserBase\\" + login), "Columns", " WHERE ObjectOrOperation = 0", "NameColumnBase");
+            List<string> before = things();
+            OnUiThread(() =>
+            {
+                MainForm form = Start(login);
+                using (Answer(f =>
+                {
+                    if (!(f is BaseForm)) return false;
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        // another login's Columns table, its NameColumn shown and NameColumnBase the key
+                        Execute("UserBase\\" + login, "INSERT INTO TempLink (CurrentField, myBase, myTable, myTab, NumberLink, ParoleBase, FieldForLink) VALUES ('NameObject', ?, 'Columns', '0', '1', '', 'NameColumnBase')", source);
+                        Execute("UserBase\\" + login, "INSERT INTO ViewFieldsTemp (LinkID, NameField) VALUES ((SELECT MAX(ID) FROM TempLink), 'NameColumn')");
+                        Field<Button>(f, "Ok").PerformClick();
+                        if (!f.IsDisposed) Field<Button>(f, "Cancel").PerformClick();
+                    }));
+                    return true;
+                }))
+                {
+                    form.linkBaseToolStripMenuItem.PerformClick();
+                }
+                form.Dispose();
+            });
+            Assert.Contains("NameObject", before);
+            Assert.Equal(before, things());
+            Assert.Single(Messages, message => message.Contains("Columns"));
+        }
+
+        [Fact]
         public void CompositionShowsEachPropertyAndValueOfTheThingNowAndBefore()
         {
             Receipt(out string login);
@@ -417,10 +489,41 @@ namespace PrivoRio.Tests
                 Assert.True(okEnabled);
                 Assert.False(form.ObjectdataGridView.Columns.Contains("Colour"), string.Join(" | ", Messages));
                 Assert.True(form.ObjectdataGridView.Columns.Contains("Size"));
+
+                // The action field's internal name is changed, after the warning is answered Yes, to a system
+                // field's name; the box shows the replacement, and the column takes that name.
+                using (Answer(f =>
+                {
+                    if (f.GetType().Name != "MessageBoxForm" || !Field<string>(f, "msgbox_text").StartsWith("Changing the internal name")) return false;
+                    f.DialogResult = DialogResult.Yes;
+                    return true;
+                }))
+                using (Answer(f =>
+                {
+                    if (!(f is PropertyForm)) return false;
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        Field<TabControl>(f, "tabControlProperty").SelectedIndex = 1;
+                        DataGridView actions = Field<DataGridView>(f, "dataGridViewOperation");
+                        actions.CurrentCell = actions.Rows.Cast<DataGridViewRow>().First(row => Equals(row.Cells["NameColumn"].Value, "Place")).Cells["NameColumn"];
+                        Field<Button>(f, "buttonEditID2").PerformClick();
+                        Call(f, "textBoxID2_Enter", null, EventArgs.Empty);
+                        Field<TextBox>(f, "textBoxID2").Text = "TimeExecution";
+                        Call(f, "textBoxID2_Leave", null, EventArgs.Empty);
+                        Call(f, "Ok_Click", null, EventArgs.Empty);
+                    }));
+                    return true;
+                }))
+                {
+                    form.ParametresObjectsAndOperationsToolStripMenuItem.PerformClick();
+                }
+                Assert.True(form.OperationdataGridView.Columns.Contains("Property1"), string.Join(" | ", Messages));
                 form.Dispose();
             });
-            // The deletion's warning only.
-            Assert.Single(Messages);
+            // The deletion's warning and the replaced name's.
+            Assert.Equal(2, Messages.Count);
+            Assert.Contains("\"Property1\"", Messages[1]);
+            Assert.Equal("Property1", new SelectFromBase().getString(Open("UserBase\\" + login), "Columns", " WHERE NameColumn = 'Place'", "NameColumnBase"));
         }
 
         // As a user types into the grid's last (new) row: the cell is made current, edited and left.

@@ -20,6 +20,14 @@ namespace PrivoRio.Tests
         {
             string first = ProgramDriver.NewLogin("Start");
             string second = ProgramDriver.NewLogin("Other");
+            // the other login shows dates to the year and actions up to the coming Sunday; it has a lamp
+            // received in November 2025 and an order of Saturday 15 February 2025
+            string otherBase = "UserBase\\" + second;
+            ProgramDriver.Execute(otherBase, "UPDATE Parameter SET ValueParameter = '0' WHERE NameParameter = 'DateTime'");
+            ProgramDriver.Execute(otherBase, "UPDATE Parameter SET ValueParameter = '2' WHERE NameParameter = 'DefaultFuture'");
+            ProgramDriver.Execute(otherBase, "INSERT INTO Operations (TypeOperation, TimeRegistration, TimeExecution, Probability, FactPlan, Comment) values(1, ?, ?, 100, 0, 'receipt')", new DateTime(2025, 11, 10), new DateTime(2025, 11, 10));
+            ProgramDriver.Execute(otherBase, "INSERT INTO Objects (TypeObject, Plus, FactPlan, NameObject) SELECT 0, MAX(ID), 0, 'Lamp' FROM Operations");
+            ProgramDriver.Execute(otherBase, "INSERT INTO Operations (TypeOperation, TimeRegistration, TimeExecution, Probability, FactPlan, Comment) values(1, ?, ?, 100, 0, 'order')", new DateTime(2025, 2, 15, 12, 0, 0), new DateTime(2025, 2, 15, 12, 0, 0));
             ProgramDriver.OnUiThread(() =>
             {
                 MainForm form = ProgramDriver.Start(first);
@@ -38,6 +46,18 @@ namespace PrivoRio.Tests
                 form.transitToUser();
                 Assert.Equal(second, form.userName);
                 Assert.Contains(second, form.Text);
+
+                // Friday 14 February 2025 picked under a month-first culture: the lamp of later that year is
+                // there, and so is the order of the coming Saturday
+                CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                form.dateTimePicker.Value = new DateTime(2025, 2, 14, 12, 0, 0);
+                Thread.CurrentThread.CurrentCulture = culture;
+                DataGridViewRow lamp = form.ObjectdataGridView.Rows.Cast<DataGridViewRow>().Single(row => Equals(row.Cells["NameObject"].Value, "Lamp"));
+                Assert.Contains("order", form.OperationdataGridView.Rows.Cast<DataGridViewRow>().Select(row => Convert.ToString(row.Cells["Comment"].Value)));
+                // the next step of the lamp, never removed, is asked for with no error
+                form.ObjectdataGridView.CurrentCell = lamp.Cells["NameObject"];
+                ProgramDriver.Call(form, "futureToolStripMenuItem_Click_1", null, EventArgs.Empty);
 
                 form.CloseProgramme.PerformClick();
                 Assert.True(form.IsDisposed || !form.Visible);
@@ -73,6 +93,55 @@ namespace PrivoRio.Tests
                 form.exit = false;
                 form.Close();
             });
+        }
+
+        [Fact]
+        public void ALoginRenamedToAnUnlistedBaseAndRefusedKeepsItsNameAndF10LogsIntoIt()
+        {
+            string login = ProgramDriver.NewLogin("Kept");
+            // A base in UserBase that is not in the login list (its registration at the start declined):
+            // a name of the list itself is changed by the duplicate check before the rename asks.
+            string other = "Unlisted" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            File.Copy("DataBase/EmptyBase.accdb", "DataBase/UserBase/" + other + ".accdb");
+            Func<string, int> registered = name => new SelectFromBase().getCountRows(ProgramDriver.Open("LoginBase"), "Login", " WHERE Login = '" + name + "'");
+            try
+            {
+                ProgramDriver.OnUiThread(() =>
+                {
+                    UserGo form = new UserGo(null, null, false);
+                    form.Show();
+                    string question = new Culture().getMessage(291);
+                    ProgramDriver.Answer(f =>
+                    {
+                        if (f.GetType().Name != "MessageBoxForm" || !ProgramDriver.Field<string>(f, "msgbox_text").Contains(question)) return false;
+                        f.DialogResult = DialogResult.No;
+                        return true;
+                    });
+                    DataGridView grid = ProgramDriver.Field<DataGridView>(form, "dataGridView");
+                    DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => Equals(r.Cells[0].Value, login));
+                    grid.CurrentCell = row.Cells[0];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = other;
+                    grid.EndEdit();
+                    Assert.Equal(login, row.Cells[0].Value);
+                    Assert.Equal(1, registered(login));
+                    Assert.Equal(0, registered(other));
+                    Assert.True(File.Exists("DataBase/UserBase/" + login + ".accdb"));
+                    Assert.True(File.Exists("DataBase/UserBase/" + other + ".accdb"));
+
+                    // F10 on the row logs in to its base and closes the form without ending the program
+                    ProgramDriver.Call(form, "dataGridView_PreviewKeyDown", grid, new PreviewKeyDownEventArgs(Keys.F10));
+                    Assert.True(form.IsDisposed || !form.Visible);
+                    Assert.False(form.exit);
+                    Assert.Equal(login, form.userName);
+                    Assert.Equal(System.Data.ConnectionState.Open, form.connection.State);
+                    form.connection.Close();
+                });
+            }
+            finally
+            {
+                File.Delete("DataBase/UserBase/" + other + ".accdb");
+            }
         }
 
         [Fact]
@@ -125,6 +194,10 @@ namespace PrivoRio.Tests
                 MainForm form = ProgramDriver.Start(login);
                 form.goAutoActionToolStripMenuItem.PerformClick();
                 Assert.Equal(3, form.ObjectdataGridView.Rows.Cast<DataGridViewRow>().Count(row => Equals(row.Cells["NameObject"].Value, "Pill")));
+                // last run yesterday a minute before midnight, less than 24 hours ago: today is one more day
+                ProgramDriver.Execute(userBase, "UPDATE Parameter SET ValueParameter = ? WHERE NameParameter = 'lastDateTime'", DateTime.Today.AddMinutes(-1).ToString());
+                form.goAutoActionToolStripMenuItem.PerformClick();
+                Assert.Equal(4, form.ObjectdataGridView.Rows.Cast<DataGridViewRow>().Count(row => Equals(row.Cells["NameObject"].Value, "Pill")));
                 form.Dispose();
             });
         }
@@ -182,14 +255,95 @@ namespace PrivoRio.Tests
                 ProgramDriver.Execute("UserBase\\" + login, "INSERT INTO Operations (TypeOperation, TimeRegistration, TimeExecution, Probability, FactPlan, Comment) values(1, ?, ?, 100, 1, 'plan')", planned, planned);
                 ProgramDriver.Execute("UserBase\\" + login, "INSERT INTO Objects (TypeObject, Plus, FactPlan, NameObject, Weight) SELECT 0, MAX(ID), 1, 'Sofa', 30 FROM Operations");
             }
+            // the report's period is the picked day's week
+            ProgramDriver.Execute("UserBase\\" + login, "UPDATE Parameter SET ValueParameter = '2' WHERE NameParameter IN ('DefaultPast', 'DefaultFuture')");
+            // a chair planned in on the 19th and, entered with it, to be written off on the 21st
+            ProgramDriver.Execute("UserBase\\" + login, "INSERT INTO Operations (TypeOperation, TimeRegistration, TimeExecution, Probability, FactPlan, Comment) values(1, ?, ?, 100, 1, 'plan')", twentieth.AddDays(-1), twentieth.AddDays(-1));
+            ProgramDriver.Execute("UserBase\\" + login, "INSERT INTO Operations (TypeOperation, TimeRegistration, TimeExecution, Probability, FactPlan, Comment) values(8, ?, ?, 100, 1, 'write-off')", twentieth.AddDays(-1), twentieth.AddDays(1));
+            ProgramDriver.Execute("UserBase\\" + login, "INSERT INTO Objects (TypeObject, Plus, Minus, FactPlan, NameObject, Weight) SELECT 0, MAX(ID) - 1, MAX(ID), 1, 'Chair', 30 FROM Operations");
             ProgramDriver.OnUiThread(() =>
             {
                 MainForm form = ProgramDriver.Start(login);
                 form.folderToolStripMenuItem.PerformClick();
                 ProgramDriver.Field<ToolStripMenuItem>(form, "planToolStripMenuItem").PerformClick();
+                // picked under a month-first culture
+                CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
                 form.dateTimePicker.Value = twentieth;
+                Thread.CurrentThread.CurrentCulture = culture;
                 DataGridViewRow sofa = form.dataGridViewTree.Rows.Cast<DataGridViewRow>().Single(row => Equals(row.Cells[0].Value, "Sofa"));
                 Assert.Equal(30, Convert.ToDouble(sofa.Cells["Report5Plan"].Value));
+
+                // Settings: plan future outgoing on, plan current balance off; the folders are opened again to show them
+                using (ProgramDriver.Answer(f =>
+                {
+                    if (!(f is ParametersForm)) return false;
+                    ProgramDriver.Field<CheckBox>(f, "checkBoxPlanNow").Checked = false;
+                    ProgramDriver.Field<CheckBox>(f, "checkBoxPlanFutureMinus").Checked = true;
+                    ProgramDriver.Field<Button>(f, "Ok").PerformClick();
+                    return true;
+                }))
+                {
+                    form.ParametresSystemToolStripMenuItem.PerformClick();
+                }
+                form.folderToolStripMenuItem.PerformClick();
+                form.folderToolStripMenuItem.PerformClick();
+                // the chair, there on the 20th, goes out on the 21st (a row of nothing but zeros is not listed)
+                DataGridViewRow chair = form.dataGridViewTree.Rows.Cast<DataGridViewRow>().SingleOrDefault(row => Equals(row.Cells[0].Value, "Chair"));
+                Assert.Equal(30, Convert.ToDouble(chair?.Cells["Report7Plan"].Value));
+                form.Dispose();
+            });
+            Assert.Empty(ProgramDriver.Messages);
+        }
+
+        [Fact]
+        public void ActionsReportInTheFolderViewCountsAnActionWithNoProbability()
+        {
+            string login = ProgramDriver.NewLogin("Actions");
+            // a chair received at midnight today by an action whose probability is left empty
+            ProgramDriver.Execute("UserBase\\" + login, "INSERT INTO Operations (TypeOperation, TimeRegistration, TimeExecution, Probability, FactPlan, Comment) values(1, ?, ?, NULL, 0, 'receipt')", DateTime.Today, DateTime.Today);
+            ProgramDriver.Execute("UserBase\\" + login, "INSERT INTO Objects (TypeObject, Plus, FactPlan, NameObject, Weight) SELECT 0, MAX(ID), 0, 'Chair', 30 FROM Operations");
+            // the actions in folders by their first field (a tree depth of 1, as the fields dialog saves it), with the past incoming
+            ProgramDriver.Execute("UserBase\\" + login, "UPDATE Parameter SET ValueParameter = '1' WHERE NameParameter IN ('TreeLevel2', 'FileEnabledOn2', 'PastPlusTurnover')");
+            ProgramDriver.OnUiThread(() =>
+            {
+                MainForm form = ProgramDriver.Start(login);
+                form.MainFormtabControl.SelectedTab = form.tabOperation;
+                form.folderToolStripMenuItem.PerformClick();
+                // no error box, and the month's incoming of the receipts' folder (a row of nothing but zeros is not listed)
+                Assert.Empty(ProgramDriver.Messages);
+                DataGridViewRow receipt = form.dataGridViewTree2.Rows.Cast<DataGridViewRow>().SingleOrDefault(row => Equals(row.Cells[0].Value, "receipt"));
+                Assert.Equal(30, Convert.ToDouble(receipt?.Cells["Report10"].Value));
+                form.Dispose();
+            });
+            Assert.Empty(ProgramDriver.Messages);
+        }
+
+        [Fact]
+        public void ReportWithRatesCountsAJoinedThingAndAStartBalanceWrittenOff()
+        {
+            string login = ProgramDriver.NewLogin("Rates");
+            string userBase = "UserBase\\" + login;
+            // a rate of 2 since 2020, kept in a table of this base and applied by the actions' dates; short turnover, in which
+            // a join is incoming when it changed its parts (the table top kept its name, the leg did not)
+            ProgramDriver.Execute(userBase, "CREATE TABLE Rates (Day DATETIME, Rate DOUBLE)");
+            ProgramDriver.Execute(userBase, "INSERT INTO Rates (Day, Rate) VALUES (?, 2)", new DateTime(2020, 1, 1));
+            foreach (string[] parameter in new[] { new[] { "YesNoBase", "1" }, new[] { "courseAction", "1" }, new[] { "BaseString", Path.GetFullPath("DataBase/UserBase/" + login + ".accdb") },
+                new[] { "TableBase", "Rates" }, new[] { "DateBase", "Day" }, new[] { "RateBase", "Rate" }, new[] { "PastPlusTurnover", "1" }, new[] { "PastMinusTurnover", "1" }, new[] { "TurnoverFullOrShort", "1" } })
+                ProgramDriver.Execute(userBase, "UPDATE Parameter SET ValueParameter = ? WHERE NameParameter = ?", parameter[1], parameter[0]);
+            // received in 2025: a lamp, written off at midnight today, and a table top and a leg, joined then into a table
+            foreach (object[] action in new[] { new object[] { 1, new DateTime(2025, 6, 1), "receipt" }, new object[] { 8, DateTime.Today, "write-off" }, new object[] { 2, DateTime.Today, "join" } })
+                ProgramDriver.Execute(userBase, "INSERT INTO Operations (TypeOperation, TimeRegistration, TimeExecution, Probability, FactPlan, Comment) values(?, ?, ?, 100, 0, ?)", action[0], action[1], action[1], action[2]);
+            foreach (object[] thing in new[] { new object[] { 1, 2, "Lamp", 30 }, new object[] { 1, 3, "Table", 20 }, new object[] { 1, 3, "Leg", 10 }, new object[] { 3, null, "Table", 30 } })
+                ProgramDriver.Execute(userBase, "INSERT INTO Objects (TypeObject, Plus, Minus, FactPlan, NameObject, Weight) values(0, ?, ?, 0, ?, ?)", thing[0], thing[1] ?? DBNull.Value, thing[2], thing[3]);
+            ProgramDriver.OnUiThread(() =>
+            {
+                MainForm form = ProgramDriver.Start(login);
+                form.folderToolStripMenuItem.PerformClick();
+                Func<string, string, double> value = (name, column) => Convert.ToDouble(form.dataGridViewTree.Rows.Cast<DataGridViewRow>().SingleOrDefault(row => Equals(row.Cells[0].Value, name))?.Cells[column].Value);
+                // the month's incoming: the joined table at the rate; the outgoing: the lamp, at the rate it was held at
+                Assert.Equal(60, value("Table", "Report2"));
+                Assert.Equal(60, value("Lamp", "Report3"));
                 form.Dispose();
             });
             Assert.Empty(ProgramDriver.Messages);
@@ -474,8 +628,8 @@ namespace PrivoRio.Tests
         {
             string login = ProgramDriver.NewLogin("Filter");
             ProgramDriver.Execute("UserBase\\" + login, "INSERT INTO Operations (TypeOperation, TimeRegistration, TimeExecution, Probability, FactPlan, Comment) values(1, ?, ?, 100, 0, 'receipt')", DateTime.Now.AddDays(-1), DateTime.Now.AddDays(-1));
-            foreach (string name in new[] { "Chair", "Lamp", "Table", "Lamp" })
-                ProgramDriver.Execute("UserBase\\" + login, "INSERT INTO Objects (TypeObject, Plus, FactPlan, NameObject) values(0, 1, 0, ?)", name);
+            foreach (string[] thing in new[] { new[] { "Chair", "red" }, new[] { "Lamp", "red" }, new[] { "Table", "" }, new[] { "Lamp", "blue" } })
+                ProgramDriver.Execute("UserBase\\" + login, "INSERT INTO Objects (TypeObject, Plus, FactPlan, NameObject, Comment) values(0, 1, 0, ?, ?)", thing[0], thing[1]);
             string[] shownColumns = null;
             int valueWidth = 0;
             ProgramDriver.OnUiThread(() =>
@@ -483,7 +637,7 @@ namespace PrivoRio.Tests
                 MainForm form = ProgramDriver.Start(login);
                 DataGridView things = form.ObjectdataGridView;
                 Assert.Equal("Chair", things.Rows[0].Cells["NameObject"].Value);
-                Func<string, object[]> filter = name =>
+                Func<string, string, object[]> filter = (name, comment) =>
                 {
                     using (ProgramDriver.Answer(f =>
                     {
@@ -492,11 +646,14 @@ namespace PrivoRio.Tests
                         DataGridView criteria = ProgramDriver.Field<DataGridView>(f, "dataGridViewFilter");
                         shownColumns = criteria.Columns.Cast<DataGridViewColumn>().Where(column => column.Visible).OrderBy(column => column.DisplayIndex).Select(column => column.HeaderText).ToArray();
                         valueWidth = criteria.Columns["ColumnValue"].Width;
-                        // the criterion typed into the value cell of the Name row
-                        criteria.CurrentCell = criteria.Rows.Cast<DataGridViewRow>().First(row => Equals(row.Cells["NameColumnBase"].Value, "NameObject")).Cells["ColumnValue"];
-                        criteria.BeginEdit(true);
-                        criteria.EditingControl.Text = name;
-                        criteria.EndEdit();
+                        // the criteria typed into the value cells of the Name row and, if given, the Comment row
+                        foreach (string[] typed in new[] { new[] { "NameObject", name }, new[] { "Comment", comment } }.Where(typed => typed[1] != null))
+                        {
+                            criteria.CurrentCell = criteria.Rows.Cast<DataGridViewRow>().First(row => Equals(row.Cells["NameColumnBase"].Value, typed[0])).Cells["ColumnValue"];
+                            criteria.BeginEdit(true);
+                            criteria.EditingControl.Text = typed[1];
+                            criteria.EndEdit();
+                        }
                         ProgramDriver.Field<Button>(f, "Ok").PerformClick();
                         return true;
                     }))
@@ -505,11 +662,14 @@ namespace PrivoRio.Tests
                     }
                     return things.Rows.Cast<DataGridViewRow>().Where(row => row.Visible).Select(row => row.Cells["NameObject"].Value).ToArray();
                 };
-                Assert.Equal(new[] { "Lamp", "Lamp" }, filter("Lamp"));
+                Assert.Equal(new[] { "Lamp", "Lamp" }, filter("Lamp", null));
                 form.cancelFilterToolStripMenuItem.PerformClick();
                 Assert.Equal(4, things.Rows.Cast<DataGridViewRow>().Count(row => row.Visible));
                 // a value that no thing has leaves no row shown
-                Assert.Empty(filter("Sofa"));
+                Assert.Empty(filter("Sofa", null));
+                form.cancelFilterToolStripMenuItem.PerformClick();
+                // values in two rows show only the thing that has both
+                Assert.Equal(new[] { "Lamp" }, filter("Lamp", "red"));
                 form.cancelFilterToolStripMenuItem.PerformClick();
                 Assert.Equal(4, things.Rows.Cast<DataGridViewRow>().Count(row => row.Visible));
                 form.Dispose();
