@@ -915,6 +915,12 @@ namespace PrivoRio
                 myCommand4.Transaction = myTransaction;
                 myCommand4.ExecuteNonQuery();
 
+                // The program's own tables: those of the base every login is made from.
+                OleDbConnection emptyBase = new OleDbConnection("Provider=Microsoft.ACE.OLEDB.12.0;Data Source=|DataDirectory|\\DataBase\\EmptyBase.accdb");
+                emptyBase.Open();
+                DataTable ownTables = emptyBase.GetSchema("tables");
+                emptyBase.Close();
+
                 OleDbCommand myCommand = new OleDbCommand("SELECT * FROM TempLink ORDER BY ID Asc", _connection);
                 myCommand.Transaction = myTransaction;
                 DataTable tbLink = new DataTable("TempLink");
@@ -1005,10 +1011,6 @@ namespace PrivoRio
                         // made from, are never dropped: CREATE TABLE then fails and the save is
                         // rolled back.
                         DataTable tables = _connection.GetSchema("tables");
-                        OleDbConnection emptyBase = new OleDbConnection("Provider=Microsoft.ACE.OLEDB.12.0;Data Source=|DataDirectory|\\DataBase\\EmptyBase.accdb");
-                        emptyBase.Open();
-                        DataTable ownTables = emptyBase.GetSchema("tables");
-                        emptyBase.Close();
 
                         foreach (DataRow tbl in tables.Rows)
                         {
