@@ -207,7 +207,9 @@ namespace PrivoRio
                 {
                     FileInfo userBase = new FileInfo("DataBase/UserBase/" + s1 + ".accdb");
 
-                    if (userBase.Exists == true)
+                    // A name that differs only in letter case finds the profile's own file on a
+                    // case-insensitive file system, which is moved, not replaced.
+                    if (userBase.Exists == true && !s1.Equals(value0, StringComparison.OrdinalIgnoreCase))
                     {
                         if (MessageBox.Show(getCulture.getMessage(291) + " \"" + s1 + "\". " +
                             getCulture.getMessage(292), getCulture.getMessage(1), 
@@ -260,7 +262,7 @@ namespace PrivoRio
                             cmdDelivery.ExecuteNonQuery(); 
                         }
                     }
-                    else if (userBase.Exists == false)
+                    else
                     {
                         File.Move("DataBase/UserBase/" + value0 + ".accdb", "DataBase/UserBase/" + s1 + ".accdb");
 
