@@ -415,8 +415,10 @@ namespace PrivoRio
 
         private void writeImport(List<DataRow> dataRows, List<string> alienNames, List<string> myNames, List<string> myFormat)
         {
-            // An exception here ends only the current batch. Ok_Click goes on with the next batch
-            // and still closes the form.
+            // A batch is written in one transaction. An exception rolls the whole batch back, its
+            // Operations row included, and is passed on, so Ok_Click shows it and stops before it
+            // marks the import as done. Batches written before it stay.
+            OleDbTransaction transaction = _connection.BeginTransaction();
             try
             {
                 // The picker shows day first, but the #...# literals here are built month first.
@@ -427,7 +429,7 @@ namespace PrivoRio
                 // by order, not by name, so there must be exactly one AddWithValue per "?".
                 string QryInsertArticul = "INSERT INTO Operations (TypeOperation,  TimeRegistration, TimeExecution, Probability, FactPlan, Comment) " + "values(1, #" + strRegistration + "#, #" + strExecution + "#, " + this.numericOperation.Value + ", " + this.comboBoxFactPlan.SelectedIndex + ", ?)";
                 string query = QryInsertArticul;
-                OleDbCommand cmd = new OleDbCommand(query, _connection);
+                OleDbCommand cmd = new OleDbCommand(query, _connection) { Transaction = transaction };
                 cmd.Parameters.AddWithValue("?", this.textBoxAction.Text);
                 cmd.ExecuteNonQuery();
                 // @@Identity is read on the same connection straight after the Operations insert,
@@ -435,7 +437,7 @@ namespace PrivoRio
                 // the two commands, or countOp would point at the wrong operation.
                 string selectIdentitySql = "Select @@Identity";
                 int countOp = 0;
-                using (OleDbCommand cmdForm2 = new OleDbCommand(query, _connection))
+                using (OleDbCommand cmdForm2 = new OleDbCommand(query, _connection) { Transaction = transaction })
                 {
                     cmdForm2.CommandText = selectIdentitySql;
                     countOp = Convert.ToInt32(cmdForm2.ExecuteScalar());
@@ -508,18 +510,19 @@ namespace PrivoRio
                     // forNames and forDataRows both end with ", ", so the fixed columns follow
                     // directly.
                     string QryInsertObject1 = "INSERT INTO Objects (" + forNames + " Plus, TypeObject, FactPlan) values(" + forDataRows + " " + countOp + ", 0, " + this.comboBoxFactPlan.SelectedIndex + ")";
-                    OleDbCommand cmd2 = new OleDbCommand(QryInsertObject1, _connection);
+                    OleDbCommand cmd2 = new OleDbCommand(QryInsertObject1, _connection) { Transaction = transaction };
                     foreach (object parameter in parameters)
                     {
                         cmd2.Parameters.AddWithValue("?", parameter);
                     }
                     cmd2.ExecuteNonQuery();
                 }   
+                transaction.Commit();
             }
-            catch (Exception exc)
+            catch (Exception)
             {
-                MessageBox.Show(exc.Message, getCulture.getMessage(1), MessageBoxButtons.OK, MessageBoxIcon.Error);
-
+                transaction.Rollback();
+                throw;
             }
             
         }
