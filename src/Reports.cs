@@ -2675,7 +2675,8 @@ namespace PrivoRio
                         double minus1t = 0;
 
                         // Type-4 documents net their outgoing side against their incoming side.
-                        // figure picks which link holds the opposite side.
+                        // figure picks which link holds the opposite side, and minus1t sums every
+                        // object on it.
                         if (TypeOperationlist[j] == 4)
                         {
                             string filterString = "";
@@ -2699,22 +2700,14 @@ namespace PrivoRio
                                         double tempRate1p = mainForm.getRate(Convert.ToDateTime(TimeExecutionlist[j]));
                                         if (reader3[mainForm.measuringParameter].ToString() != "")
                                         {
-                                            minus1t = Convert.ToDouble(reader3[mainForm.measuringParameter].ToString()) * tempRate1p;
-                                        }
-                                        else
-                                        {
-                                            minus1t = 0;
+                                            minus1t += Convert.ToDouble(reader3[mainForm.measuringParameter].ToString()) * tempRate1p;
                                         }
                                     }
                                     else
                                     {
                                         if (reader3[mainForm.measuringParameter].ToString() != "")
                                         {
-                                            minus1t = Convert.ToDouble(reader3[mainForm.measuringParameter].ToString());
-                                        }
-                                        else
-                                        {
-                                            minus1t = 0;
+                                            minus1t += Convert.ToDouble(reader3[mainForm.measuringParameter].ToString());
                                         }
                                     }
                                 }
@@ -3216,7 +3209,9 @@ namespace PrivoRio
                                             identicList = false;
                                         }
 
-                                        for (int j = 0; j < nameValue1.Count; j++)
+                                        // Each part's measurement is counted once, however
+                                        // many text columns were compared.
+                                        if (nameValue1.Count > 0)
                                         {
                                             if (!identicList)
                                             {
@@ -3610,6 +3605,8 @@ namespace PrivoRio
                                 {
                                     if (mainForm.TurnoverFullOrShort == 1)
                                     {
+                                        // Each child is compared on its own text values.
+                                        tempNameValue.Clear();
                                         for (int j = 0; j < nameTextColumn.Count; j++)
                                         {
                                             tempNameValue.Add(reader5[nameTextColumn[j]].ToString());
@@ -4118,9 +4115,9 @@ namespace PrivoRio
                 newRow.Cells[column].Value = temp3t;
 
                 // The rate difference goes straight into Report22 or Report23, whichever this call
-                // is filling. In joint plan-fact mode both the fact and the plan copies receive
-                // the same value. makeReportTurnoverPlus later adds its own difference on top, so
-                // the balance pass must run first.
+                // is filling. In joint plan-fact mode the fact pass fills the fact copy and the
+                // plan pass the plan copy. makeReportTurnoverPlus later adds its own difference on
+                // top, so the balance pass must run first.
                 if (mainForm.rateFromBase == 1 && mainForm.courseAction == 1)
                 {
                     if (numSaldoColumn == 0)
@@ -4138,8 +4135,14 @@ namespace PrivoRio
                         }
                         else if (mainForm.jointPlanFactParameter == 1)
                         {
-                            newRow.Cells["Report22"].Value = RateDifference;
-                            newRow.Cells["Report22Plan"].Value = RateDifference;
+                            if (!Plan)
+                            {
+                                newRow.Cells["Report22"].Value = RateDifference;
+                            }
+                            else
+                            {
+                                newRow.Cells["Report22Plan"].Value = RateDifference;
+                            }
                         }
                     }
                     else if (numSaldoColumn == 2)
@@ -4157,8 +4160,14 @@ namespace PrivoRio
                         }
                         else if (mainForm.jointPlanFactParameter == 1)
                         {
-                            newRow.Cells["Report23"].Value = RateDifference;
-                            newRow.Cells["Report23Plan"].Value = RateDifference;
+                            if (!Plan)
+                            {
+                                newRow.Cells["Report23"].Value = RateDifference;
+                            }
+                            else
+                            {
+                                newRow.Cells["Report23Plan"].Value = RateDifference;
+                            }
                         }
                     }
                 }

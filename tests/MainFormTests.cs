@@ -303,8 +303,14 @@ namespace PrivoRio.Tests
             // a chair received at midnight today by an action whose probability is left empty
             ProgramDriver.Execute("UserBase\\" + login, "INSERT INTO Operations (TypeOperation, TimeRegistration, TimeExecution, Probability, FactPlan, Comment) values(1, ?, ?, NULL, 0, 'receipt')", DateTime.Today, DateTime.Today);
             ProgramDriver.Execute("UserBase\\" + login, "INSERT INTO Objects (TypeObject, Plus, FactPlan, NameObject, Weight) SELECT 0, MAX(ID), 0, 'Chair', 30 FROM Operations");
-            // the actions in folders by their first field (a tree depth of 1, as the fields dialog saves it), with the past incoming
-            ProgramDriver.Execute("UserBase\\" + login, "UPDATE Parameter SET ValueParameter = '1' WHERE NameParameter IN ('TreeLevel2', 'FileEnabledOn2', 'PastPlusTurnover')");
+            // a desk and a lamp received in 2025, taken today by a complex document that gives a table
+            foreach (object[] action in new[] { new object[] { 1, new DateTime(2025, 6, 1), "stock" }, new object[] { 4, DateTime.Today, "complex" } })
+                ProgramDriver.Execute("UserBase\\" + login, "INSERT INTO Operations (TypeOperation, TimeRegistration, TimeExecution, Probability, FactPlan, Comment) values(?, ?, ?, 100, 0, ?)", action[0], action[1], action[1], action[2]);
+            foreach (object[] thing in new[] { new object[] { 3, null, "Table", 50 }, new object[] { 2, 3, "Desk", 20 }, new object[] { 2, 3, "Lamp", 10 } })
+                ProgramDriver.Execute("UserBase\\" + login, "INSERT INTO Objects (TypeObject, Plus, Minus, FactPlan, NameObject, Weight) values(0, ?, ?, 0, ?, ?)", thing[0], thing[1] ?? DBNull.Value, thing[2], thing[3]);
+            // the actions in folders by their first field (a tree depth of 1, as the fields dialog saves it), with the past incoming,
+            // short turnover (a complex document's incoming less its outgoing)
+            ProgramDriver.Execute("UserBase\\" + login, "UPDATE Parameter SET ValueParameter = '1' WHERE NameParameter IN ('TreeLevel2', 'FileEnabledOn2', 'PastPlusTurnover', 'TurnoverFullOrShort')");
             ProgramDriver.OnUiThread(() =>
             {
                 MainForm form = ProgramDriver.Start(login);
@@ -314,6 +320,9 @@ namespace PrivoRio.Tests
                 Assert.Empty(ProgramDriver.Messages);
                 DataGridViewRow receipt = form.dataGridViewTree2.Rows.Cast<DataGridViewRow>().SingleOrDefault(row => Equals(row.Cells[0].Value, "receipt"));
                 Assert.Equal(30, Convert.ToDouble(receipt?.Cells["Report10"].Value));
+                // the complex document: the table less both the desk and the lamp
+                DataGridViewRow complex = form.dataGridViewTree2.Rows.Cast<DataGridViewRow>().SingleOrDefault(row => Equals(row.Cells[0].Value, "complex"));
+                Assert.Equal(20, Convert.ToDouble(complex?.Cells["Report10"].Value));
                 form.Dispose();
             });
             Assert.Empty(ProgramDriver.Messages);
@@ -344,6 +353,60 @@ namespace PrivoRio.Tests
                 // the month's incoming: the joined table at the rate; the outgoing: the lamp, at the rate it was held at
                 Assert.Equal(60, value("Table", "Report2"));
                 Assert.Equal(60, value("Lamp", "Report3"));
+                form.Dispose();
+            });
+            Assert.Empty(ProgramDriver.Messages);
+        }
+
+        [Fact]
+        public void JointPlanFactKeepsTheFactRateDifferenceOfAStartBalance()
+        {
+            string login = ProgramDriver.NewLogin("JointRates");
+            string userBase = "UserBase\\" + login;
+            // the rate went from 2 to 3 today, within the 30 days back of the report; fact and plan shown together
+            ProgramDriver.Execute(userBase, "CREATE TABLE Rates (Day DATETIME, Rate DOUBLE)");
+            ProgramDriver.Execute(userBase, "INSERT INTO Rates (Day, Rate) VALUES (?, 2)", new DateTime(2020, 1, 1));
+            ProgramDriver.Execute(userBase, "INSERT INTO Rates (Day, Rate) VALUES (?, 3)", DateTime.Today);
+            foreach (string[] parameter in new[] { new[] { "YesNoBase", "1" }, new[] { "courseAction", "1" }, new[] { "BaseString", Path.GetFullPath("DataBase/UserBase/" + login + ".accdb") },
+                new[] { "TableBase", "Rates" }, new[] { "DateBase", "Day" }, new[] { "RateBase", "Rate" }, new[] { "PastMinusTurnover", "1" }, new[] { "PastMinusTurnoverPlan", "1" },
+                new[] { "DefaultPast", "3" }, new[] { "JointPlanFact", "1" }, new[] { "PlanFactAction", "1" } })
+                ProgramDriver.Execute(userBase, "UPDATE Parameter SET ValueParameter = ? WHERE NameParameter = ?", parameter[1], parameter[0]);
+            // a lamp of 10 received in 2025, held since; no plan for it
+            ProgramDriver.Execute(userBase, "INSERT INTO Operations (TypeOperation, TimeRegistration, TimeExecution, Probability, FactPlan, Comment) values(1, ?, ?, 100, 0, 'receipt')", new DateTime(2025, 6, 1), new DateTime(2025, 6, 1));
+            ProgramDriver.Execute(userBase, "INSERT INTO Objects (TypeObject, Plus, FactPlan, NameObject, Weight) values(0, 1, 0, 'Lamp', 10)");
+            ProgramDriver.OnUiThread(() =>
+            {
+                MainForm form = ProgramDriver.Start(login);
+                form.folderToolStripMenuItem.PerformClick();
+                DataGridViewRow lamp = form.dataGridViewTree.Rows.Cast<DataGridViewRow>().Single(row => Equals(row.Cells[0].Value, "Lamp"));
+                // the fact rate difference: 10 held while the rate rose by 1
+                Assert.Equal(10, Convert.ToDouble(lamp.Cells["Report22"].Value));
+                form.Dispose();
+            });
+            Assert.Empty(ProgramDriver.Messages);
+        }
+
+        [Theory]
+        [InlineData(2, "Leg", 10)]
+        [InlineData(6, "Table", 0)]
+        public void ShortTurnoverCountsAJoinedThingsChangedPartOnceAndARegisterChangeOfLikeThingsAsNoIncoming(int type, string part, double incoming)
+        {
+            string login = ProgramDriver.NewLogin("Short");
+            string userBase = "UserBase\\" + login;
+            // short turnover, compared on the two text fields (name and comment), with no rates
+            ProgramDriver.Execute(userBase, "UPDATE Parameter SET ValueParameter = '1' WHERE NameParameter IN ('PastPlusTurnover', 'TurnoverFullOrShort')");
+            // received in 2025: a table top of 20 and a part of 10, made into a table of 30 at midnight today by a join (2) or a register change (6)
+            foreach (object[] action in new[] { new object[] { 1, new DateTime(2025, 6, 1) }, new object[] { type, DateTime.Today } })
+                ProgramDriver.Execute(userBase, "INSERT INTO Operations (TypeOperation, TimeRegistration, TimeExecution, Probability, FactPlan) values(?, ?, ?, 100, 0)", action[0], action[1], action[1]);
+            foreach (object[] thing in new[] { new object[] { 1, 2, "Table", 20 }, new object[] { 1, 2, part, 10 }, new object[] { 2, null, "Table", 30 } })
+                ProgramDriver.Execute(userBase, "INSERT INTO Objects (TypeObject, Plus, Minus, FactPlan, NameObject, Weight) values(0, ?, ?, 0, ?, ?)", thing[0], thing[1] ?? DBNull.Value, thing[2], thing[3]);
+            ProgramDriver.OnUiThread(() =>
+            {
+                MainForm form = ProgramDriver.Start(login);
+                form.folderToolStripMenuItem.PerformClick();
+                // the month's incoming of the table: the join's changed leg once; nothing for tables changed into a like table
+                DataGridViewRow table = form.dataGridViewTree.Rows.Cast<DataGridViewRow>().Single(row => Equals(row.Cells[0].Value, "Table"));
+                Assert.Equal(incoming, Convert.ToDouble(table.Cells["Report2"].Value));
                 form.Dispose();
             });
             Assert.Empty(ProgramDriver.Messages);
