@@ -530,9 +530,10 @@ namespace PrivoRio
                                 new OleDbCommand("ALTER TABLE [Objects] DROP COLUMN [" + seachName + "]", _connection) { Transaction = transaction }.ExecuteNonQuery();
                             }
                             
-                            // Matches on NameColumnBase alone, with no ObjectOrOperation filter.
-                            var del2 = new OleDbCommand("Delete * FROM Columns WHERE NameColumnBase = ?", _connection) { Transaction = transaction };
-                            del2.Parameters.AddWithValue("@NameColumnBase", seachName);
+                            // Only the deleted row's own record goes, so a column of the same
+                            // name on the operations tab or under another link stays.
+                            var del2 = new OleDbCommand("Delete * FROM Columns WHERE ID = ?", _connection) { Transaction = transaction };
+                            del2.Parameters.AddWithValue("@ID", o["ID", DataRowVersion.Original]);
                             del2.ExecuteNonQuery();
                         }
                     }
@@ -604,8 +605,8 @@ namespace PrivoRio
                                     new OleDbCommand("ALTER TABLE [Operations] DROP COLUMN [" + seachName + "]", _connection) { Transaction = transaction }.ExecuteNonQuery();
                                 }
                                 
-                                var del2 = new OleDbCommand("Delete * FROM Columns WHERE NameColumnBase = ?", _connection) { Transaction = transaction };
-                                del2.Parameters.AddWithValue("@NameColumnBase", seachName);
+                                var del2 = new OleDbCommand("Delete * FROM Columns WHERE ID = ?", _connection) { Transaction = transaction };
+                                del2.Parameters.AddWithValue("@ID", o["ID", DataRowVersion.Original]);
                                 del2.ExecuteNonQuery();
                             }
                             catch (Exception ex)

@@ -432,6 +432,10 @@ namespace PrivoRio.Tests
         public void FieldsTypedIntoTheFieldsDialogBecomeColumnsAndADeletedOneGoes()
         {
             string login = NewLogin("Fields");
+            // another base's table whose shown field is named as a thing field typed below
+            string source = NewLogin("Source");
+            Execute("UserBase\\" + source, "CREATE TABLE Colours (Code TEXT, Colour TEXT)");
+            Func<string> linked = () => new SelectFromBase().getString(Open("UserBase\\" + login), "Columns", " WHERE ObjectOrOperation = 5", "NameColumnBase");
             bool okEnabled = false;
             OnUiThread(() =>
             {
@@ -466,6 +470,24 @@ namespace PrivoRio.Tests
                 Assert.Equal(DataGridViewContentAlignment.MiddleRight, form.ObjectdataGridView.Columns["Size"].DefaultCellStyle.Alignment);
                 Assert.True(form.OperationdataGridView.Columns.Contains("Place"));
 
+                // Connect databases links, on the actions tab, that table by the comment and shows its Colour.
+                using (Answer(f =>
+                {
+                    if (!(f is BaseForm)) return false;
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        Execute("UserBase\\" + login, "INSERT INTO TempLink (CurrentField, myBase, myTable, myTab, NumberLink, ParoleBase, FieldForLink) VALUES ('Comment', ?, 'Colours', '1', '1', '', 'Code')", Path.GetFullPath("DataBase/UserBase/" + source + ".accdb"));
+                        Execute("UserBase\\" + login, "INSERT INTO ViewFieldsTemp (LinkID, NameField) VALUES ((SELECT MAX(ID) FROM TempLink), 'Colour')");
+                        Field<Button>(f, "Ok").PerformClick();
+                    }));
+                    return true;
+                }))
+                {
+                    form.linkBaseToolStripMenuItem.PerformClick();
+                }
+                Assert.Empty(Messages);
+                Assert.Equal("Colour", linked());
+
                 // The field is deleted through the list's context menu.
                 using (Answer(f =>
                 {
@@ -489,6 +511,8 @@ namespace PrivoRio.Tests
                 Assert.True(okEnabled);
                 Assert.False(form.ObjectdataGridView.Columns.Contains("Colour"), string.Join(" | ", Messages));
                 Assert.True(form.ObjectdataGridView.Columns.Contains("Size"));
+                // the linked action field of the same name stays
+                Assert.Equal("Colour", linked());
 
                 // The action field's internal name is changed, after the warning is answered Yes, to a system
                 // field's name; the box shows the replacement, and the column takes that name.
