@@ -335,11 +335,7 @@ namespace PrivoRio.Tests
             string userBase = "UserBase\\" + login;
             // a rate of 2 since 2020, kept in a table of this base and applied by the actions' dates; short turnover, in which
             // a join is incoming when it changed its parts (the table top kept its name, the leg did not)
-            ProgramDriver.Execute(userBase, "CREATE TABLE Rates (Day DATETIME, Rate DOUBLE)");
-            ProgramDriver.Execute(userBase, "INSERT INTO Rates (Day, Rate) VALUES (?, 2)", new DateTime(2020, 1, 1));
-            foreach (string[] parameter in new[] { new[] { "YesNoBase", "1" }, new[] { "courseAction", "1" }, new[] { "BaseString", Path.GetFullPath("DataBase/UserBase/" + login + ".accdb") },
-                new[] { "TableBase", "Rates" }, new[] { "DateBase", "Day" }, new[] { "RateBase", "Rate" }, new[] { "PastPlusTurnover", "1" }, new[] { "PastMinusTurnover", "1" }, new[] { "TurnoverFullOrShort", "1" } })
-                ProgramDriver.Execute(userBase, "UPDATE Parameter SET ValueParameter = ? WHERE NameParameter = ?", parameter[1], parameter[0]);
+            UseRatesOfTheBase(login, new[] { "PastPlusTurnover", "1" }, new[] { "PastMinusTurnover", "1" }, new[] { "TurnoverFullOrShort", "1" });
             // received in 2025: a lamp, written off at midnight today, and a table top and a leg, joined then into a table
             foreach (object[] action in new[] { new object[] { 1, new DateTime(2025, 6, 1), "receipt" }, new object[] { 8, DateTime.Today, "write-off" }, new object[] { 2, DateTime.Today, "join" } })
                 ProgramDriver.Execute(userBase, "INSERT INTO Operations (TypeOperation, TimeRegistration, TimeExecution, Probability, FactPlan, Comment) values(?, ?, ?, 100, 0, ?)", action[0], action[1], action[1], action[2]);
@@ -364,13 +360,9 @@ namespace PrivoRio.Tests
             string login = ProgramDriver.NewLogin("JointRates");
             string userBase = "UserBase\\" + login;
             // the rate went from 2 to 3 today, within the 30 days back of the report; fact and plan shown together
-            ProgramDriver.Execute(userBase, "CREATE TABLE Rates (Day DATETIME, Rate DOUBLE)");
-            ProgramDriver.Execute(userBase, "INSERT INTO Rates (Day, Rate) VALUES (?, 2)", new DateTime(2020, 1, 1));
+            UseRatesOfTheBase(login, new[] { "PastMinusTurnover", "1" }, new[] { "PastMinusTurnoverPlan", "1" },
+                new[] { "DefaultPast", "3" }, new[] { "JointPlanFact", "1" }, new[] { "PlanFactAction", "1" });
             ProgramDriver.Execute(userBase, "INSERT INTO Rates (Day, Rate) VALUES (?, 3)", DateTime.Today);
-            foreach (string[] parameter in new[] { new[] { "YesNoBase", "1" }, new[] { "courseAction", "1" }, new[] { "BaseString", Path.GetFullPath("DataBase/UserBase/" + login + ".accdb") },
-                new[] { "TableBase", "Rates" }, new[] { "DateBase", "Day" }, new[] { "RateBase", "Rate" }, new[] { "PastMinusTurnover", "1" }, new[] { "PastMinusTurnoverPlan", "1" },
-                new[] { "DefaultPast", "3" }, new[] { "JointPlanFact", "1" }, new[] { "PlanFactAction", "1" } })
-                ProgramDriver.Execute(userBase, "UPDATE Parameter SET ValueParameter = ? WHERE NameParameter = ?", parameter[1], parameter[0]);
             // a lamp of 10 received in 2025, held since; no plan for it
             ProgramDriver.Execute(userBase, "INSERT INTO Operations (TypeOperation, TimeRegistration, TimeExecution, Probability, FactPlan, Comment) values(1, ?, ?, 100, 0, 'receipt')", new DateTime(2025, 6, 1), new DateTime(2025, 6, 1));
             ProgramDriver.Execute(userBase, "INSERT INTO Objects (TypeObject, Plus, FactPlan, NameObject, Weight) values(0, 1, 0, 'Lamp', 10)");
@@ -384,6 +376,18 @@ namespace PrivoRio.Tests
                 form.Dispose();
             });
             Assert.Empty(ProgramDriver.Messages);
+        }
+
+        /// <summary>Makes a Rates table in the login's own base with a rate of 2 since 2020, sets it as the rate source of the
+        /// reports, and sets the other parameters given as name and value.</summary>
+        private static void UseRatesOfTheBase(string login, params string[][] parameters)
+        {
+            string userBase = "UserBase\\" + login;
+            ProgramDriver.Execute(userBase, "CREATE TABLE Rates (Day DATETIME, Rate DOUBLE)");
+            ProgramDriver.Execute(userBase, "INSERT INTO Rates (Day, Rate) VALUES (?, 2)", new DateTime(2020, 1, 1));
+            foreach (string[] parameter in new[] { new[] { "YesNoBase", "1" }, new[] { "courseAction", "1" }, new[] { "BaseString", Path.GetFullPath("DataBase/UserBase/" + login + ".accdb") },
+                new[] { "TableBase", "Rates" }, new[] { "DateBase", "Day" }, new[] { "RateBase", "Rate" } }.Concat(parameters))
+                ProgramDriver.Execute(userBase, "UPDATE Parameter SET ValueParameter = ? WHERE NameParameter = ?", parameter[1], parameter[0]);
         }
 
         [Theory]
